@@ -1,4 +1,3 @@
-using mComp;
 using System;
 using System.IO;
 using System.Linq;
@@ -959,5 +958,31 @@ namespace velviza
             ProcessaPastasCliente();
         }
         #endregion
+    }
+
+    static class Program
+    {
+        /// <summary>
+        /// velviza.exe sinc_xml abre a sincronização de XML no lugar da tela principal;
+        /// velviza.exe offline abre a tela principal e, carregada, o Balcão Offline pelo seu menu.
+        /// </summary>
+        [System.STAThread]
+        static void Main(string[] args)
+        {
+            System.Windows.Forms.Application.EnableVisualStyles();
+            System.Windows.Forms.Application.SetCompatibleTextRenderingDefault(false);
+            string parametro = args.Length > 0 ? args[0].ToLower() : "";
+            if (parametro == "sinc_xml")
+            {
+                System.Windows.Forms.Application.Run(new frmLerXML());
+                return;
+            }
+            frmPrincipal principal = new frmPrincipal();
+            if (parametro == "offline")
+            {
+                principal.Load += (sender, e) => principal.AbrirBalcaoOffline();
+            }
+            System.Windows.Forms.Application.Run(principal);
+        }
     }
 }

@@ -58,12 +58,12 @@ namespace velviza
             }
         }
 
-        private string EscapaAspas(string valor)
+        internal string EscapaAspas(string valor)
         {
             return valor == null ? "" : valor.Replace("'", "''");
         }
 
-        private string ValorNumericoSQL(string valor)
+        internal string ValorNumericoSQL(string valor)
         {
             return decimal.Parse(valor.Replace(".", "").Replace(",", "."), NumberStyles.Number, CultureInfo.InvariantCulture).ToString(CultureInfo.InvariantCulture);
         }

@@ -70,9 +70,11 @@ namespace velviza
                             pgStatus.Maximum = dataFin.Year;
                             pgStatus.Value = Y;
                             Application.DoEvents();
-                            for (int i = dataIni.Month; i <= dataFin.Month; i++)
+                            // Interval across years: the first year runs to December, the last from January.
+                            int mesFin = Y == dataFin.Year ? dataFin.Month : 12;
+                            for (int i = Y == dataIni.Year ? dataIni.Month : 1; i <= mesFin; i++)
                             {
-                                pgStatus.Maximum = dataFin.Month;
+                                pgStatus.Maximum = mesFin;
                                 pgStatus.Value = i;
                                 Application.DoEvents();
                                 lblStatus.Text = i.ToString("00") + "/" + Y.ToString("0000");

@@ -1,4 +1,3 @@
-using NFe_Util_2G;
 using System;
 using System.Data;
 using System.Data.OleDb;

@@ -1,7 +1,6 @@
 using System;
 using System.Security.Cryptography;
 using System.Windows.Forms;
-using NFe_Util_2G;
 using System.Management;
 using System.IO;
 using System.Data;

@@ -307,11 +307,10 @@ internal partial class clsExportacaoContabil
 				strDados = strDados + row["ano"]?.ToString() + row["mes"]?.ToString() + row["dia"]?.ToString() + ",";
 				strDados = strDados + row["Devedora"]?.ToString() + ",";
 				strDados = strDados + row["Credora"]?.ToString() + ",";
-				// Valor is split before its last three characters and the first two of those
-				// follow the point. For example, "12345" gives "12.34". Valor needs at least three
-				// characters.
-				string text = row["Valor"].ToString().Substring(0, row["Valor"].ToString().Length - 3);
-				text = text + "." + row["Valor"].ToString().Substring(row["Valor"].ToString().Length - 3, 2);
+				// Valor carries two implied decimals, which follow the point. For example, "12345"
+				// gives "123.45".
+				string text = row["Valor"].ToString().Substring(0, row["Valor"].ToString().Length - 2);
+				text = text + "." + row["Valor"].ToString().Substring(row["Valor"].ToString().Length - 2, 2);
 				strDados = strDados + text + ",";
 				strDados += ",";
 				strDados = strDados + row["historico"]?.ToString() + ",";
@@ -611,11 +610,10 @@ internal partial class clsExportacaoContabil
 				text = text + (row["DEVEDORA"].ToString() + new string(' ', 10)).Substring(0, 10);
 				// Credit is padded or cut to 10 characters, the same as debit.
 				text = text + (row["CREDORA"].ToString() + new string(' ', 14)).Substring(0, 10);
-				// Document numbers are zero-padded on the left to 11 characters. Numbers that
-				// already have 11 or more characters, after spaces are removed, are written as 11
-				// zeros.
+				// Document numbers, spaces removed, are zero-padded on the left to 11 characters.
+				// Numbers longer than 11 characters are written as 11 zeros.
 				int num4 = 11 - row["DOCUMENTO"].ToString().Replace(" ", "").Length;
-				text = ((num4 <= 0) ? (text + new string('0', 11)) : (text + (new string('0', num4) + row["DOCUMENTO"]?.ToString()).Substring(0, 11)));
+				text = ((num4 < 0) ? (text + new string('0', 11)) : (text + (new string('0', num4) + row["DOCUMENTO"].ToString().Replace(" ", "")).Substring(0, 11)));
 				text = text + (cls.SemFormatacao(text5) + new string(' ', 100)).Substring(0, 100);
 				// "00000000000000.00" loses its separator and sign, leaving a 16-digit amount.
 				text += num3.ToString("00000000000000.00").Replace(".", "").Replace(",", "")

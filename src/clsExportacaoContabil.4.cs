@@ -245,7 +245,7 @@ namespace velviza
                         // Accents are removed from the whole buffer at once, just before writing.
                         // WriteAllText without an encoding argument writes UTF-8 with no byte
                         // order mark.
-                        File.WriteAllText(strCaminho + strFile, this.RemoverAcentos(strDados));
+                        File.WriteAllText(strCaminho + strFile, RemoverAcentos(strDados));
                         cls.Log_Registra("Arq. Contabil | " + strFile + " |  OK  | " + strCaminho + strFile, ref rtLog, ref maksCNPJ, ref lblStatus);
                     }
                     else
@@ -475,7 +475,7 @@ namespace velviza
                     // overwritten.
                     if (!File.Exists(strCaminho + strFile))
                     {
-                        File.WriteAllText(strCaminho + strFile, this.RemoverAcentos(strDados));
+                        File.WriteAllText(strCaminho + strFile, RemoverAcentos(strDados));
                         cls.Log_Registra("Arq. Contabil | " + strFile + " |  OK  | " + strCaminho + strFile, ref rtLog, ref maksCNPJ, ref lblStatus);
                     }
                     else
@@ -695,7 +695,7 @@ namespace velviza
                     // overwritten.
                     if (!File.Exists(strCaminho + strFile))
                     {
-                        File.WriteAllText(strCaminho + strFile, this.RemoverAcentos(strDados));
+                        File.WriteAllText(strCaminho + strFile, RemoverAcentos(strDados));
                         cls.Log_Registra("Arq. Contabil | " + strFile + " |  OK  | " + strCaminho + strFile, ref rtLog, ref maksCNPJ, ref lblStatus);
                     }
                     else
@@ -916,7 +916,7 @@ namespace velviza
                     // overwritten.
                     if (!File.Exists(strCaminho + strFile))
                     {
-                        File.WriteAllText(strCaminho + strFile, this.RemoverAcentos(strDados));
+                        File.WriteAllText(strCaminho + strFile, RemoverAcentos(strDados));
                         cls.Log_Registra("Arq. Contabil | " + strFile + " |  OK  | " + strCaminho + strFile, ref rtLog, ref maksCNPJ, ref lblStatus);
                     }
                     else

@@ -180,7 +180,7 @@ namespace velviza
                     if (!File.Exists(strCaminho + strFile))
                     {
                         // Accents are removed from the text before it is saved.
-                        File.WriteAllText(strCaminho + strFile, this.RemoverAcentos(strDados));
+                        File.WriteAllText(strCaminho + strFile, RemoverAcentos(strDados));
                         cls.Log_Registra("Arq. Contabil | " + strFile + " |  OK  | " + strCaminho + strFile, ref rtLog, ref maksCNPJ, ref lblStatus);
                     }
                     else
@@ -318,7 +318,7 @@ namespace velviza
                     // it be created during the loop.
                     if (!File.Exists(strCaminho + strFile))
                     {
-                        File.WriteAllText(strCaminho + strFile, this.RemoverAcentos(strDados));
+                        File.WriteAllText(strCaminho + strFile, RemoverAcentos(strDados));
                         cls.Log_Registra("Arq. Contabil | " + strFile + " |  OK  | " + strCaminho + strFile, ref rtLog, ref maksCNPJ, ref lblStatus);
                     }
                     else
@@ -456,7 +456,7 @@ namespace velviza
                     // it be created during the loop.
                     if (!File.Exists(strCaminho + strFile))
                     {
-                        File.WriteAllText(strCaminho + strFile, this.RemoverAcentos(strDados));
+                        File.WriteAllText(strCaminho + strFile, RemoverAcentos(strDados));
                         cls.Log_Registra("Arq. Contabil | " + strFile + " |  OK  | " + strCaminho + strFile, ref rtLog, ref maksCNPJ, ref lblStatus);
                     }
                     else
@@ -594,7 +594,7 @@ namespace velviza
                     // it be created during the loop.
                     if (!File.Exists(strCaminho + strFile))
                     {
-                        File.WriteAllText(strCaminho + strFile, this.RemoverAcentos(strDados));
+                        File.WriteAllText(strCaminho + strFile, RemoverAcentos(strDados));
                         cls.Log_Registra("Arq. Contabil | " + strFile + " |  OK  | " + strCaminho + strFile, ref rtLog, ref maksCNPJ, ref lblStatus);
                     }
                     else

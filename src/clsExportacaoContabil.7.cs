@@ -1,4 +1,3 @@
-using grava_logUtilidade;
 using System;
 using System.Data;
 using System.IO;

@@ -126,9 +126,8 @@ namespace velviza
                                     return;
                                 }
 
-                                // Cases are compared as exact, case-sensitive strings, and
-                                // "Dealernet " includes a trailing space. A layout with no
-                                // matching case writes nothing and logs nothing.
+                                // Cases are compared as exact, case-sensitive strings. A layout
+                                // with no matching case writes nothing and logs nothing.
                                 switch (strLayout)
                                 {
                                     case "Exactus":
@@ -280,7 +279,7 @@ namespace velviza
                                             ref txtLocalSistema, ref strCNPJ, ref strFile, ref cls, ref rtLog, ref maksCNPJ,
                                             ref lblStatus, ref pgStatus);
                                         break;
-                                    case "Dealernet ":
+                                    case "Dealernet":
                                         Layout_Dealernet(mes, ano, ref dsRegistroArquivosDados, ref strDados, ref strCNPJNome,
                                             ref txtLocalSistema, ref strCNPJ, ref strFile, ref cls, ref rtLog, ref maksCNPJ,
                                             ref lblStatus, ref pgStatus);
@@ -491,7 +490,7 @@ namespace velviza
                     strDados = strDados + '\"' + iPC_file["Devedora"] + "\",";
                     strDados = strDados + '\"' + iPC_file["Credora"] + "\",";
 
-                    strDados = strDados + '\"' + iPC_file["Dia"] + '/' + iPC_file["Mes"] + '/' + iPC_file["Ano"] + "\"/,";
+                    strDados = strDados + '\"' + iPC_file["Dia"] + '/' + iPC_file["Mes"] + '/' + iPC_file["Ano"] + "\",";
                     Double val = Convert.ToDouble(iPC_file["valor"].ToString().Substring(0, iPC_file["valor"].ToString().Length - 2) + "," + iPC_file["valor"].ToString().Substring(iPC_file["valor"].ToString().Length - 2, 2));
                     // The number is written with the current culture's default formatting, so the
                     // output text follows the machine's regional settings.

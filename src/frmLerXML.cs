@@ -10,7 +10,6 @@ using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using System.Xml;
 using Microsoft.VisualBasic.CompilerServices;
-using Microsoft.VisualBasic.PowerPacks;
 
 namespace velviza
 {

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Diagnostics;
 using System.ServiceModel;
-using static NFe_Util_2G.EnviaXML;
 using System.IO.Ports;
 using System.DirectoryServices.ActiveDirectory;
 

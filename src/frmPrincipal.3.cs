@@ -119,7 +119,7 @@ namespace velviza
 							{
 								break;
 							}
-							tWS = 0;
+							tWS = 1;
 							this.chkejaldeza.Checked = false;
 							this.chkjaldeza.Checked = true;
 						}
@@ -917,7 +917,7 @@ namespace velviza
 			bool flag = cls.SelecionaCaminho(ref this.txtCaminhoProdutorRural, "Produtor Rural");
 			if (flag)
 			{
-				this.CarregaListaArquivos();
+				this.CarregarListaArquivos();
 				this.ProcessaPastasCliente();
 			}
 		}

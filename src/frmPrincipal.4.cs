@@ -1,4 +1,3 @@
-using Microsoft.VisualBasic.PowerPacks;
 using System;
 using System.Diagnostics;
 using System.Management;
@@ -273,7 +272,7 @@ namespace velviza
             // The file list and client folders are reloaded only when a path was actually chosen.
             if (cls.SelecionaCaminho(ref txtCaminhoCR, "Contas a Receber"))
             {
-                this.CarregaListaArquivos();
+                this.CarregarListaArquivos();
                 this.ProcessaPastasCliente();
             }
         }
@@ -423,7 +422,7 @@ namespace velviza
             // The file list and client folders are reloaded only when a path was actually chosen.
             if (cls.SelecionaCaminho(ref txtCaminhoCP, "Contas a Pagar"))
             {
-                this.CarregaListaArquivos();
+                this.CarregarListaArquivos();
                 this.ProcessaPastasCliente();
             }
         }

@@ -6,9 +6,6 @@ using System.Net;
 using System.Diagnostics;
 using System.Management;
 using NFe_Util_2G;
-using br.nfe.util;
-using br.nfe.service;
-using Bririzo;
 namespace velviza
 {
     public partial class frmPrincipal :System.Windows.Forms.Form
@@ -314,7 +311,7 @@ namespace velviza
         {
             if (cls.SelecionaCaminho(ref txtCaminhoCaixa, "Caixa"))
             {
-                this.CarregaListaArquivos();
+                this.CarregarListaArquivos();
                 this.ProcessaPastasCliente();
             }
         }
@@ -344,7 +341,7 @@ namespace velviza
         {
             if (cls.SelecionaCaminho(ref txtCaminhoExtratoBancarioOFX, "Banco"))
             {
-                this.CarregaListaArquivos();
+                this.CarregarListaArquivos();
                 this.ProcessaPastasCliente();
             }
         }
@@ -403,7 +400,7 @@ namespace velviza
         {
             if (cls.SelecionaCaminho(ref txtCaminhoXMLNFE, "Nota Fiscal Entrada"))
             {
-                this.CarregaListaArquivos();
+                this.CarregarListaArquivos();
                 this.ProcessaPastasCliente();
             }
         }
@@ -432,7 +429,7 @@ namespace velviza
         {
             if (cls.SelecionaCaminho(ref txtCaminhoXMLNFS, "Nota Fiscal Saída"))
             {
-                this.CarregaListaArquivos();
+                this.CarregarListaArquivos();
                 this.ProcessaPastasCliente();
             }
         }
@@ -454,7 +451,7 @@ namespace velviza
         {
             if (cls.SelecionaCaminho(ref txtCaminhoDocAnexos, "Comunicação"))
             {
-                this.CarregaListaArquivos();
+                this.CarregarListaArquivos();
                 this.ProcessaPastasCliente();
             }
         }
@@ -473,7 +470,7 @@ namespace velviza
         {
             if (cls.SelecionaCaminho(ref txtCaminhoPContas, "Plano de Contas"))
             {
-                this.CarregaListaArquivos();
+                this.CarregarListaArquivos();
                 this.ProcessaPastasCliente();
             }
         }
@@ -560,7 +557,7 @@ namespace velviza
         {
             if (cls.SelecionaCaminho(ref txtCaminhoTXTNFS, "TXT Saída Importação"))
             {
-                this.CarregaListaArquivos();
+                this.CarregarListaArquivos();
                 this.ProcessaPastasCliente();
             }
         }

@@ -1,3 +1,8 @@
+using Mobile_ImagensRequest = velviza.ws_a3.Mobile_ImagensRequest;
+using Mobile_ImagensResponse = velviza.ws_a3.Mobile_ImagensResponse;
+using Importar_DocAnexosRequest = velviza.ws_a3.Importar_DocAnexosRequest;
+using Importar_DocAnexosResponse = velviza.ws_a3.Importar_DocAnexosResponse;
+using Baixar_DocAnexosRequest = velviza.ws_a3.Baixar_DocAnexosRequest;
 namespace velviza.ws_velviza {
     using System.Data;
 

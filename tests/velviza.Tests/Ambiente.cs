@@ -1,0 +1,29 @@
+using System;
+using System.IO;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace velviza.Tests
+{
+    // %windir% of every test: a temp folder, so the program's INI, logs and SyncOFF stay out of the machine's.
+    public static class Ambiente
+    {
+        public static readonly string Windir = Preparar();
+
+        static string Preparar()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "velviza_testes_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(dir, "Bririzo", "velviza"));
+            Environment.SetEnvironmentVariable("windir", dir);
+            return dir;
+        }
+
+        public static string NovaPasta(string nome)
+        {
+            string dir = Path.Combine(Windir, nome + "_" + Guid.NewGuid().ToString("N").Substring(0, 8));
+            Directory.CreateDirectory(dir);
+            return dir;
+        }
+    }
+}
