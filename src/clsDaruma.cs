@@ -247,7 +247,7 @@ namespace velviza
             [DllImport(@"DarumaFrameWork.dll")]
             public static extern int rConsultarStatusEspecifico_SAT_Daruma(
                 string pszCampo,
-                string pszRetornoSAT);
+                System.Text.StringBuilder pszRetornoSAT);
 
             [DllImport(@"DarumaFrameWork.dll")]
             public static extern int iImprimirCFe_SAT(
@@ -993,7 +993,7 @@ namespace velviza
         {
             try
             {
-                string strRetorno = "";
+                System.Text.StringBuilder strRetorno = new System.Text.StringBuilder(100);
                 // On 1 the method returns strRetorno. On any failure, listed or not, the text is
                 // both stored in sErro and returned. The return value alone cannot tell a value
                 // from an error, so callers check sErro. sErro is only written on failure, so
@@ -1004,7 +1004,7 @@ namespace velviza
                 switch (iRetorno)
                 {
                     case 1:
-                        return strRetorno;
+                        return strRetorno.ToString();
                     case 0:
                         sErro = "Erro genérico";
                         return sErro;

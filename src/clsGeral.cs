@@ -412,8 +412,8 @@ namespace velviza
         {
             string strRetorno = "";
             string qtd = (new clsRENTELIO().QuantidadeLanc(ref ws, strBase, ref strRetorno, ws_servidor) ?? "").Trim();
-            long n;
-            if ((strRetorno ?? "") != "" || !long.TryParse(qtd, out n))
+            decimal n;
+            if ((strRetorno ?? "") != "" || !(decimal.TryParse(qtd, NumberStyles.Number, CultureInfo.InvariantCulture, out n) || decimal.TryParse(qtd, out n)))
                 throw new Exception("Quantidade de lançamentos não identificada. " + strRetorno);
             return qtd;
         }
@@ -568,7 +568,7 @@ namespace velviza
             if (texto == "" || texto.Contains(",")) return texto;
             string sinal = texto.StartsWith("-") ? "-" : "";
             string d = new string(texto.Where(char.IsDigit).ToArray());
-            if (d == "") return texto;
+            if (d == "" || texto.Any(char.IsLetter)) return texto;
             d = d.PadLeft(3, '0');
             return sinal + d.Substring(0, d.Length - 2).TrimStart('0').PadLeft(1, '0') + "," + d.Substring(d.Length - 2);
         }

@@ -192,9 +192,9 @@ namespace velviza
 
 		private void CarregaArquivos(string diretorio)
 		{
-			// The three-letter extension pattern matches regardless of case, and on Windows it
-			// also matches longer extensions that begin with XML.
-			string[] files = Directory.GetFiles(diretorio, "*.XML");
+			// Windows matched the pattern "*.XML" regardless of case; Mono matches it by case, so
+			// the extension is compared here without case.
+			string[] files = Directory.GetFiles(diretorio).Where(f => string.Equals(Path.GetExtension(f), ".XML", StringComparison.OrdinalIgnoreCase)).ToArray();
 			for (int i = 0; i < files.Length; i++)
 			{
 				FileInfo fileInfo = new FileInfo(files[i]);

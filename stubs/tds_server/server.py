@@ -3,12 +3,14 @@
 
 Speaks enough of SQL Server's wire protocol for the SqlClient of Mono (System.Data.dll, the corefx
 managed TDS parser) to log in with SQL authentication, run a batch and read the rows back.  The
-statements run on a SQLite store of its own (DIR/sqlserver.db) after a small rewrite of T-SQL forms.
+statements run on a SQLite store of its own (DIR/<database>.db, one file per Initial Catalog) after the
+small rewrite of T-SQL forms of the web-service replacement (stubs/ws_server/server.py, imported).
 
   python3 stubs/tds_server/server.py --port 14330 --data DIR --user sa --password segredo
   (several users: --users "sa=segredo;leitura=123"); the program's server name is 127.0.0.1,14330.
 """
 import argparse
+import importlib.util
 import datetime
 import decimal
 import os
@@ -217,149 +219,75 @@ sqlite3.register_adapter(decimal.Decimal, str)
 
 
 # ---------------------------------------------------------------- T-SQL -> SQLite
-def _sub_func(sql, name, build):
-    """Replaces name(args) (balanced parentheses, outside quotes) by build(list_of_args)."""
-    out, i = [], 0
-    pat = re.compile(r"\b" + name + r"\s*\(", re.I)
-    while True:
-        m = pat.search(sql, i)
-        if not m or _in_quote(sql, m.start()):
-            if m:
-                out.append(sql[i:m.end()]); i = m.end(); continue
-            out.append(sql[i:]); break
-        depth, j, args, start, q = 1, m.end(), [], m.end(), False
-        while j < len(sql) and depth:
-            c = sql[j]
-            if c == "'":
-                q = not q
-            elif not q and c == "(":
-                depth += 1
-            elif not q and c == ")":
-                depth -= 1
-                if depth == 0:
-                    args.append(sql[start:j])
-            elif not q and c == "," and depth == 1:
-                args.append(sql[start:j]); start = j + 1
-            j += 1
-        if depth:
-            out.append(sql[i:]); break
-        args = [tsql_to_sqlite(a.strip()) for a in args]
-        repl = build(args)
-        out.append(sql[i:m.start()] + (repl if repl is not None else sql[m.start():j]))
-        i = j
-    return "".join(out)
+# The rewrite of T-SQL forms is the web-service replacement's (stubs/ws_server/server.py): tokens_de,
+# separar (statements, declare/set @var), Traducao (names, functions, top, '+'), preparar_conexao.
+def _carregar_ws():
+    caminho = os.path.join(os.path.dirname(os.path.abspath(__file__)), "..", "ws_server", "server.py")
+    spec = importlib.util.spec_from_file_location("ws_server", caminho)
+    mod = importlib.util.module_from_spec(spec)
+    spec.loader.exec_module(mod)
+    return mod
 
 
-def _in_quote(sql, pos):
-    return sql.count("'", 0, pos) % 2 == 1
+WS = _carregar_ws()
 
 
-_FMT = {"103": "%d/%m/%Y", "104": "%d.%m.%Y", "105": "%d-%m-%Y", "112": "%Y%m%d", "23": "%Y-%m-%d",
-        "120": "%Y-%m-%d %H:%M:%S", "121": "%Y-%m-%d %H:%M:%f", "108": "%H:%M:%S", "101": "%m/%d/%Y", "111": "%Y/%m/%d"}
-
-
-def _convert(args):
-    typ = args[0].lower().replace(" ", "")
-    val = args[1] if len(args) > 1 else "NULL"
-    style = args[2].strip() if len(args) > 2 else None
-    if typ.startswith(("date", "smalldatetime")):
-        if style == "103":
-            v = "(" + val + ")"
-            d = "substr(%s,7,4)||'-'||substr(%s,4,2)||'-'||substr(%s,1,2)" % (v, v, v)
-            return ("date(%s)" if typ == "date" else "datetime(%s)") % d
-        return ("date(%s)" if typ == "date" else "datetime(%s)") % val
-    if style in _FMT:
-        return "strftime('%s', %s)" % (_FMT[style], val)
-    if typ.startswith(("int", "bigint", "smallint", "tinyint", "bit")):
-        return "cast(%s as integer)" % val
-    if typ.startswith(("decimal", "numeric", "money", "float", "real")):
-        return "cast(%s as real)" % val
-    return "cast(%s as text)" % val
-
-
-_DATEPART = {"year": "%Y", "yy": "%Y", "yyyy": "%Y", "month": "%m", "mm": "%m", "m": "%m", "day": "%d", "dd": "%d", "d": "%d",
-             "hour": "%H", "hh": "%H", "minute": "%M", "mi": "%M", "second": "%S", "ss": "%S"}
-_DATEADD = {"year": "years", "yy": "years", "yyyy": "years", "month": "months", "mm": "months", "m": "months",
-            "day": "days", "dd": "days", "d": "days", "hour": "hours", "hh": "hours", "minute": "minutes", "mi": "minutes",
-            "second": "seconds", "ss": "seconds"}
-
-
-def tsql_to_sqlite(sql):
-    """Small rewrite of the T-SQL forms the program's queries use into SQLite's dialect."""
-    sql = re.sub(r"(?<![\w'])N'", "'", sql)
-    sql = re.sub(r"'(\d{4})-(\d{1,2})-(\d{1,2})(?=[ T'])", lambda m: "'%s-%02d-%02d" % (m.group(1), int(m.group(2)), int(m.group(3))), sql)
-    sql = re.sub(r"(?:\[?\w+\]?\.)?\[?dbo\]?\.", "", sql, flags=re.I)
-    sql = re.sub(r"\b(\w+)\.\.(?=\w)", "", sql)
-    sql = _sub_func(sql, "getdate", lambda a: "datetime('now','localtime')")
-    sql = _sub_func(sql, "convert", _convert)
-    sql = _sub_func(sql, "eomonth", lambda a: "date(%s, 'start of month', '+1 month', '-1 day')" % a[0])
-    for fn, f in (("year", "%Y"), ("month", "%m"), ("day", "%d")):
-        sql = _sub_func(sql, fn, lambda a, f=f: "cast(strftime('%s', %s) as integer)" % (f, a[0]))
-    sql = _sub_func(sql, "datepart", lambda a: "cast(strftime('%s', %s) as integer)" % (_DATEPART.get(a[0].lower(), "%Y"), a[1]))
-    sql = _sub_func(sql, "dateadd", lambda a: "datetime(%s, (%s)||' %s')" % (a[2], a[1], _DATEADD.get(a[0].lower(), "days")))
-    sql = _sub_func(sql, "datediff", lambda a: "cast(julianday(%s) - julianday(%s) as integer)" % (a[2], a[1])
-                    if _DATEADD.get(a[0].lower(), "days") == "days" else None)
-    sql = _sub_func(sql, "isnull", lambda a: "ifnull(%s)" % ", ".join(a))
-    sql = _sub_func(sql, "len", lambda a: "length(%s)" % a[0])
-    sql = re.sub(r"\bwith\s*\(\s*nolock\s*\)", "", sql, flags=re.I)
-    m = re.match(r"(?is)^(\s*select\s+(?:distinct\s+)?)top\s*\(?\s*(\d+)\s*\)?\s+(.*?)\s*;?\s*$", sql)
-    if m:
-        sql = m.group(1) + m.group(3) + " LIMIT " + m.group(2)
-    return sql
-
-
-def split_batch(sql):
-    """Statements of a batch split on ';' outside quotes and comments."""
-    parts, cur, i, n = [], [], 0, len(sql)
-    while i < n:
-        c = sql[i]
-        if c == "'":
-            j = i + 1
-            while j < n:
-                if sql[j] == "'" and (j + 1 >= n or sql[j + 1] != "'"):
-                    break
-                j += 2 if sql[j] == "'" else 1
-            cur.append(sql[i:j + 1]); i = j + 1; continue
-        if sql.startswith("--", i):
-            j = sql.find("\n", i); j = n if j < 0 else j
-            i = j; continue
-        if sql.startswith("/*", i):
-            j = sql.find("*/", i + 2); j = n if j < 0 else j + 2
-            cur.append(" "); i = j; continue
-        if c == ";":
-            parts.append("".join(cur)); cur = []; i += 1; continue
-        cur.append(c); i += 1
-    parts.append("".join(cur))
-    return [p.strip() for p in parts if p.strip()]
-
-
-_IGNORED = re.compile(r"(?is)^(set\s+(nocount|ansi_\w+|quoted_identifier|arithabort|concat_null_yields_null|dateformat|language|"
-                      r"transaction\s+isolation\s+level|textsize|xact_abort|implicit_transactions|lock_timeout|deadlock_priority)\b|use\s)")
+def _datas(toks):
+    """'2024-1-01' literals (SQL Server reads them as dates) padded to ISO, so text comparisons hold."""
+    pad = lambda m: "'%s-%02d-%02d" % (m.group(1), int(m.group(2)), int(m.group(3)))
+    return [(k, re.sub(r"^'(\d{4})-(\d{1,2})-(\d{1,2})(?=[ T'])", pad, t)) if k == "str" else (k, t) for k, t in toks]
 
 
 class Store:
     def __init__(self, folder, database):
-        name = re.sub(r"[^\w.-]", "_", database or "master").lower() or "master"
-        self.db = sqlite3.connect(os.path.join(folder, name + ".db"), timeout=30, isolation_level=None,
+        self.folder, self.database, self.anexos = folder, database, set()
+        self.db = sqlite3.connect(self.caminho(database), timeout=30, isolation_level=None,
                                   detect_types=sqlite3.PARSE_DECLTYPES | sqlite3.PARSE_COLNAMES, check_same_thread=False)
+        WS.preparar_conexao(self.db)
+
+    def caminho(self, database):
+        return os.path.join(self.folder, (re.sub(r"[^\w.-]", "_", database) or "master").lower() + ".db")
+
+    def anexar(self, database):
+        """db.dbo.table: the connection's own database, or another one of the store attached."""
+        if database.lower() == self.database.lower():
+            return "main"
+        alias = "db_" + re.sub(r"\W", "_", database.lower())
+        if alias not in self.anexos:
+            self.db.execute("attach database ? as " + alias, (self.caminho(database),))
+            self.anexos.add(alias)
+        return alias
 
     def run(self, batch, params=None, rpc=False):
         """Runs a T-SQL batch (an sp_executesql call when rpc); returns the reply's token stream."""
-        out, total, done = [], 0, 0xFF if rpc else 0xFD
-        stmts = split_batch(batch)
-        for k, stmt in enumerate(stmts):
-            more = DONE_MORE if rpc or k < len(stmts) - 1 else 0
-            if _IGNORED.match(stmt):
+        out, done = [], 0xFF if rpc else 0xFD
+        try:
+            decl, valores = [], {}
+            for k, (nome, valor) in enumerate((params or {}).items()):
+                decl += [("word", "declare"), ("word", "@" + nome), ("op", "="), ("word", ":p%d" % k)]
+                valores["p%d" % k] = valor
+            trad = WS.Traducao(self.anexar)
+            passos = [(c.se, _low0(c.toks), trad.sql(_datas(c.toks[1:] if c.se else c.toks)))
+                      for c in WS.separar(decl + WS.tokens_de(batch))]
+        except (WS.ErroSQL, WS.Recusa, sqlite3.Error) as e:
+            return tok_error(102, str(e), 15) + tok_done(DONE_ERROR, token=done) + self.fim(rpc)
+        pular = False
+        for k, (se, primeiro, sql) in enumerate(passos):
+            more = DONE_MORE if rpc or k < len(passos) - 1 else 0
+            if pular or primeiro in ("set", "use"):
+                pular = False
                 out.append(tok_done(more, 0xC1, token=done)); continue
             try:
-                sql = tsql_to_sqlite(stmt)
-                cur = self.db.execute(sql, {k2: v for k2, v in (params or {}).items() if "@" + k2 in sql})
+                usados = {n: v for n, v in valores.items() if ":" + n in sql}
+                if se:
+                    pular = not self.db.execute("select case when " + sql + " then 1 else 0 end", usados).fetchone()[0]
+                    out.append(tok_done(more, 0xC1, token=done)); continue
+                cur = self.db.execute(sql, usados)
                 if cur.description:
                     rows = cur.fetchall()
                     out.append(result_set([d[0] for d in cur.description], rows))
                     out.append(tok_done(DONE_COUNT | more, 0xC1, len(rows), done))
                 else:
-                    total += max(cur.rowcount, 0)
                     out.append(tok_done(DONE_COUNT | more, 0xC3, max(cur.rowcount, 0), done))
             except (sqlite3.Error, ValueError, OverflowError) as e:
                 msg = str(e)
@@ -372,11 +300,17 @@ class Store:
                     out.append(tok_error(50000, msg))
                 out.append(tok_done(DONE_ERROR | (DONE_MORE if rpc else 0), token=done))
                 break
-        if rpc:
-            out.append(b"\x79" + struct.pack("<i", 0) + tok_done(0, 0xE0, 0, 0xFE))
-        elif not stmts:
+        if not passos and not rpc:
             out.append(tok_done())
-        return b"".join(out)
+        return b"".join(out) + self.fim(rpc)
+
+    @staticmethod
+    def fim(rpc):
+        return b"\x79" + struct.pack("<i", 0) + tok_done(0, 0xE0, 0, 0xFE) if rpc else b""
+
+
+def _low0(toks):
+    return toks[0][1].lower() if toks and toks[0][0] == "word" else ""
 
 
 # ---------------------------------------------------------------- protocol

@@ -1,0 +1,122 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace velviza.Tests
+{
+    // The sinc_xml window (frmLerXML): the folder list loaded as its start-up and each run load it, then a run of its timer
+    // (t_Sincronizacao_Tick). The start-up itself is left out: its other-instance check kills processes of the same name.
+    [Collection("ws")]
+    public class LerXMLTests
+    {
+        const BindingFlags NP = BindingFlags.NonPublic | BindingFlags.Instance;
+        readonly ServidorWS srv;
+        readonly clsWS ws = new clsWS();
+        readonly string pasta = Ambiente.NovaPasta("xml");
+        string dir => Path.Combine(Ambiente.Windir, "Bririzo", "velviza");
+
+        public LerXMLTests(ServidorWS srv) { this.srv = srv; }
+
+        static string NFe(string chave, string dest) =>
+            "<?xml version=\"1.0\" encoding=\"UTF-8\"?><nfeProc xmlns=\"http://www.portalfiscal.inf.br/nfe\" versao=\"4.00\"><NFe><infNFe versao=\"4.00\">" +
+            "<ide><dhEmi>2024-05-10T10:00:00-03:00</dhEmi></ide><emit><CNPJ>11222333000181</CNPJ><xNome>Fornecedor D'Agua</xNome><IE>110042490114</IE></emit>" +
+            "<dest><CNPJ>" + dest + "</CNPJ></dest><total><ICMSTot><vNF>150.00</vNF></ICMSTot></total></infNFe></NFe>" +
+            "<protNFe versao=\"4.00\"><infProt>" + chave + "</infProt></protNFe></nfeProc>";
+
+        static string CTe(string chave, string dest) =>
+            "<?xml version=\"1.0\" encoding=\"UTF-8\"?><cteProc xmlns=\"http://www.portalfiscal.inf.br/cte\" versao=\"4.00\"><CTe><infCte versao=\"4.00\">" +
+            "<ide><dhEmi>2024-05-11T09:30:00-03:00</dhEmi></ide><emit><CNPJ>99888777000166</CNPJ><IE>123456789</IE><xNome>Transportadora</xNome></emit>" +
+            "<dest><CNPJ>" + dest + "</CNPJ></dest><vPrest><vTPrest>80.50</vTPrest></vPrest></infCte></CTe>" +
+            "<protCTe versao=\"4.00\"><infProt><chCTe>" + chave + "</chCTe></infProt></protCTe></cteProc>";
+
+        string Arquivo(string nome, string xml)
+        {
+            string f = Path.Combine(pasta, nome);
+            Directory.CreateDirectory(Path.GetDirectoryName(f));
+            File.WriteAllText(f, xml);
+            return f;
+        }
+
+        static string Cnpj() => "4" + DateTime.Now.Ticks.ToString().Substring(5, 13);
+
+        // The recipient's base: the server keeps a database for it once something is written for that CNPJ.
+        void ComBase(string cnpj) { string r = ""; Assert.Equal("", ws.Mobile_SQL(cnpj, "u", "s", "RENTELIO_integracao", "delete from nota_fiscal_busca_nfe where 1=0", ref r, 0)); }
+
+        string Select(string cnpj, string sql) { string r = ""; return ws.Mobile_Select(cnpj, "u", "s", "RENTELIO_integracao", "select " + sql + " as v", "v", ref r, 0); }
+
+        string[] Linhas(string arquivo, string caminho) =>
+            File.Exists(Path.Combine(dir, arquivo)) ? File.ReadAllLines(Path.Combine(dir, arquivo)).Where(l => l.Contains(caminho)).ToArray() : new string[0];
+
+        string Correio(string assunto) =>
+            string.Join("\n", Directory.GetFiles(srv.PastaSaida, "*.eml").Select(File.ReadAllText).Where(t => t.Contains("Subject: " + assunto) && t.Contains(pasta)));
+
+        // Loads the list as the window does, runs its timer once and returns what stays listed for the next run.
+        string[] Sincroniza(string suporte = "")
+        {
+            using (var f = new frmLerXML())
+            {
+                ((TextBox)f.Controls.Find("txtCaminhoXML", true)[0]).Text = pasta;
+                ((TextBox)f.Controls.Find("txtemailsuporte", true)[0]).Text = suporte;
+                foreach (string m in new[] { "CarregarListaSincronizados", "CarregandoDiretorios" })
+                    typeof(frmLerXML).GetMethod(m, NP).Invoke(f, null);
+                typeof(frmLerXML).GetMethod("t_Sincronizacao_Tick", NP).Invoke(f, new object[] { null, EventArgs.Empty });
+                return ((ListBox)f.Controls.Find("lbsListFile", true)[0]).Items.Cast<object>().Select(o => o.ToString()).ToArray();
+            }
+        }
+
+        [Fact]
+        public void Sincroniza_registra_NFe_e_CTe_uma_vez_e_descarta_duplicada_e_nao_fiscal()
+        {
+            string dest = Cnpj(), chNFe = "3524051122233300018155001000000123" + dest.Substring(4), chCTe = "3524059988877700016657001000000456" + dest.Substring(4);
+            ComBase(dest);
+            string nfe = Arquivo("nota-procNFe.xml", NFe("<chNFe>" + chNFe + "</chNFe>", dest));
+            string cte = Arquivo("frete-procCTe.XML", CTe(chCTe, dest));
+            string dup = Arquivo(Path.Combine("sub", "copia-procNFe.xml"), NFe("<chNFe>" + chNFe + "</chNFe>", dest));
+            string outro = Arquivo(Path.Combine("sub", "config.xml"), "<?xml version=\"1.0\"?><configuracao><item>1</item></configuracao>");
+
+            Assert.Empty(Sincroniza("suporte@cliente.example"));
+
+            Assert.Equal("1", Select(dest, "count(*) from RENTELIO.dbo.nota_fiscal_busca_nfe where chNFe='" + chNFe + "'"));
+            Assert.Equal("1", Select(dest, "count(*) from RENTELIO.dbo.nota_fiscal_busca_cte where chNFe='" + chCTe + "'"));
+            Assert.Equal("Fornecedor D'Agua|150.00|80.50", Select(dest, "n.xNome + '|' + n.vNF + '|' + c.vNF from nota_fiscal_busca_nfe n, nota_fiscal_busca_cte c"));
+            foreach (string a in new[] { nfe, cte }) Assert.StartsWith("IMPORTADO ", Assert.Single(Linhas("SincXML.txt", a)));
+            foreach (string a in new[] { dup, outro })
+            {
+                Assert.StartsWith("DESCARTADO ", Assert.Single(Linhas("SincXML.txt", a)));
+                Assert.Single(Linhas("SincXMLDescartado.txt", a));
+            }
+            Assert.Contains("Chave já consta", Linhas("SincXMLDescartado.txt", dup)[0]);
+            Assert.Empty(Linhas("SincXMLErro.txt", pasta));
+            Assert.Contains(nfe, Correio("velviza sinc_xml [IMPORTADOS]"));
+            Assert.Contains(cte, Correio("velviza sinc_xml [IMPORTADOS]"));
+            Assert.Contains("To: suporte@cliente.example", Correio("velviza sinc_xml [DESCARTADO]"));
+        }
+
+        [Fact]
+        public void Chave_ausente_e_destinatario_sem_base()
+        {
+            string dest = Cnpj(), semBase = "7" + dest.Substring(1);
+            ComBase(dest);
+            string vazia = Arquivo("vazia-procNFe.xml", NFe("<chNFe></chNFe>", dest));
+            string sem = Arquivo("semchave-procNFe.xml", NFe("<cStat>100</cStat>", dest));
+            string outra = Arquivo("outra-procCTe.xml", CTe("35240599888777000166570010000004561000004567", semBase));
+
+            // the file without the key element fails with an exception (ERRO555) and stays listed for the next run
+            Assert.Equal(new[] { sem }, Sincroniza());
+
+            Assert.Contains("ERRO222", Assert.Single(Linhas("SincXML.txt", vazia)));
+            Assert.Single(Linhas("SincXMLErro.txt", vazia));
+            Assert.Empty(Linhas("SincXML.txt", sem));
+            Assert.Contains("ERRO555", Assert.Single(Linhas("SincXMLErro.txt", sem)));
+            Assert.StartsWith("CNPJ SEM BASE ", Assert.Single(Linhas("SincXML.txt", outra)));
+            Assert.Single(Linhas("SincXMLDescartado.txt", outra));
+            Assert.Equal("0", Select(dest, "count(*) from RENTELIO.dbo.nota_fiscal_busca_nfe"));
+            Assert.False(File.Exists(Path.Combine(srv.PastaDados, "tenants", semBase + ".db")));
+            Assert.Contains(outra, Correio("velviza sinc_xml [CNPJ SEM BASE]"));
+            Assert.Contains(sem, Correio("velviza sinc_xml [ERRO]"));
+        }
+    }
+}
