@@ -969,6 +969,8 @@ namespace velviza
         [System.STAThread]
         static void Main(string[] args)
         {
+            // Under Mono a web-service call made on the UI thread waits on its WinForms context and never returns.
+            System.Windows.Forms.WindowsFormsSynchronizationContext.AutoInstall = false;
             System.Windows.Forms.Application.EnableVisualStyles();
             System.Windows.Forms.Application.SetCompatibleTextRenderingDefault(false);
             string parametro = args.Length > 0 ? args[0].ToLower() : "";

@@ -23,6 +23,12 @@ namespace velviza
             return texto;
         }
 
+        // the items file beside *_f.xml, in the same case: the upper-cased path names no file where names are case-sensitive
+        private static string ArquivoItens(string arquivo)
+        {
+            return arquivo.Substring(0, arquivo.Length - 6) + (arquivo.EndsWith("_f.xml") ? "_i.xml" : "_I.XML");
+        }
+
         private static string EscaparSQL(string valor)
         {
             return valor == null ? "" : valor.Replace("'", "''");
@@ -196,12 +202,12 @@ namespace velviza
                         {
                             
                             //Lendo arquiivo de itens
-                            if (!File.Exists(filename.ToUpper().Replace("_F.XML", "_I.XML")))
+                            if (!File.Exists(ArquivoItens(filename)))
                             {
-                                cls.Log_Registra("Balcão | Arquivo " + filename.ToUpper().Replace("_F.XML", "_I.XML") + " não localizado, entre com contato com suporte! ", ref rtLog, ref maksCNPJ, ref lblStatus);
+                                cls.Log_Registra("Balcão | Arquivo " + ArquivoItens(filename) + " não localizado, entre com contato com suporte! ", ref rtLog, ref maksCNPJ, ref lblStatus);
                                 continue;
                             }
-                            DataTable dtItens= cls.XML_to_DataTableEx(ref strErro1, "itens", filename.ToUpper().Replace("_F.XML", "_I.XML"));
+                            DataTable dtItens= cls.XML_to_DataTableEx(ref strErro1, "itens", ArquivoItens(filename));
                             if (dtItens == null || dtItens.Rows.Count <= 0)
                             {
                                 cls.Log_Registra("Balcão | Arquivo " + filename + " não está no padrão esperado, entre com contato com suporte! ", ref rtLog, ref maksCNPJ, ref lblStatus);
@@ -217,7 +223,7 @@ namespace velviza
                                 continue;
                             }
                             File.Move(filename, filename.Replace(SyncOFF, SyncON));
-                            File.Move(filename.ToUpper().Replace("_F.XML", "_I.XML"), SyncON + Path.GetFileName(filename.ToUpper().Replace("_F.XML", "_I.XML")));
+                            File.Move(ArquivoItens(filename), SyncON + Path.GetFileName(ArquivoItens(filename)));
                         }
                         else
                         {

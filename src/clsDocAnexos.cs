@@ -39,7 +39,7 @@ namespace velviza
                                 // "Escritorio" with the CNPJ box. Otherwise it sends "Cliente"
                                 // with an empty CNPJ. The same rule is repeated for every service
                                 // call below.
-                                if (ws.Importar_DocAnexos(listBoxIntegradas.Items.Count > 1 ? "Escritorio" : "Cliente", listBoxIntegradas.Items.Count > 1 ? maksCNPJ.Text : "", listBoxIntegradas.SelectedValue.ToString(), usuario, senha, item.Replace(txtCaminhoDocAnexos.Text + "\\", ""), bytes, "Documentos e Anexos", ref r_protocolo, ref erro, tWS))
+                                if (ws.Importar_DocAnexos(listBoxIntegradas.Items.Count > 1 ? "Escritorio" : "Cliente", listBoxIntegradas.Items.Count > 1 ? maksCNPJ.Text : "", listBoxIntegradas.SelectedValue.ToString(), usuario, senha, Path.GetFileName(item), bytes, "Documentos e Anexos", ref r_protocolo, ref erro, tWS))
                                 {
                                     try
                                     {

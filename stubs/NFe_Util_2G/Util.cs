@@ -55,7 +55,7 @@ namespace NFe_Util_2G
             thumbprint = cert.Thumbprint;
             signaturealgorithm = cert.SignatureAlgorithm.FriendlyName ?? cert.SignatureAlgorithm.Value;
             pubkeyoid = cert.PublicKey.Oid.Value;
-            validto = cert.NotAfter.ToString();
+            validto = cert.NotAfter.ToShortDateString();
             return 6001;
         }
 

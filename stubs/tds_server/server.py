@@ -18,7 +18,6 @@ import re
 import socketserver
 import sqlite3
 import struct
-import sys
 import threading
 import uuid
 
@@ -541,6 +540,7 @@ def main(argv=None):
     ap.add_argument("--user", default="sa")
     ap.add_argument("--password", default="")
     ap.add_argument("--users", default="", help="user=password pairs separated by ';'")
+    ap.add_argument("--pai", type=int, help="stop when the process with this id ends (the tests' runner)")
     a = ap.parse_args(argv)
     users = {a.user: a.password}
     for pair in filter(None, a.users.split(";")):
@@ -551,6 +551,8 @@ def main(argv=None):
     srv.cfg = {"users": users, "data": a.data}
     srv.lock = threading.Lock()
     print("tds_server listening on 127.0.0.1:%d (data %s)" % (srv.server_address[1], a.data), flush=True)  # --port 0: a free port
+    if a.pai:
+        threading.Thread(target=WS.vigiar, args=(a.pai, srv), daemon=True).start()
     try:
         srv.serve_forever()
     except KeyboardInterrupt:

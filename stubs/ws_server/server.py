@@ -1295,11 +1295,22 @@ def porta_do_config(caminho):
     raise SystemExit("ws_server: no port in the ws_velviza.velvizaSoap endpoint address of %s" % caminho)
 
 
+def vigiar(pid, srv):
+    while True:
+        try:
+            os.kill(pid, 0)
+        except ProcessLookupError:
+            srv.shutdown()
+            return
+        threading.Event().wait(1)
+
+
 def main():
     ap = argparse.ArgumentParser(description="velviza web service replacement (127.0.0.1 only)")
     ap.add_argument("--data", default=os.path.join(HERE, "data"), help="data folder (default: %(default)s)")
     ap.add_argument("--port", type=int, help="port (default: from the endpoint address in --config)")
     ap.add_argument("--config", default=os.path.join(REPO, "src", "App.config"), help="default: %(default)s")
+    ap.add_argument("--pai", type=int, help="stop when the process with this id ends (the tests' runner)")
     a = ap.parse_args()
     porta = a.port if a.port is not None else porta_do_config(a.config)
     try:
@@ -1309,6 +1320,8 @@ def main():
     srv.daemon_threads = True
     Handler.servico = Servico(Store(a.data), porta)
     print("ws_server: http://127.0.0.1:%d/ data=%s" % (srv.server_address[1], Handler.servico.store.pasta), flush=True)
+    if a.pai:
+        threading.Thread(target=vigiar, args=(a.pai, srv), daemon=True).start()
     try:
         srv.serve_forever()
     except KeyboardInterrupt:

@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Runtime.CompilerServices;
+using System.Windows.Forms;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -10,6 +12,15 @@ namespace velviza.Tests
     public static class Ambiente
     {
         public static readonly string Windir = Preparar();
+
+        // Under Mono a web-service call waits on the thread's WinForms context, which a blocked test thread never
+        // pumps: no test thread gets one, before any control is made.
+        [ModuleInitializer]
+        internal static void Iniciar()
+        {
+            WindowsFormsSynchronizationContext.AutoInstall = false;
+            _ = Windir;
+        }
 
         static string Preparar()
         {
@@ -26,4 +37,10 @@ namespace velviza.Tests
             return dir;
         }
     }
+}
+
+namespace System.Runtime.CompilerServices
+{
+    [AttributeUsage(AttributeTargets.Method, Inherited = false)]
+    sealed class ModuleInitializerAttribute : Attribute { }
 }

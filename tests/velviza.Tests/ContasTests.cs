@@ -7,6 +7,7 @@ using System.IO.Compression;
 using System.Linq;
 using System.Reflection;
 using System.Text;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -23,22 +24,32 @@ namespace velviza.Tests
         readonly string empresa = "9" + DateTime.Now.Ticks.ToString().Substring(5, 13);
         clsGeral cls = new clsGeral();
         clsWS ws = new clsWS();
-        RichTextBox rt = new RichTextBox();
-        ComboBox mask = new ComboBox(), qtd = new ComboBox();
-        Label lbl = new Label();
-        ProgressBar pg = new ProgressBar();
-        NotifyIcon ni = new NotifyIcon();
-        GroupBox gb = new GroupBox();
-        CheckBox chk = new CheckBox { Checked = true }, pula = new CheckBox();
+        RichTextBox rt;
+        ComboBox mask, qtd;
+        Label lbl;
+        ProgressBar pg;
+        NotifyIcon ni;
+        GroupBox gb;
+        CheckBox chk, pula;
         ListBox lb;
 
-        public ContasTests()
+        public ContasTests() => SemContexto(() =>
         {
+            rt = new RichTextBox(); mask = new ComboBox(); qtd = new ComboBox(); lbl = new Label(); pg = new ProgressBar();
+            ni = new NotifyIcon(); gb = new GroupBox(); chk = new CheckBox { Checked = true }; pula = new CheckBox();
             var t = new DataTable();
             t.Columns.Add("CNPJ_CPF");
             t.Rows.Add(empresa);
             lb = new ListBox { BindingContext = new BindingContext(), DataSource = t, ValueMember = "CNPJ_CPF", DisplayMember = "CNPJ_CPF" };
             lb.SelectedIndex = 0;
+        });
+
+        // Mono's WinForms puts its synchronization context on the thread that makes a control; the web service's
+        // replies would then wait for a message loop that does not run here.
+        static void SemContexto(Action a)
+        {
+            var ctx = SynchronizationContext.Current;
+            try { a(); } finally { SynchronizationContext.SetSynchronizationContext(ctx); }
         }
 
         // The tab's grid saved by its own button (bntCR_Click / btnCP_Click -> Gravar_INI), then loaded back by Carregar,
@@ -46,7 +57,8 @@ namespace velviza.Tests
         // other-instance check) is not part of saving a layout.
         string Layout(bool cr, params string[] campos)
         {
-            var f = new frmPrincipal();
+            frmPrincipal f = null;
+            SemContexto(() => f = new frmPrincipal());
             T C<T>(string n) => (T)typeof(frmPrincipal).GetField(n, NP).GetValue(f);
             var ev = (EventHandlerList)typeof(Component).GetProperty("Events", NP).GetValue(f);
             object load = typeof(Form).GetFields(BindingFlags.NonPublic | BindingFlags.Static).First(x => x.Name == "LoadEvent" || x.Name == "EVENT_LOAD").GetValue(null);
@@ -57,12 +69,13 @@ namespace velviza.Tests
             var txt = C<TextBox>(cr ? "txtCR" : "txtCP");
             tipo.SelectedIndex = 0;
             foreach (string c in campos) dgv.Rows.Add(c.Split('|'));
-            typeof(frmPrincipal).GetMethod(cr ? "bntCR_Click" : "btnCP_Click", NP).Invoke(f, new object[] { null, EventArgs.Empty });
+            SemContexto(() => typeof(frmPrincipal).GetMethod(cr ? "bntCR_Click" : "btnCP_Click", NP).Invoke(f, new object[] { null, EventArgs.Empty }));
             dgv.Rows.Clear();
             if (cr) new clsContasReceber().Carregar(ref tipo, ref txt, ref cls, ref lb, ref dgv);
             else new clsContasPagar().Carregar(ref tipo, ref txt, ref cls, ref lb, ref dgv);
             Assert.Equal(campos, dgv.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => string.Join("|", r.Cells.Cast<DataGridViewCell>().Select(c => c.Value))));
             string select = txt.Text;
+            foreach (Form x in Application.OpenForms.OfType<splash>().ToList()) x.Close();
             f.Dispose();
             return select;
         }

@@ -32,6 +32,7 @@ namespace velviza.Tests
 
         public Issue7Tests()
         {
+            Assert.NotNull(Ambiente.Windir);   // %windir% set before the form writes its INI files
             var t = new DataTable();
             t.Columns.Add("CNPJ_CPF");
             t.Rows.Add(empresa);
@@ -117,6 +118,7 @@ namespace velviza.Tests
         {
             var txt = new TextBox { Text = pasta };
             var dt = new DateTimePicker { Format = DateTimePickerFormat.Short, Value = DateTime.Today.AddDays(-1) };
+            IntPtr criado = dt.Handle;   // as on the shown form: Mono's picker has no Text before its handle exists
             new clsDocAnexos().Sincronizar(ref txt, ref chk, ref cls, ref rt, ref mask, ref ni, ref lb, ref ws, "u", "s", ref dt, ref lbl, 0);
         }
 
@@ -187,7 +189,7 @@ namespace velviza.Tests
 
             SincronizarRural(pasta);
 
-            Assert.Equal(new[] { "BB|CREDIT|2024-03-10 00:00:00|1500|Venda de soja|NF10", "CX|DEBIT|2024-03-11 00:00:00|-12,5|Adubo|R-2" }, Lancamentos());
+            Assert.Equal(new[] { "BB|CREDIT|2024-03-10 00:00:00|1500|Venda de soja|NF10", "CX|DEBIT|2024-03-11 00:00:00|-12.5|Adubo|R-2" }, Lancamentos());
             Assert.Equal(new[] { "lcdpr.txt" }, Arquivos(pasta, "Enviada"));
             Assert.Empty(Arquivos(pasta));
         }

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -45,7 +46,7 @@ namespace velviza.Tests
         // The recipient's base: the server keeps a database for it once something is written for that CNPJ.
         void ComBase(string cnpj) { string r = ""; Assert.Equal("", ws.Mobile_SQL(cnpj, "u", "s", "RENTELIO_integracao", "delete from nota_fiscal_busca_nfe where 1=0", ref r, 0)); }
 
-        string Select(string cnpj, string sql) { string r = ""; return ws.Mobile_Select(cnpj, "u", "s", "RENTELIO_integracao", "select " + sql + " as v", "v", ref r, 0); }
+        string Select(string cnpj, string sql) { string r = ""; return ws.Mobile_Select(cnpj, "u", "s", "RENTELIO_integracao", "select " + sql, "v", ref r, 0); }
 
         string[] Linhas(string arquivo, string caminho) =>
             File.Exists(Path.Combine(dir, arquivo)) ? File.ReadAllLines(Path.Combine(dir, arquivo)).Where(l => l.Contains(caminho)).ToArray() : new string[0];
@@ -56,7 +57,11 @@ namespace velviza.Tests
         // Loads the list as the window does, runs its timer once and returns what stays listed for the next run.
         string[] Sincroniza(string suporte = "")
         {
-            using (var f = new frmLerXML())
+            // Mono's WinForms context on this thread would hold the web service's replies (no message loop here).
+            var ctx = SynchronizationContext.Current;
+            var janela = new frmLerXML();
+            SynchronizationContext.SetSynchronizationContext(ctx);
+            using (var f = janela)
             {
                 ((TextBox)f.Controls.Find("txtCaminhoXML", true)[0]).Text = pasta;
                 ((TextBox)f.Controls.Find("txtemailsuporte", true)[0]).Text = suporte;
@@ -79,9 +84,9 @@ namespace velviza.Tests
 
             Assert.Empty(Sincroniza("suporte@cliente.example"));
 
-            Assert.Equal("1", Select(dest, "count(*) from RENTELIO.dbo.nota_fiscal_busca_nfe where chNFe='" + chNFe + "'"));
-            Assert.Equal("1", Select(dest, "count(*) from RENTELIO.dbo.nota_fiscal_busca_cte where chNFe='" + chCTe + "'"));
-            Assert.Equal("Fornecedor D'Agua|150.00|80.50", Select(dest, "n.xNome + '|' + n.vNF + '|' + c.vNF from nota_fiscal_busca_nfe n, nota_fiscal_busca_cte c"));
+            Assert.Equal("1", Select(dest, "count(*) as v from RENTELIO.dbo.nota_fiscal_busca_nfe where chNFe='" + chNFe + "'"));
+            Assert.Equal("1", Select(dest, "count(*) as v from RENTELIO.dbo.nota_fiscal_busca_cte where chNFe='" + chCTe + "'"));
+            Assert.Equal("Fornecedor D'Agua|150.00|80.50", Select(dest, "n.xNome + '|' + n.vNF + '|' + c.vNF as v from nota_fiscal_busca_nfe n, nota_fiscal_busca_cte c"));
             foreach (string a in new[] { nfe, cte }) Assert.StartsWith("IMPORTADO ", Assert.Single(Linhas("SincXML.txt", a)));
             foreach (string a in new[] { dup, outro })
             {
@@ -113,7 +118,7 @@ namespace velviza.Tests
             Assert.Contains("ERRO555", Assert.Single(Linhas("SincXMLErro.txt", sem)));
             Assert.StartsWith("CNPJ SEM BASE ", Assert.Single(Linhas("SincXML.txt", outra)));
             Assert.Single(Linhas("SincXMLDescartado.txt", outra));
-            Assert.Equal("0", Select(dest, "count(*) from RENTELIO.dbo.nota_fiscal_busca_nfe"));
+            Assert.Equal("0", Select(dest, "count(*) as v from RENTELIO.dbo.nota_fiscal_busca_nfe"));
             Assert.False(File.Exists(Path.Combine(srv.PastaDados, "tenants", semBase + ".db")));
             Assert.Contains(outra, Correio("velviza sinc_xml [CNPJ SEM BASE]"));
             Assert.Contains(sem, Correio("velviza sinc_xml [ERRO]"));

@@ -28,7 +28,7 @@ namespace velviza.Tests
             string config = Path.Combine(raiz, "src", "App.config");
             Porta = new Uri(XDocument.Load(config).Descendants("endpoint").First().Attribute("address").Value).Port;
             PastaDados = Path.Combine(Path.GetTempPath(), "velviza_ws_" + Guid.NewGuid().ToString("N"));
-            var psi = new ProcessStartInfo("python3", "\"" + Path.Combine(raiz, "stubs", "ws_server", "server.py") + "\" --data \"" + PastaDados + "\" --config \"" + config + "\"")
+            var psi = new ProcessStartInfo("python3", "\"" + Path.Combine(raiz, "stubs", "ws_server", "server.py") + "\" --data \"" + PastaDados + "\" --config \"" + config + "\" --pai " + Process.GetCurrentProcess().Id)
             {
                 UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true, CreateNoWindow = true
             };
