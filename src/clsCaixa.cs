@@ -195,6 +195,7 @@ namespace velviza
                                         msgCaixa = "";
 
                                         #region id do Caixa
+                                        cx_id = "";
                                         try
                                         {
                                             DataRow[] dRows;

@@ -156,6 +156,7 @@ namespace velviza
 		private void CarregaListaPastas(string diretorio)
 		{
 			this.ArqSincronizar = 0;
+			this.ArqSincronizados = 0;
 			this.lbsListFile.Items.Clear();
 			try
 			{

@@ -7,7 +7,6 @@ using System.Reflection;
 using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
 using System.Security.Cryptography.Xml;
-using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
 using Xunit;
@@ -27,7 +26,7 @@ namespace velviza.Tests
         {
             string nome = Token.Value.GetNameInfo(X509NameType.SimpleName, false), erro = "";
             var cls = new clsGeral(); var ws = new clsWS();
-            var (aviso, rt, lbl, cnpj) = SemContexto(() => (new NotifyIcon(), new RichTextBox(), new Label(), new ComboBox { Text = CNPJ }));
+            var aviso = new NotifyIcon(); var rt = new RichTextBox(); var lbl = new Label(); var cnpj = new ComboBox { Text = CNPJ };
             string nfe = "<NFe xmlns=\"http://www.portalfiscal.inf.br/nfe\"><infNFe Id=\"NFe35240512345678000195550010000000011000000017\" versao=\"4.00\"><ide><cUF>35</cUF></ide></infNFe></NFe>";
             foreach (string valores in new[] { "'Assinar', '" + nfe + "', 'infNFe', '" + nome + "', '', ''", "'ConsultaStatus2G', 'SP', 'SP', '2', '" + nome + "', '4.00'" })
                 Assert.Equal("", ws.Mobile_SQL(CNPJ, "a3", "a3", "RENTELIO_integracao", "insert into RENTELIO.dbo.certificadoA3 (tipo, data, status, servico, op01, op02, op03, op04, op05) values ('Requisição', getdate(), 'P', " + valores + ")", ref erro, 1));
@@ -85,25 +84,16 @@ namespace velviza.Tests
             }
         }
 
-        // Mono's WinForms puts its synchronization context on the thread that makes a control; the web service's
-        // replies would then wait for a message loop that does not run here (the call hangs now and then).
-        static T SemContexto<T>(Func<T> criar)
-        {
-            SynchronizationContext ctx = SynchronizationContext.Current;
-            try { return criar(); }
-            finally { SynchronizationContext.SetSynchronizationContext(ctx); }
-        }
-
-        static frmPrincipal Tela() => SemContexto(() =>
+        static frmPrincipal Tela()
         {
             var frm = new frmPrincipal();
             foreach (Form f in Application.OpenForms.OfType<splash>().ToList()) f.Close();
             return frm;
-        });
+        }
 
         static T Controle<T>(Form frm, string nome) => (T)typeof(frmPrincipal).GetField(nome, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(frm);
 
-        static void Clicar(Form frm, string metodo) => SemContexto(() => typeof(frmPrincipal).GetMethod(metodo, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(frm, new object[] { null, EventArgs.Empty }));
+        static void Clicar(Form frm, string metodo) => typeof(frmPrincipal).GetMethod(metodo, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(frm, new object[] { null, EventArgs.Empty });
 
         // Under Mono the CurrentUser store lives in $XDG_CONFIG_HOME/.mono and keeps no private key: the key goes in
         // the key container named by the hash of the certificate's TBSCertificate. The certificate is made by openssl.

@@ -88,7 +88,7 @@ namespace velviza.Tests
         static string Linha(int[] w, params string[] v) => string.Concat(v.Select((x, k) => x.PadRight(w[k])));
 
         // minimal SpreadsheetML: text inline, numbers as values, dates as serials with a date style
-        static void Xlsx(string arq, params object[][] linhas)
+        internal static void Xlsx(string arq, params object[][] linhas)
         {
             var sh = new StringBuilder();
             for (int i = 0; i < linhas.Length; i++)

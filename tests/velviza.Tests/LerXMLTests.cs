@@ -98,6 +98,7 @@ namespace velviza.Tests
             Assert.Contains(nfe, Correio("velviza sinc_xml [IMPORTADOS]"));
             Assert.Contains(cte, Correio("velviza sinc_xml [IMPORTADOS]"));
             Assert.Contains("To: suporte@cliente.example", Correio("velviza sinc_xml [DESCARTADO]"));
+            Assert.Contains("[0 / 4] » TOTAL XML: 4<BR>", Correio("velviza sinc_xml [Sincronizado]"));
         }
 
         [Fact]
