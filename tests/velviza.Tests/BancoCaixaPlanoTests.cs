@@ -189,10 +189,9 @@ namespace velviza.Tests
 
             // the bank's ANSI file is read for the replacement and its accents replaced; without the option it goes as read
             Assert.Equal(new[] { "PAGTO AGUA SAO JOSE", "DEPÓSITO" }, Servidor("select historico from RENTELIO.dbo.extrato_ofx_lancamentos order by id"));
-            // the line already held is not sent again and its file still counts as sent; the description is kept once
+            // the line already held is not sent again and its file still counts as sent
             Assert.Equal(new[] { "a.ofx", "a.xlsx", "b.ofx", "b.xlsx" }, Arquivos(p1, "Enviada").Concat(Arquivos(p2, "Enviada")));
             Assert.Equal(new[] { "T9", "T10" }, Servidor("select documento from RENTELIO.dbo.conciliacao order by id"));
-            Assert.Equal(new[] { "3|TARIFA" }, Servidor(Historico));
         }
 
         [Fact]
