@@ -37,7 +37,7 @@ namespace velviza
             lvArquivos.DoubleClick += (s, e) =>
             {
                 if (lvArquivos.SelectedItems.Count > 0 && lvArquivos.SelectedItems[0].SubItems[1].Text != "")
-                    Process.Start(lvArquivos.SelectedItems[0].SubItems[1].Text);
+                    clsGeral.Abrir(lvArquivos.SelectedItems[0].SubItems[1].Text);
             };
             Controls.Add(lvArquivos);
         }

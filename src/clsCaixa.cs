@@ -328,7 +328,7 @@ namespace velviza
             }
             else
             {
-                Process.Start("https://downloads.example/Caixa.xls");
+                clsGeral.Abrir("https://downloads.example/Caixa.xls");
             }
         }
 

@@ -1045,7 +1045,7 @@ namespace velviza
             }
             else
             {
-                System.Diagnostics.Process.Start("https://downloads.example/Contas_a_Pagar.xls");
+                clsGeral.Abrir("https://downloads.example/Contas_a_Pagar.xls");
             }
         }//Baixar modelo Excel para contas a pagar
         public void MostrarDados(ref TextBox txtCP, ref TextBox txtServidor, ref TextBox txtSoftUsuario, ref TextBox txtSoftSenha, ref TextBox txtSoftBD)

@@ -1007,7 +1007,7 @@ namespace velviza {
             }
             else
             {
-                System.Diagnostics.Process.Start("https://downloads.example/Contas_a_Receber.xls");
+                clsGeral.Abrir("https://downloads.example/Contas_a_Receber.xls");
             }
         }
         /// <summary>

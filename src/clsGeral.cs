@@ -268,6 +268,21 @@ namespace velviza
             }
         }
 
+        /// <summary>
+        /// Opens an address, file or folder with the desktop's opener: Process.Start on Windows, xdg-open elsewhere
+        /// (Mono 6.8's Process.Start finds xdg-open but never runs it). Paths get '/' for '\'.
+        /// </summary>
+        public static void Abrir(string endereco)
+        {
+            if (Environment.OSVersion.Platform == PlatformID.Win32NT || string.IsNullOrEmpty(endereco))
+            {
+                System.Diagnostics.Process.Start(endereco);
+                return;
+            }
+            if (!endereco.Contains("://")) endereco = endereco.Replace('\\', '/');
+            System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("xdg-open", "'" + endereco.Replace("'", "'\\''") + "'") { UseShellExecute = false });
+        }
+
         #endregion
 
         #region Texto

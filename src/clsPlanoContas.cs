@@ -53,7 +53,7 @@ namespace velviza
             
         }
         public void AbrirCaminho(ref TextBox txtCaminhoPContas) {
-            Process.Start(txtCaminhoPContas.Text);
+            clsGeral.Abrir(txtCaminhoPContas.Text);
         }
         public void MensagemAjuda() {
             MessageBox.Show("CONTADOR - Utilize esta tela para configurar PLANO DE CONTAS de seu cliente para sempre estar atualizado no projeto e-eficatus!");

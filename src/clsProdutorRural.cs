@@ -188,7 +188,7 @@ namespace velviza
 
         public void Download()
         {
-            Process.Start("https://downloads.example/ProdutorRural.xls");
+            clsGeral.Abrir("https://downloads.example/ProdutorRural.xls");
         }
         #endregion
     }

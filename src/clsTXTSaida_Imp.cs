@@ -26,7 +26,7 @@ namespace velviza
             }
             else
             {
-                Process.Start("https://downloads.example/site/[Emissor_NF-e]_Manual_de_layout_TXT-NF-e_v3.1.0.pdf");
+                clsGeral.Abrir("https://downloads.example/site/[Emissor_NF-e]_Manual_de_layout_TXT-NF-e_v3.1.0.pdf");
             }
         }
 

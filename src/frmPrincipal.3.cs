@@ -260,6 +260,7 @@ namespace velviza
 			text = text.ToLower();
 			text = text.Replace("https", "");
 			text = text.Replace("http", "");
+			text = text.Replace("portal-web.example", "");
 			text = text.Replace("ejaldeza.com.br", "");
 			text = text.Replace("robocoop.jalredor.com.br", "");
 			text = text.Replace("jaldeza.com.br", "");
@@ -298,7 +299,7 @@ namespace velviza
 								"&nome_tela=",
 								str2
 							});
-							Process.Start(text3.ToString());
+							clsGeral.Abrir(text3.ToString());
 						}
 						break;
 					case 'C':
@@ -322,7 +323,7 @@ namespace velviza
 								"&nome_tela=",
 								str2
 							});
-							Process.Start(text3.ToString());
+							clsGeral.Abrir(text3.ToString());
 						}
 						break;
 					}
@@ -349,7 +350,7 @@ namespace velviza
 							"&nome_tela=",
 							str2
 						});
-						Process.Start(text3.ToString());
+						clsGeral.Abrir(text3.ToString());
 					}
 					break;
 				case 11:
@@ -376,7 +377,7 @@ namespace velviza
 								"&nome_tela=",
 								str2
 							});
-							Process.Start(text3.ToString());
+							clsGeral.Abrir(text3.ToString());
 						}
 						break;
 					case 'X':
@@ -401,7 +402,7 @@ namespace velviza
 								"&nome_tela=",
 								str2
 							});
-							Process.Start(text3.ToString());
+							clsGeral.Abrir(text3.ToString());
 						}
 						break;
 					}
@@ -430,7 +431,7 @@ namespace velviza
 								"&nome_tela=",
 								str2
 							});
-							Process.Start(text3.ToString());
+							clsGeral.Abrir(text3.ToString());
 						}
 						break;
 					case 'P':
@@ -454,7 +455,7 @@ namespace velviza
 								"&nome_tela=",
 								str2
 							});
-							Process.Start(text3.ToString());
+							clsGeral.Abrir(text3.ToString());
 						}
 						break;
 					case 'R':
@@ -478,7 +479,7 @@ namespace velviza
 								"&nome_tela=",
 								str2
 							});
-							Process.Start(text3.ToString());
+							clsGeral.Abrir(text3.ToString());
 						}
 						break;
 					}
@@ -504,7 +505,7 @@ namespace velviza
 							"&nome_tela=",
 							str2
 						});
-						Process.Start(text3.ToString());
+						clsGeral.Abrir(text3.ToString());
 					}
 					break;
 				case 16:
@@ -528,7 +529,7 @@ namespace velviza
 							"&nome_tela=",
 							str2
 						});
-						Process.Start(text3.ToString());
+						clsGeral.Abrir(text3.ToString());
 					}
 					break;
 				case 17:
@@ -555,7 +556,7 @@ namespace velviza
 								"&nome_tela=",
 								str2
 							});
-							Process.Start(text3.ToString());
+							clsGeral.Abrir(text3.ToString());
 						}
 						break;
 					case 'C':
@@ -579,7 +580,7 @@ namespace velviza
 								"&nome_tela=",
 								str2
 							});
-							Process.Start(text3.ToString());
+							clsGeral.Abrir(text3.ToString());
 						}
 						break;
 					case 'e':
@@ -604,7 +605,7 @@ namespace velviza
 								"&nome_tela=",
 								str2
 							});
-							Process.Start(text3.ToString());
+							clsGeral.Abrir(text3.ToString());
 						}
 						break;
 					}
@@ -630,7 +631,7 @@ namespace velviza
 							"&nome_tela=",
 							str2
 						});
-						Process.Start(text3.ToString());
+						clsGeral.Abrir(text3.ToString());
 					}
 					break;
 				case 20:
@@ -654,7 +655,7 @@ namespace velviza
 							"&nome_tela=",
 							str2
 						});
-						Process.Start(text3.ToString());
+						clsGeral.Abrir(text3.ToString());
 					}
 					break;
 				case 21:
@@ -679,7 +680,7 @@ namespace velviza
 							"&nome_tela=",
 							str2
 						});
-						Process.Start(text3.ToString());
+						clsGeral.Abrir(text3.ToString());
 					}
 					break;
 				case 22:
@@ -706,7 +707,7 @@ namespace velviza
 								"&nome_tela=",
 								str2
 							});
-							Process.Start(text3.ToString());
+							clsGeral.Abrir(text3.ToString());
 						}
 						break;
 					case 'C':
@@ -730,7 +731,7 @@ namespace velviza
 								"&nome_tela=",
 								str2
 							});
-							Process.Start(text3.ToString());
+							clsGeral.Abrir(text3.ToString());
 						}
 						break;
 					}
@@ -756,7 +757,7 @@ namespace velviza
 							"&nome_tela=",
 							str2
 						});
-						Process.Start(text3.ToString());
+						clsGeral.Abrir(text3.ToString());
 					}
 					break;
 				case 29:
@@ -780,7 +781,7 @@ namespace velviza
 							"&nome_tela=",
 							str2
 						});
-						Process.Start(text3.ToString());
+						clsGeral.Abrir(text3.ToString());
 					}
 					break;
 				case 31:
@@ -807,7 +808,7 @@ namespace velviza
 								"&nome_tela=",
 								str2
 							});
-							Process.Start(text3.ToString());
+							clsGeral.Abrir(text3.ToString());
 						}
 						break;
 					case 'C':
@@ -831,7 +832,7 @@ namespace velviza
 								"&nome_tela=",
 								str2
 							});
-							Process.Start(text3.ToString());
+							clsGeral.Abrir(text3.ToString());
 						}
 						break;
 					}
@@ -857,7 +858,7 @@ namespace velviza
 							"&nome_tela=",
 							str2
 						});
-						Process.Start(text3.ToString());
+						clsGeral.Abrir(text3.ToString());
 					}
 					break;
 				}
@@ -879,7 +880,7 @@ namespace velviza
 
 		private void button55_Click(object sender, EventArgs e)
 		{
-			Process.Start(this.txtLocalSistema.Text);
+			clsGeral.Abrir(this.txtLocalSistema.Text);
 		}
 
 		private void chkVelviza_Empresa_CheckedChanged(object sender, EventArgs e)

@@ -279,7 +279,7 @@ namespace velviza
 
         private void btnAbrirCR_Click(object sender, EventArgs e)
         {
-            Process.Start(txtCaminhoCR.Text);
+            clsGeral.Abrir(txtCaminhoCR.Text);
         }
 
         private void btnTestarCR_SQL_Click(object sender, EventArgs e)
@@ -429,7 +429,7 @@ namespace velviza
 
         private void button3_Click_1(object sender, EventArgs e)
         {
-            Process.Start(txtCaminhoCP.Text);
+            clsGeral.Abrir(txtCaminhoCP.Text);
         }
 
         private void btnTestarCP_SQL_Click(object sender, EventArgs e)
@@ -666,7 +666,7 @@ namespace velviza
             string empresa = this.txtNome.Text ?? "";
             string url = this.lnkAcessar.Text + "/prj/Menu.aspx?u=" + cls.Criptografa_WS(this.txtUsuario.Text) + "&s=" + cls.Criptografa_WS(s) + "&cliente_base=" + cliente_base + "&cliente_empresa=" + empresa;
 
-            Process.Start(url);
+            clsGeral.Abrir(url);
         }
 
         private void button56_Click_1(object sender, EventArgs e)
@@ -882,12 +882,12 @@ namespace velviza
         private void button13_Click_1(object sender, EventArgs e)
         {
             // Opens the folder that holds the per-client INI files.
-            Process.Start(Environment.GetEnvironmentVariable("windir") + "\\Bririzo\\velviza\\");
+            clsGeral.Abrir(Environment.GetEnvironmentVariable("windir") + "\\Bririzo\\velviza\\");
         }
 
         private void button9_Click(object sender, EventArgs e)
         {
-            Process.Start("https://cloudportal.example/site/downloads/velviza-2.0/velviza.application");
+            clsGeral.Abrir("https://cloudportal.example/site/downloads/velviza-2.0/velviza.application");
         }
 
         private void button10_Click_1(object sender, EventArgs e)

@@ -34,7 +34,7 @@ namespace velviza
             string senha = cls.Descriptografar(cls.LerINI("Dados_Cliente", "senha", "")) + "";
             string Nome = txtNome.Text + "";
             string strLink = lnkAcessar.Text + "/prj/Menu.aspx?u=" + cls.Criptografa_WS(txtUsuario.Text) + "&s=" + cls.Criptografa_WS(senha) + "&cliente_base=" + txtURL + "&cliente_empresa=" + Nome;
-            System.Diagnostics.Process.Start(strLink + "");
+            clsGeral.Abrir(strLink + "");
         }
 
         private void CarregarTabelasINI(bool recarregar, bool baixar_e_jaldeza, ref int tWS)
@@ -703,7 +703,7 @@ namespace velviza
             {
                 MessageBox.Show("Download Contrato_e_jaldeza.doc feito com sucesso!" + "\n" + "\n" +
                     "Será aberto na sequencia, depois de preencher enviar para e-mail: contratos@vendor-mail.example");
-                System.Diagnostics.Process.Start(lblDiretorio.Text + "\\Contrato_e_jaldeza.doc");
+                clsGeral.Abrir(lblDiretorio.Text + "\\Contrato_e_jaldeza.doc");
             }
         }
 
@@ -715,7 +715,7 @@ namespace velviza
         {
             MessageBox.Show("Será aberto na sequencia pasta onde sistema esta instalado, não esqueça clicar passo 1 e 2, " +
                 "este botão que clicou foi incluido apenas para que possa ir diretamente na pasta!\n");
-            System.Diagnostics.Process.Start(lblDiretorio.Text + "");
+            clsGeral.Abrir(lblDiretorio.Text + "");
         }
 
         private bool ValidacaoCertificado()

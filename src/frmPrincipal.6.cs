@@ -144,7 +144,7 @@ namespace velviza
 
             System.Windows.Forms.MessageBox.Show("Neste passo será necessário instalar NFe_Util_2Gv4.11a.exe e descompactar arquivo NFe_Util_2Gv4.11a.zip, e depois copiar substituindo NFE_UTIL e as dlls, na duvida contate suporte!\n");
 
-            System.Diagnostics.Process.Start(this.lblDiretorio.Text);
+            clsGeral.Abrir(this.lblDiretorio.Text);
         }
         private void txtCertificadoDataValidade_ValueChanged(object sender, System.EventArgs e)
         {
@@ -317,7 +317,7 @@ namespace velviza
         }
         private void btnAbrirCaixa_Click(object sender, System.EventArgs e)
         {
-            System.Diagnostics.Process.Start(this.txtCaminhoCaixa.Text);
+            clsGeral.Abrir(this.txtCaminhoCaixa.Text);
         }
         private void btnTestaCaixa_Click(object sender, System.EventArgs e)
         {
@@ -347,7 +347,7 @@ namespace velviza
         }
         private void btnAbrirExtratoBancarioOFX_Click(object sender, System.EventArgs e)
         {
-            System.Diagnostics.Process.Start(this.txtCaminhoExtratoBancarioOFX.Text);
+            clsGeral.Abrir(this.txtCaminhoExtratoBancarioOFX.Text);
         }
         private void chkOFXSubstituirCaracteres_CheckedChanged(object sender, System.EventArgs e)
         {
@@ -357,7 +357,7 @@ namespace velviza
         }
         private void btnBancoXLS_Click(object sender, EventArgs e)
         {
-           System.Diagnostics.Process.Start("https://ejaldeza.com.br/ExtratoSicredixls.xls");
+           clsGeral.Abrir("https://ejaldeza.com.br/ExtratoSicredixls.xls");
         }
         #endregion
 
@@ -406,7 +406,7 @@ namespace velviza
         }
         private void btnAbrirXMLNFE_Click(object sender, System.EventArgs e)
         {
-            System.Diagnostics.Process.Start(this.txtCaminhoXMLNFE.Text);
+            clsGeral.Abrir(this.txtCaminhoXMLNFE.Text);
         }
 
         private void button10_Click(object sender, System.EventArgs e)
@@ -423,7 +423,7 @@ namespace velviza
         #region XML NFS Saida
         private void btnAbrirXMLNFS_Click(object sender, System.EventArgs e)
         {
-            System.Diagnostics.Process.Start(this.txtCaminhoXMLNFS.Text);
+            clsGeral.Abrir(this.txtCaminhoXMLNFS.Text);
         }
         private void btnCaminhoXMLNFS_Click(object sender, System.EventArgs e)
         {
@@ -445,7 +445,7 @@ namespace velviza
         #region Documentos Anexos
         private void btnAbrirDocAnexos_Click(object sender, System.EventArgs e)
         {
-            System.Diagnostics.Process.Start(this.txtCaminhoDocAnexos.Text);
+            clsGeral.Abrir(this.txtCaminhoDocAnexos.Text);
         }
         private void btnCaminhoDocAnexos_Click(object sender, System.EventArgs e)
         {
@@ -563,7 +563,7 @@ namespace velviza
         }
         private void btnAbrirTXTNFS_Click(object sender, System.EventArgs e)
         {
-            System.Diagnostics.Process.Start(this.txtCaminhoTXTNFS.Text);
+            clsGeral.Abrir(this.txtCaminhoTXTNFS.Text);
         }
         private void button18_Click(object sender, System.EventArgs e)
         {
@@ -577,7 +577,7 @@ namespace velviza
                 wc.DownloadFile("https://www.flexdocs.net/DL/uploads/NFe_Util_2Gv4.14.exe", this.lblDiretorio.Text + "\\NFe_Util_2Gv4.14.exe");
             }
 
-            System.Diagnostics.Process.Start(this.lblDiretorio.Text);
+            clsGeral.Abrir(this.lblDiretorio.Text);
         }
         private void chkTXTSaidaImp_CheckedChanged(object sender, System.EventArgs e)
         {
@@ -700,6 +700,7 @@ namespace velviza
             img = img.ToLower();
             img = img.Replace("https", "");
             img = img.Replace("http", "");
+            img = img.Replace("portal-web.example", "");
             img = img.Replace("ejaldeza.com.br", "");
             img = img.Replace("robocoop.jalredor.com.br", "");
             img = img.Replace("jaldeza.com.br", "");
@@ -708,7 +709,7 @@ namespace velviza
 
             string mysenha = (cls.Descriptografar(cls.LerINI("Dados_Cliente", "senha", "")) ?? "");
             string _URL = (this.lnkAcessoWebArqCad.Text + ("/prj/Menu.aspx?u=" + (cls.Criptografa_WS(this.txtUsuario.Text) + ("&s=" + (cls.Criptografa_WS(mysenha) + ("&cliente_base=" + (img + ("&cliente_empresa=" + this.listBoxIntegradas.Text.ToString()))))))));
-            System.Diagnostics.Process.Start(_URL);
+            clsGeral.Abrir(_URL);
         }
 
         private void button76_Click(object sender, System.EventArgs e)

@@ -33,16 +33,20 @@ namespace velviza.Tests
         CheckBox chk, pula;
         ListBox lb;
 
-        public ContasTests() => SemContexto(() =>
+        public ContasTests()
         {
-            rt = new RichTextBox(); mask = new ComboBox(); qtd = new ComboBox(); lbl = new Label(); pg = new ProgressBar();
-            ni = new NotifyIcon(); gb = new GroupBox(); chk = new CheckBox { Checked = true }; pula = new CheckBox();
-            var t = new DataTable();
-            t.Columns.Add("CNPJ_CPF");
-            t.Rows.Add(empresa);
-            lb = new ListBox { BindingContext = new BindingContext(), DataSource = t, ValueMember = "CNPJ_CPF", DisplayMember = "CNPJ_CPF" };
-            lb.SelectedIndex = 0;
-        });
+            _ = Ambiente.Windir;   // the temp %windir% before anything saves a layout
+            SemContexto(() =>
+            {
+                rt = new RichTextBox(); mask = new ComboBox(); qtd = new ComboBox(); lbl = new Label(); pg = new ProgressBar();
+                ni = new NotifyIcon(); gb = new GroupBox(); chk = new CheckBox { Checked = true }; pula = new CheckBox();
+                var t = new DataTable();
+                t.Columns.Add("CNPJ_CPF");
+                t.Rows.Add(empresa);
+                lb = new ListBox { BindingContext = new BindingContext(), DataSource = t, ValueMember = "CNPJ_CPF", DisplayMember = "CNPJ_CPF" };
+                lb.SelectedIndex = 0;
+            });
+        }
 
         // Mono's WinForms puts its synchronization context on the thread that makes a control; the web service's
         // replies would then wait for a message loop that does not run here.
@@ -160,7 +164,7 @@ namespace velviza.Tests
 
             Assert.True(Enviado(pasta, "receber.xlsx"), rt.Text);
             Assert.Equal(new[] {
-                "CR|12345678000190|Cliente Ábc Ltda|NF 101|2024-03-01 00:00:00|1.1.2|Venda à vista|1|2024-03-10 00:00:00|2024-03-15 00:00:00|150,5|1,5|2|0,5|CX|CC1|150,5",
+                "CR|12345678000190|Cliente Ábc Ltda|NF 101|2024-03-01 00:00:00|1.1.2|Venda à vista|1|2024-03-10 00:00:00|2024-03-15 00:00:00|150.5|1.5|2|0.5|CX|CC1|150.5",
                 "CR|98765432100|Fulano|NF 102|2024-03-02 00:00:00|1.1.3|Serviço|2|2024-04-10 00:00:00||80|0|0|0|BB|CC2|80" }, Servidor());
         }
 
@@ -178,8 +182,8 @@ namespace velviza.Tests
 
             Assert.True(Enviado(pasta, "pagar.txt"), rt.Text);
             Assert.Equal(new[] {
-                "CP|11222333000181|Imobiliária X|D-501|2024-05-01 00:00:00|2.1.1|Aluguel maio|1|2024-05-10 00:00:00||12345,67|1,5|0|0|CX||",
-                "CP|22333444000105|Luz SA|D-502|2024-05-02 00:00:00|2.1.2|Energia|2|2024-05-20 00:00:00|2024-05-20 00:00:00|98,4|0|1,1|0,5|BB||" }, Servidor());
+                "CP|11222333000181|Imobiliária X|D-501|2024-05-01 00:00:00|2.1.1|Aluguel maio|1|2024-05-10 00:00:00||12345.67|1.5|0|0|CX||",
+                "CP|22333444000105|Luz SA|D-502|2024-05-02 00:00:00|2.1.2|Energia|2|2024-05-20 00:00:00|2024-05-20 00:00:00|98.4|0|1.1|0.5|BB||" }, Servidor());
         }
 
         [Fact]

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -15,21 +14,11 @@ namespace velviza.Tests
         readonly string empresa = "8" + DateTime.Now.Ticks.ToString().Substring(5, 13);
         clsGeral cls = new clsGeral();
         clsWS ws = new clsWS();
-        TextBox local;
-        RichTextBox rt;
-        ComboBox mask;
-        Label lbl;
-        ProgressBar pg;
-
-        // Mono's WCF client waits on this thread for a reply whose completion it posts to the WinForms
-        // synchronization context of the same thread: the first control would install one and the call hangs.
-        public ExportacaoContabilTests()
-        {
-            WindowsFormsSynchronizationContext.AutoInstall = false;
-            SynchronizationContext.SetSynchronizationContext(null);
-            local = new TextBox { Text = Ambiente.NovaPasta("sistema") };
-            rt = new RichTextBox(); mask = new ComboBox(); lbl = new Label(); pg = new ProgressBar();
-        }
+        TextBox local = new TextBox { Text = Ambiente.NovaPasta("sistema") };
+        RichTextBox rt = new RichTextBox();
+        ComboBox mask = new ComboBox();
+        Label lbl = new Label();
+        ProgressBar pg = new ProgressBar();
 
         string Sql(string chave, string sql) { string r = ""; return ws.Mobile_SQL(empresa, "u", "s", chave, sql, ref r, 0) + r; }
 
