@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace velviza
@@ -30,14 +31,26 @@ namespace velviza
             maksCNPJ.Text = cls.LerINI("Dados_Cliente", "CNPJ", "");
             txtUsuario.Text = cls.LerINI("Dados_Cliente", "usuario", "");
             Button btnEntrar = new Button { Text = "Entrar", Location = new System.Drawing.Point(245, y + 5) };
+            bool entrou = false;
             btnEntrar.Click += (s, e) =>
             {
                 if (Gravar())
+                {
+                    entrou = true;
+                    // o Restart do Mono abre a nova cópia mas deixa esta rodando (a tela principal escondida cancela o Exit)
                     Application.Restart();
+                    Environment.Exit(0);
+                }
             };
             Controls.Add(btnEntrar);
             AcceptButton = btnEntrar;
-            FormClosed += (s, e) => { if (Application.OpenForms.Count == 1) Application.Exit(); };
+            // fechada sem entrar: volta a tela principal que Trocar Usuário escondeu
+            FormClosed += (s, e) =>
+            {
+                Form principal = Application.OpenForms.OfType<frmPrincipal>().FirstOrDefault();
+                if (!entrou && principal != null) principal.Show();
+                else if (Application.OpenForms.Count == 1) Application.Exit();
+            };
         }
 
         internal bool Gravar()
