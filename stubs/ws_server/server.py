@@ -15,9 +15,8 @@ rewritten (see TSQL below). It is no general T-SQL engine.
 
 Its licence answers always refuse, and no setting changes that: Valida_velviza_ex and
 Valida_velviza_CertificadoA3 answer false with a message, every statement on the licence
-database (bririzo.dbo.*) gets no row and an error text, SolicitarAutorizacao refuses. The one
-exception is frmLerXML's recipient-base lookup (no licence): a recipient's base is the tenant
-database kept here for its CNPJ/CPF, none when there is none.
+database (bririzo.dbo.*) gets no row and an error text, frmLerXML's recipient-base lookup
+(sn_base of the active licence) among them, SolicitarAutorizacao refuses.
 
 Start:   python3 stubs/ws_server/server.py [--data DIR] [--port N] [--config FILE]
 The port (and nothing else) comes from the client endpoint address in src/App.config unless
@@ -57,12 +56,6 @@ RESP_E_WS2 = {"velviza_TestaConexao", "Valida_velviza_ex", "Valida_velviza_Certi
 
 LICENCA_RECUSADA = ("Licença recusada: este servidor de substituição (stubs/ws_server) não concede "
                     "licenças nem validações.")
-
-# frmLerXML.Sincronizar's recipient-base statement (the only bririzo.dbo statement answered).
-BASE_DESTINATARIO = re.compile(
-    r"^\s*select sn_base from bririzo\.dbo\.senha\s+inner join bririzo\.dbo\.entidade e on e\.ent_id=sn_ent_id "
-    r"where sn_ativo=1 and \(replace\(replace\(replace\(replace\(ent_cpf_cnpj,' ',''\),'/',''\),'-',''\),'\.',''\)="
-    r"replace\(replace\(replace\(replace\('((?:[^']|'')*)',' ',''\),'/',''\),'-',''\),'\.',''\)\)\s*$", re.I)
 
 HERE = os.path.dirname(os.path.abspath(__file__))
 REPO = os.path.dirname(os.path.dirname(HERE))
@@ -804,12 +797,6 @@ class Servico:
         return [("Mobile_SQLResult", ""), ("strRetorno", "")]
 
     def Mobile_Select(self, p):
-        m = BASE_DESTINATARIO.match(p["strSelect"] or "")
-        if m and (p["strCampo"] or "").lower() == "sn_base":
-            # frmLerXML's recipient lookup: its base is the tenant database kept for that CNPJ/CPF, if any.
-            digitos = re.sub(r"[ /\-.]", "", m.group(1).replace("''", "'"))
-            base = digitos if digitos.isdigit() and os.path.exists(self.store.caminho(digitos)) else ""
-            return [("Mobile_SelectResult", base), ("strRetorno", "")]
         try:
             resultados = self._sql(p, "strSelect")
         except Recusa as e:

@@ -15,7 +15,6 @@ namespace velviza.Tests
     {
         const BindingFlags NP = BindingFlags.NonPublic | BindingFlags.Instance;
         readonly ServidorWS srv;
-        readonly clsWS ws = new clsWS();
         readonly string pasta = Ambiente.NovaPasta("xml");
         string dir => Path.Combine(Ambiente.Windir, "Bririzo", "velviza");
 
@@ -43,11 +42,6 @@ namespace velviza.Tests
 
         static string Cnpj() => "4" + DateTime.Now.Ticks.ToString().Substring(5, 13);
 
-        // The recipient's base: the server keeps a database for it once something is written for that CNPJ.
-        void ComBase(string cnpj) { string r = ""; Assert.Equal("", ws.Mobile_SQL(cnpj, "u", "s", "RENTELIO_integracao", "delete from nota_fiscal_busca_nfe where 1=0", ref r, 0)); }
-
-        string Select(string cnpj, string sql) { string r = ""; return ws.Mobile_Select(cnpj, "u", "s", "RENTELIO_integracao", "select " + sql, "v", ref r, 0); }
-
         string[] Linhas(string arquivo, string caminho) =>
             File.Exists(Path.Combine(dir, arquivo)) ? File.ReadAllLines(Path.Combine(dir, arquivo)).Where(l => l.Contains(caminho)).ToArray() : new string[0];
 
@@ -72,43 +66,36 @@ namespace velviza.Tests
             }
         }
 
+        // The recipient's base is looked up in the licence database, which the server replacement refuses: no document
+        // reaches a base, each is reported and e-mailed as without one.
         [Fact]
-        public void Sincroniza_registra_NFe_e_CTe_uma_vez_e_descarta_duplicada_e_nao_fiscal()
+        public void Sincroniza_relata_NFe_e_CTe_sem_base_e_descarta_nao_fiscal()
         {
-            string dest = Cnpj(), chNFe = "3524051122233300018155001000000123" + dest.Substring(4), chCTe = "3524059988877700016657001000000456" + dest.Substring(4);
-            ComBase(dest);
-            string nfe = Arquivo("nota-procNFe.xml", NFe("<chNFe>" + chNFe + "</chNFe>", dest));
-            string cte = Arquivo("frete-procCTe.XML", CTe(chCTe, dest));
-            string dup = Arquivo(Path.Combine("sub", "copia-procNFe.xml"), NFe("<chNFe>" + chNFe + "</chNFe>", dest));
+            string dest = Cnpj();
+            string nfe = Arquivo("nota-procNFe.xml", NFe("<chNFe>3524051122233300018155001000000123" + dest.Substring(4) + "</chNFe>", dest));
+            string cte = Arquivo("frete-procCTe.XML", CTe("3524059988877700016657001000000456" + dest.Substring(4), dest));
             string outro = Arquivo(Path.Combine("sub", "config.xml"), "<?xml version=\"1.0\"?><configuracao><item>1</item></configuracao>");
 
             Assert.Empty(Sincroniza("suporte@cliente.example"));
 
-            Assert.Equal("1", Select(dest, "count(*) as v from RENTELIO.dbo.nota_fiscal_busca_nfe where chNFe='" + chNFe + "'"));
-            Assert.Equal("1", Select(dest, "count(*) as v from RENTELIO.dbo.nota_fiscal_busca_cte where chNFe='" + chCTe + "'"));
-            Assert.Equal("Fornecedor D'Agua|150.00|80.50", Select(dest, "n.xNome + '|' + n.vNF + '|' + c.vNF as v from nota_fiscal_busca_nfe n, nota_fiscal_busca_cte c"));
-            foreach (string a in new[] { nfe, cte }) Assert.StartsWith("IMPORTADO ", Assert.Single(Linhas("SincXML.txt", a)));
-            foreach (string a in new[] { dup, outro })
+            foreach (string a in new[] { nfe, cte })
             {
-                Assert.StartsWith("DESCARTADO ", Assert.Single(Linhas("SincXML.txt", a)));
-                Assert.Single(Linhas("SincXMLDescartado.txt", a));
+                Assert.StartsWith("CNPJ SEM BASE ", Assert.Single(Linhas("SincXML.txt", a)));
+                Assert.Contains(a, Correio("velviza sinc_xml [CNPJ SEM BASE]"));
             }
-            Assert.Contains("Chave já consta", Linhas("SincXMLDescartado.txt", dup)[0]);
+            Assert.StartsWith("DESCARTADO ", Assert.Single(Linhas("SincXML.txt", outro)));
+            Assert.Single(Linhas("SincXMLDescartado.txt", outro));
             Assert.Empty(Linhas("SincXMLErro.txt", pasta));
-            Assert.Contains(nfe, Correio("velviza sinc_xml [IMPORTADOS]"));
-            Assert.Contains(cte, Correio("velviza sinc_xml [IMPORTADOS]"));
             Assert.Contains("To: suporte@cliente.example", Correio("velviza sinc_xml [DESCARTADO]"));
-            Assert.Contains("[0 / 4] » TOTAL XML: 4<BR>", Correio("velviza sinc_xml [Sincronizado]"));
+            Assert.Contains("[0 / 3] » TOTAL XML: 3<BR>", Correio("velviza sinc_xml [Sincronizado]"));
         }
 
         [Fact]
-        public void Chave_ausente_e_destinatario_sem_base()
+        public void Chave_ausente()
         {
-            string dest = Cnpj(), semBase = "7" + dest.Substring(1);
-            ComBase(dest);
+            string dest = Cnpj();
             string vazia = Arquivo("vazia-procNFe.xml", NFe("<chNFe></chNFe>", dest));
             string sem = Arquivo("semchave-procNFe.xml", NFe("<cStat>100</cStat>", dest));
-            string outra = Arquivo("outra-procCTe.xml", CTe("35240599888777000166570010000004561000004567", semBase));
 
             // the file without the key element fails with an exception (ERRO555) and stays listed for the next run
             Assert.Equal(new[] { sem }, Sincroniza());
@@ -117,11 +104,6 @@ namespace velviza.Tests
             Assert.Single(Linhas("SincXMLErro.txt", vazia));
             Assert.Empty(Linhas("SincXML.txt", sem));
             Assert.Contains("ERRO555", Assert.Single(Linhas("SincXMLErro.txt", sem)));
-            Assert.StartsWith("CNPJ SEM BASE ", Assert.Single(Linhas("SincXML.txt", outra)));
-            Assert.Single(Linhas("SincXMLDescartado.txt", outra));
-            Assert.Equal("0", Select(dest, "count(*) as v from RENTELIO.dbo.nota_fiscal_busca_nfe"));
-            Assert.False(File.Exists(Path.Combine(srv.PastaDados, "tenants", semBase + ".db")));
-            Assert.Contains(outra, Correio("velviza sinc_xml [CNPJ SEM BASE]"));
             Assert.Contains(sem, Correio("velviza sinc_xml [ERRO]"));
         }
     }
