@@ -138,7 +138,7 @@ namespace velviza
             // The trailing separator keeps a sibling folder with the same prefix, such as
             // "Recebida2", from passing the prefix test. TrimEnd avoids a doubled separator when
             // pasta already ends with one.
-            string baseDir = Path.GetFullPath(pasta).TrimEnd('\\') + "\\";
+            string baseDir = Path.GetFullPath(pasta).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
             return Path.GetFullPath(arquivo).StartsWith(baseDir, StringComparison.OrdinalIgnoreCase);
         }
     }

@@ -8,7 +8,8 @@ using Xunit;
 
 namespace velviza.Tests
 {
-    // %windir% of every test: a temp folder, so the program's INI, logs and SyncOFF stay out of the machine's.
+    // %windir% of every test: a temp folder, so the program's INI, logs and SyncOFF stay out of the machine's. So is
+    // $XDG_CONFIG_HOME, where Mono keeps the X509 stores and key pairs (each path fixed at its first use in the process).
     public static class Ambiente
     {
         public static readonly string Windir = Preparar();
@@ -27,6 +28,7 @@ namespace velviza.Tests
             string dir = Path.Combine(Path.GetTempPath(), "velviza_testes_" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Path.Combine(dir, "Bririzo", "velviza"));
             Environment.SetEnvironmentVariable("windir", dir);
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(dir, "xdg"));
             return dir;
         }
 

@@ -95,21 +95,28 @@ namespace velviza.Tests
 
         static void Clicar(Form frm, string metodo) => typeof(frmPrincipal).GetMethod(metodo, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(frm, new object[] { null, EventArgs.Empty });
 
-        // Under Mono the CurrentUser store lives in $XDG_CONFIG_HOME/.mono and keeps no private key: the key goes in
-        // the key container named by the hash of the certificate's TBSCertificate. The certificate is made by openssl.
+        // Under Mono the CurrentUser store lives in $XDG_CONFIG_HOME/.mono (a temp folder: Ambiente) and keeps no private
+        // key: the key goes in the key container named by the hash of the certificate's TBSCertificate. The certificate is
+        // made by openssl. Mono hands a store certificate's key to BoringSSL with D padded to the modulus' length, which
+        // BoringSSL refuses when D then starts 00 and a byte below 80h (about 1 key in 30): such a key is made again.
         static X509Certificate2 CriarCertificado()
         {
             string dir = Ambiente.NovaPasta("a3");
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(dir, "xdg"));
-            Openssl(dir, "req -x509 -newkey rsa:2048 -sha256 -nodes -days 30 -keyout k.pem -out c.pem -subj \"/C=BR/O=ICP-Brasil/CN=EMPRESA TESTE A3:" + CNPJ + "\"");
-            Openssl(dir, "pkcs12 -export -in c.pem -inkey k.pem -out c.pfx -passout pass:a3 -keypbe PBE-SHA1-3DES -certpbe PBE-SHA1-3DES -macalg sha1");
-            var pfx = new X509Certificate2(Path.Combine(dir, "c.pfx"), "a3", X509KeyStorageFlags.Exportable);
+            X509Certificate2 pfx;
+            RSAParameters chave;
+            do
+            {
+                Openssl(dir, "req -x509 -newkey rsa:2048 -sha256 -nodes -days 30 -keyout k.pem -out c.pem -subj \"/C=BR/O=ICP-Brasil/CN=EMPRESA TESTE A3:" + CNPJ + "\"");
+                Openssl(dir, "pkcs12 -export -in c.pem -inkey k.pem -out c.pfx -passout pass:a3 -keypbe PBE-SHA1-3DES -certpbe PBE-SHA1-3DES -macalg sha1");
+                pfx = new X509Certificate2(Path.Combine(dir, "c.pfx"), "a3", X509KeyStorageFlags.Exportable);
+                chave = pfx.GetRSAPrivateKey().ExportParameters(true);
+            } while (chave.D[0] == 0 && chave.D[1] < 0x80);
             byte[] der = pfx.RawData;
             int ini = Cabecalho(der, 0, out _), tam = Cabecalho(der, ini, out int conteudo) + conteudo;
             string conteiner = string.Concat(SHA256.Create().ComputeHash(der, ini, tam).Select(b => b.ToString("X2")));
             using (var rsa = new RSACryptoServiceProvider(new CspParameters { KeyContainerName = conteiner }))
             {
-                rsa.ImportParameters(pfx.GetRSAPrivateKey().ExportParameters(true));
+                rsa.ImportParameters(chave);
                 rsa.PersistKeyInCsp = true;
             }
             var store = new X509Store(StoreName.My, StoreLocation.CurrentUser);

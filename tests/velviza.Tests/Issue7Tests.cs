@@ -32,7 +32,6 @@ namespace velviza.Tests
 
         public Issue7Tests()
         {
-            Assert.NotNull(Ambiente.Windir);   // %windir% set before the form writes its INI files
             var t = new DataTable();
             t.Columns.Add("CNPJ_CPF");
             t.Rows.Add(empresa);
@@ -286,6 +285,7 @@ namespace velviza.Tests
             Publicar("folha.pdf", new byte[] { 1, 2, 3 });
             File.WriteAllText(Path.Combine(docs, "nota.xml"), "<a/>");
             Documentos(docs);
+            Assert.Equal(new byte[] { 1, 2, 3 }, File.ReadAllBytes(Path.Combine(docs, "Recebida", "folha.pdf")));
             File.WriteAllText(Path.Combine(docs, "nota.xml"), "<a/>");
             File.WriteAllText(Path.Combine(docs, "Recebida", "folha.pdf"), "anotado");
             Documentos(docs);
