@@ -97,8 +97,9 @@ namespace velviza.Tests
 
         // Under Mono the CurrentUser store lives in $XDG_CONFIG_HOME/.mono (a temp folder: Ambiente) and keeps no private
         // key: the key goes in the key container named by the hash of the certificate's TBSCertificate. The certificate is
-        // made by openssl. Mono hands a store certificate's key to BoringSSL with D padded to the modulus' length, which
-        // BoringSSL refuses when D then starts 00 and a byte below 80h (about 1 key in 30): such a key is made again.
+        // made by openssl. Mono hands a store certificate's key to BoringSSL with D, DP, DQ and InverseQ padded to full
+        // length, and BoringSSL refuses the key when one then starts 00 and a byte below 80h (about 1 key in 30, and the
+        // certificate comes without a private key): such a key is made again.
         static X509Certificate2 CriarCertificado()
         {
             string dir = Ambiente.NovaPasta("a3");
@@ -110,7 +111,7 @@ namespace velviza.Tests
                 Openssl(dir, "pkcs12 -export -in c.pem -inkey k.pem -out c.pfx -passout pass:a3 -keypbe PBE-SHA1-3DES -certpbe PBE-SHA1-3DES -macalg sha1");
                 pfx = new X509Certificate2(Path.Combine(dir, "c.pfx"), "a3", X509KeyStorageFlags.Exportable);
                 chave = pfx.GetRSAPrivateKey().ExportParameters(true);
-            } while (chave.D[0] == 0 && chave.D[1] < 0x80);
+            } while (new[] { chave.D, chave.DP, chave.DQ, chave.InverseQ }.Any(v => v[0] == 0 && v[1] < 0x80));
             byte[] der = pfx.RawData;
             int ini = Cabecalho(der, 0, out _), tam = Cabecalho(der, ini, out int conteudo) + conteudo;
             string conteiner = string.Concat(SHA256.Create().ComputeHash(der, ini, tam).Select(b => b.ToString("X2")));
