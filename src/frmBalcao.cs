@@ -56,6 +56,7 @@ namespace velviza
             Adicionar(btnAdicionar, 510, 110, 100);
             dgvItens.DataSource = dtItens;
             dgvItens.ReadOnly = true;
+            dgvItens.AllowUserToAddRows = false;
             Adicionar(dgvItens, 10, 145, 600);
             dgvItens.Height = 220;
             Adicionar(lblTotal, 10, 375, 250);
