@@ -32,6 +32,17 @@ namespace velviza.Tests
             return dir;
         }
 
+        // listBoxIntegradas as login fills it, with this company selected
+        public static ListBox Lista(string cnpj)
+        {
+            var t = new System.Data.DataTable();
+            t.Columns.Add("ent_cpf_cnpj");
+            t.Rows.Add(cnpj);
+            var lb = new ListBox { BindingContext = new BindingContext(), DataSource = t, ValueMember = "ent_cpf_cnpj", DisplayMember = "ent_cpf_cnpj" };
+            lb.SelectedIndex = 0;
+            return lb;
+        }
+
         public static string NovaPasta(string nome)
         {
             string dir = Path.Combine(Windir, nome + "_" + Guid.NewGuid().ToString("N").Substring(0, 8));

@@ -30,11 +30,7 @@ namespace velviza.Tests
 
         public BancoCaixaPlanoTests()
         {
-            var t = new DataTable();
-            t.Columns.Add("CNPJ_CPF");
-            t.Rows.Add(empresa);
-            lb = new ListBox { BindingContext = new BindingContext(), DataSource = t, ValueMember = "CNPJ_CPF", DisplayMember = "CNPJ_CPF" };
-            lb.SelectedIndex = 0;
+            lb = Ambiente.Lista(empresa);
         }
 
         // the tab's grid saved by its button, read back by the module's Carregar (the form without its start-up)

@@ -19,16 +19,6 @@ namespace velviza.Tests
         ProgressBar pg = new ProgressBar();
         readonly string pasta = Path.Combine(Ambiente.Windir, "Bririzo", "velviza");
 
-        static ListBox Lista(string cnpj)
-        {
-            var t = new DataTable();
-            t.Columns.Add("cnpj");
-            t.Rows.Add(cnpj);
-            var lb = new ListBox { BindingContext = new BindingContext(), DataSource = t, ValueMember = "cnpj", DisplayMember = "cnpj" };
-            lb.SelectedIndex = 0;
-            return lb;
-        }
-
         // as the layout grids save it: a section per field, in the company folder
         void Layout(string tipo, string empresa, params string[] campos)
         {
@@ -154,7 +144,7 @@ namespace velviza.Tests
         [Fact]
         public void LerTXTEX_LarguraFixaDecimaisImplicitosELinhaMalFormada()
         {
-            var lb = Lista("22.333.444/0001-55");
+            var lb = Ambiente.Lista("22.333.444/0001-55");
             Layout("Contas a Pagar", "22333444000155", "*CNPJ / CPF|1|18|TXT", "*Data Vencimento|19|8|TXT", "*Numero|27|5|TXT",
                 "*Valor|32|8|TXT", "Data Emissão|40|10|TXT", "Juros|50|5|TXT", "Valor Rateado|1|1|XLS");
             string arq = Arquivo("txt", "12.345.678/0001-90" + "15032024" + "  123" + "00012345" + "01/03/2024" + "  1,5", "",
@@ -178,7 +168,7 @@ namespace velviza.Tests
         [Fact]
         public void Planilha_PularLinhasEConsultaDoCarregar()
         {
-            var lb = Lista("33.444.555/0001-66");
+            var lb = Ambiente.Lista("33.444.555/0001-66");
             Layout("Contas a Receber", "33444555000166", "*CNPJ / CPF|A|18|XLSX", "*Data Vencimento|B|10|XLSX", "*Numero|C|10|XLSX",
                 "*Valor|D|10|XLS", "Código da Conta Contábil|E|10|XLS");
             string arq = Xlsx(new object[] { "CNPJ", "Vencimento", "Número", "Valor", "Conta" },
@@ -206,7 +196,7 @@ namespace velviza.Tests
         [Fact]
         public void Caixa_SiglaPadraoValoresERestricaoDeData()
         {
-            var lb = Lista("44.555.666/0001-77");
+            var lb = Ambiente.Lista("44.555.666/0001-77");
             Layout("Caixa", "44555666000177", "*Data|1|10|TXT", "*Documento|11|5|TXT", "*Historico|16|10|TXT", "*Sigla|0|0|TXT",
                 "*Valor Credito|26|8|TXT", "*Valor Debito|34|8|TXT");
             string arq = Arquivo("txt", "10/04/2024D1   VENDA     00001050", "11/04/2024D2   SANGRIA           " + "    2000");
@@ -228,7 +218,7 @@ namespace velviza.Tests
         [Fact]
         public void PlanoDeContasEExtratoBanco()
         {
-            var lb = Lista("55.666.777/0001-88");
+            var lb = Ambiente.Lista("55.666.777/0001-88");
             Layout("Plano_de_Contas", "55666777000188", "*Código Contábil|1|10|TXT", "*Descrição do Plano de Contas|11|20|TXT", "*Nível|31|1|TXT");
             string arq = Arquivo("txt", "1.1.01    Caixa Geral         3");
             var pc = new clsGeral.PlanodeContas[1];

@@ -40,11 +40,7 @@ namespace velviza.Tests
             {
                 rt = new RichTextBox(); mask = new ComboBox(); qtd = new ComboBox(); lbl = new Label(); pg = new ProgressBar();
                 ni = new NotifyIcon(); gb = new GroupBox(); chk = new CheckBox { Checked = true }; pula = new CheckBox();
-                var t = new DataTable();
-                t.Columns.Add("CNPJ_CPF");
-                t.Rows.Add(empresa);
-                lb = new ListBox { BindingContext = new BindingContext(), DataSource = t, ValueMember = "CNPJ_CPF", DisplayMember = "CNPJ_CPF" };
-                lb.SelectedIndex = 0;
+                lb = Ambiente.Lista(empresa);
             });
         }
 

@@ -17,11 +17,7 @@ namespace velviza.Tests
         {
             clsGeral cls = new clsGeral();
             clsWS ws = new clsWS();
-            var t = new DataTable();
-            t.Columns.Add("ent_cpf_cnpj");
-            t.Rows.Add(Empresa);
-            ListBox lb = new ListBox { BindingContext = new BindingContext(), DataSource = t, ValueMember = "ent_cpf_cnpj" };
-            lb.SelectedIndex = 0;
+            ListBox lb = Ambiente.Lista(Empresa);
             ComboBox maksCNPJ = new ComboBox { Text = Empresa };
             Label lblStatus = new Label();
             string pasta = Ambiente.NovaPasta("exportar");

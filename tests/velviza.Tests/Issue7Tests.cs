@@ -32,11 +32,7 @@ namespace velviza.Tests
 
         public Issue7Tests()
         {
-            var t = new DataTable();
-            t.Columns.Add("CNPJ_CPF");
-            t.Rows.Add(empresa);
-            lb = new ListBox { BindingContext = new BindingContext(), DataSource = t, ValueMember = "CNPJ_CPF", DisplayMember = "CNPJ_CPF" };
-            lb.SelectedIndex = 0;
+            lb = Ambiente.Lista(empresa);
         }
 
         // a folder as ProcessaPastasCliente leaves it

@@ -17,16 +17,6 @@ namespace velviza.Tests
         NotifyIcon notifyIcon1 = new NotifyIcon();
         ProgressBar pgStatus = new ProgressBar();
 
-        static ListBox Lista()
-        {
-            var t = new DataTable();
-            t.Columns.Add("ent_cpf_cnpj");
-            t.Rows.Add(Empresa);
-            var lb = new ListBox { BindingContext = new BindingContext(), DataSource = t, ValueMember = "ent_cpf_cnpj" };
-            lb.SelectedIndex = 0;
-            return lb;
-        }
-
         static string Pasta(string xml)
         {
             string pasta = Ambiente.NovaPasta("xml");
@@ -45,7 +35,7 @@ namespace velviza.Tests
         [Fact]
         public void XmlEnviadoUmaVezEDuplicadoNaSegunda()
         {
-            ListBox lb = Lista();
+            ListBox lb = Ambiente.Lista(Empresa);
             TextBox entrada = new TextBox { Text = Pasta(NFe("35261111222333000181550010000001231000001230", "0")) };
             TextBox saida = new TextBox { Text = Pasta(NFe("35261122333444000155550010000004561000004560", "1")) };
             CheckBox chkEntrada = new CheckBox { Checked = true }, chkSaida = new CheckBox { Checked = true };

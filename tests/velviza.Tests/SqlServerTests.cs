@@ -80,16 +80,6 @@ namespace velviza.Tests
 
         public SqlServerTests(ServidorSQL sql) { this.sql = sql; }
 
-        ListBox Empresa()
-        {
-            var t = new DataTable();
-            t.Columns.Add("CNPJ_CPF");
-            t.Rows.Add(empresa);
-            var lb = new ListBox { BindingContext = new BindingContext(), DataSource = t, ValueMember = "CNPJ_CPF", DisplayMember = "CNPJ_CPF" };
-            lb.SelectedIndex = 0;
-            return lb;
-        }
-
         string[] Servidor(string chave, string select)
         {
             string erro = "";
@@ -135,7 +125,7 @@ namespace velviza.Tests
         [Fact]
         public void ContasReceber_ModoSQL_EnviaOsTitulosDoBanco()
         {
-            var lb = Empresa();
+            var lb = Ambiente.Lista(empresa);
             var caminho = new TextBox();
             CheckBox chk = new CheckBox { Checked = true }, pula = new CheckBox();
             NotifyIcon ni = new NotifyIcon();
