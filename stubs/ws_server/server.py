@@ -645,7 +645,7 @@ def celula(v):
     if v is None:
         return None
     if isinstance(v, float):
-        return "%.15g" % v
+        return ("%.15g" % v) if "e" not in "%.15g" % v else "%.6f" % v
     if isinstance(v, bytes):
         return base64.b64encode(v).decode()
     return str(v)
@@ -666,8 +666,20 @@ class Tabela:
         self.colunas, self.linhas, self.nome = cols, linhas, nome
 
 
+def tipo_xs(valores):
+    """Schema type of a column from its values, as SQL Server's column types would give it."""
+    tipos = {type(v) for v in valores if v is not None}
+    if tipos == {int}:
+        return "xs:int" if all(-2 ** 31 <= v < 2 ** 31 for v in valores if v is not None) else "xs:long"
+    if tipos and tipos <= {int, float}:
+        return "xs:decimal"
+    if tipos == {bytes}:
+        return "xs:base64Binary"
+    return "xs:string"
+
+
 def dataset_xml(tabelas):
-    """Inline schema + diffgram, the ASMX form of a DataSet; every column is xs:string."""
+    """Inline schema + diffgram, the ASMX form of a DataSet; numbers typed, the rest xs:string."""
     nomes = [t.nome or ("Table" if i == 0 else "Table%d" % i) for i, t in enumerate(tabelas)]
     s = ['<xs:schema id="NewDataSet" xmlns="" xmlns:xs="http://www.w3.org/2001/XMLSchema" '
          'xmlns:msdata="urn:schemas-microsoft-com:xml-msdata">'
@@ -675,8 +687,9 @@ def dataset_xml(tabelas):
          '<xs:complexType><xs:choice minOccurs="0" maxOccurs="unbounded">']
     for nome, t in zip(nomes, tabelas):
         s.append('<xs:element name="%s"><xs:complexType><xs:sequence>' % nome_xml(nome))
-        for c in t.colunas:
-            s.append('<xs:element name="%s" type="xs:string" minOccurs="0"/>' % esc(nome_xml(c)))
+        for i, c in enumerate(t.colunas):
+            s.append('<xs:element name="%s" type="%s" minOccurs="0"/>'
+                     % (esc(nome_xml(c)), tipo_xs([linha[i] for linha in t.linhas])))
         s.append("</xs:sequence></xs:complexType></xs:element>")
     s.append("</xs:choice></xs:complexType></xs:element></xs:schema>")
     s.append('<diffgr:diffgram xmlns:msdata="urn:schemas-microsoft-com:xml-msdata" '

@@ -46,7 +46,8 @@ namespace velviza.Tests
         public void VendaELancamentoDoBalcaoChegamAoServidor()
         {
             SQL("insert into RENTELIO.dbo.caixa (cx_id, cx_descricao, sigla, ativo) values (7, 'Caixa Balcão', 'BAL', 1)");
-            SQL("insert into RENTELIO.dbo.produto (prod_id, prod_codbarras, prod_descr_abrev, prod_descricao, prod_unid, prod_vlr_unit_venda, prod_cod_for, prod_inativo) values (5, '789', 'CAFE', 'Café 500g', 'UN', 12.5, '', 0)");
+            SQL("insert into RENTELIO.dbo.produto (prod_id, prod_codbarras, prod_descr_abrev, prod_descricao, prod_unid, prod_vlr_unit_venda, prod_cod_for, prod_inativo) values (5, '789', 'CAFE', 'Café 500g', 'UN', 27.9, '', 0)");
+            SQL("insert into RENTELIO.dbo.produto (prod_id, prod_codbarras, prod_descr_abrev, prod_descricao, prod_unid, prod_vlr_unit_venda, prod_cod_for, prod_inativo) values (6, '790', 'ACUCAR', 'Açúcar 1kg', 'UN', 7.19, '', 0)");
             SQL("insert into RENTELIO.dbo.tipo_movimento (tpm_id, tpm_descricao, tpm_balcao, tpm_balcao_sefaz, tpm_balcao_mov_sefaz) values (1, 'CREDITO', 1, '01', '1')");
             SQL("insert into RENTELIO.dbo.tipo_movimento (tpm_id, tpm_descricao, tpm_balcao, tpm_balcao_sefaz, tpm_balcao_mov_sefaz) values (2, 'DEBITO', 0, '', '')");
             Sincronizar();
@@ -55,6 +56,7 @@ namespace velviza.Tests
             Assert.Equal("BAL", balcao.dtCaixa.Rows[0]["sigla"].ToString());
             balcao.GravarLancamento("BAL", false, 30, "Sangria");
             balcao.AdicionarItem("5", 2);
+            balcao.AdicionarItem("6", 3);
             string venda = balcao.GravarVenda("BAL", "DINHEIRO");
             Assert.Equal(3, Directory.GetFiles(syncOff).Length);
 
@@ -62,7 +64,10 @@ namespace velviza.Tests
             Assert.True(Directory.GetFiles(syncOff).Length == 0, rtLog.Text);
             Assert.Equal(3, Directory.GetFiles(syncOn).Length);
             Assert.Equal("30", Select("select cxi_valor from RENTELIO.dbo.Caixa_Itens where cxi_cx_id=7 and cxi_tipo=1 and cxi_obs='Sangria'", "cxi_valor").Split(',', '.')[0]);
-            Assert.Equal("1", Select("select count(*) as n from nfce_importacao", "n"));
+            string itens = Select("select itens from nfce_importacao", "itens");
+            Assert.Contains("\"valor_unitario\": \"27,90\"", itens);
+            Assert.Contains("\"valor_unitario\": \"7,19\"", itens);
+            Assert.Contains("\"valor\": \"77,37\"", Select("select financeiro from nfce_importacao", "financeiro"));
             Assert.DoesNotContain("Erro ao Sincronizar", rtLog.Text);
         }
 

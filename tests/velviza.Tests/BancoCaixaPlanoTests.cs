@@ -127,8 +127,8 @@ namespace velviza.Tests
             Assert.Equal(new[] { "Extrato_abril.xlsx", "abril.ofx" }, Arquivos(pasta, "Enviada"));
             Assert.Empty(Arquivos(pasta));
             Assert.Equal(new[] {
-                "3748071812345-6CREDIT02/04/2024PIX RECEBIDOPIX1150,25|748|071812345-6|CREDIT|2024-04-02 00:00:00|150.25|PIX RECEBIDO|PIX1",
-                "3748071812345-6DEBIT03/04/2024TARIFAT9-12,5|748|071812345-6|DEBIT|2024-04-03 00:00:00|-12.5|TARIFA|T9" }, Servidor(Conciliacao));
+                "3748071812345-6CREDIT02/04/2024PIX RECEBIDOPIX1150,25|748|071812345-6|CREDIT|2024-04-02 00:00:00|150,25|PIX RECEBIDO|PIX1",
+                "3748071812345-6DEBIT03/04/2024TARIFAT9-12,5|748|071812345-6|DEBIT|2024-04-03 00:00:00|-12,5|TARIFA|T9" }, Servidor(Conciliacao));
             Assert.Equal(new[] { "3|PIX RECEBIDO", "3|TARIFA" }, Servidor(Historico));
             Assert.Equal(new[] { "DEBIT|2024-04-05 00:00:00|-80|PAGTO ENERGIA|77" }, Servidor(Lancs));
         }
@@ -148,7 +148,7 @@ namespace velviza.Tests
             Assert.Equal(new[] { "caixa.xlsx" }, Arquivos(pasta, "Enviada"));
             Assert.Equal(new[] {
                 "4CXCREDIT06/05/2024250Venda balcãoV1|4|CX|CREDIT|2024-05-06 00:00:00|250|Venda balcão|V1",
-                "5Caixa FilialDEBIT07/05/2024-40,5SangriaS1|5|Caixa Filial|DEBIT|2024-05-07 00:00:00|-40.5|Sangria|S1" },
+                "5Caixa FilialDEBIT07/05/2024-40,5SangriaS1|5|Caixa Filial|DEBIT|2024-05-07 00:00:00|-40,5|Sangria|S1" },
                 Servidor("select chave, caixa, AgenciaConta, tipo, data, valor, historico, documento from RENTELIO.dbo.conciliacao_caixa order by id"));
             Assert.Equal(new[] { "4|Venda balcão", "5|Sangria" }, Servidor("select id_caixa, historico from RENTELIO.dbo.Caixa_HistoricoExtrato order by id"));
         }

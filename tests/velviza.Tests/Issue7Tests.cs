@@ -184,7 +184,7 @@ namespace velviza.Tests
 
             SincronizarRural(pasta);
 
-            Assert.Equal(new[] { "BB|CREDIT|2024-03-10 00:00:00|1500|Venda de soja|NF10", "CX|DEBIT|2024-03-11 00:00:00|-12.5|Adubo|R-2" }, Lancamentos());
+            Assert.Equal(new[] { "BB|CREDIT|2024-03-10 00:00:00|1500|Venda de soja|NF10", "CX|DEBIT|2024-03-11 00:00:00|-12,5|Adubo|R-2" }, Lancamentos());
             Assert.Equal(new[] { "lcdpr.txt" }, Arquivos(pasta, "Enviada"));
             Assert.Empty(Arquivos(pasta));
         }

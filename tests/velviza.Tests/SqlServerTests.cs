@@ -136,7 +136,7 @@ namespace velviza.Tests
 
             Assert.Contains("Encontrados 2 Registros", rt.Text);
             Assert.Equal(new[] {
-                "CR|12345678000190|Posto Ábc Ltda|NF 101|2024-03-01 00:00:00|2024-03-10 00:00:00|2024-03-15 00:00:00|150.5|Venda à prazo",
+                "CR|12345678000190|Posto Ábc Ltda|NF 101|2024-03-01 00:00:00|2024-03-10 00:00:00|2024-03-15 00:00:00|150,5|Venda à prazo",
                 "CR|98765432100|Fulano|NF 102|2024-03-02 00:00:00|2024-04-10 00:00:00||80|" },
                 Servidor("RENTELIO_integracao", "select r.rp_tipo, r.rp_cnpj_cpf, r.rp_nome, r.rp_numero, r.rp_data_emissao, i.rpi_vencimento, i.rpi_pagamento, " +
                     "i.rpi_valor, r.rp_obs from recpag r join recpag_itens i on i.rpi_rp_id = r.rp_id order by r.rp_numero"));
