@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using System.IO;
+using System.Linq;
 
 namespace velviza
 {
@@ -37,7 +38,7 @@ namespace velviza
                         // Only the top folder is read, and the "Enviada" and "Duplicado"
                         // subfolders are never scanned. A missing or unreadable folder is caught
                         // below, and no file is processed.
-                        string[] arquivos = Directory.GetFiles(txtCaminhoXMLNFE.Text, "*.xml");
+                        string[] arquivos = Directory.GetFiles(txtCaminhoXMLNFE.Text, "*.*").Where(s => Path.GetExtension(s).StartsWith(".xml", StringComparison.OrdinalIgnoreCase)).ToArray();
 
                         int i = 0;
                         pgStatus.Maximum = arquivos.Length;
@@ -151,7 +152,7 @@ namespace velviza
 
                     try
                     {
-                        string[] arquivos = Directory.GetFiles(txtCaminhoXMLNFS.Text, "*.xml");
+                        string[] arquivos = Directory.GetFiles(txtCaminhoXMLNFS.Text, "*.*").Where(s => Path.GetExtension(s).StartsWith(".xml", StringComparison.OrdinalIgnoreCase)).ToArray();
 
                         int i = 0;
                         pgStatus.Maximum = arquivos.Length;

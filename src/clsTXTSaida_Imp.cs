@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 
 namespace velviza
 {
@@ -42,7 +43,7 @@ namespace velviza
 
                     try
                     {
-                        string[] arquivos = Directory.GetFiles(txtCaminhoTXTNFS.Text, "*.txt");
+                        string[] arquivos = Directory.GetFiles(txtCaminhoTXTNFS.Text, "*.*").Where(s => Path.GetExtension(s).StartsWith(".txt", StringComparison.OrdinalIgnoreCase)).ToArray();
 
                         int t = 0;
                         pgStatus.Maximum = arquivos.Length;

@@ -38,6 +38,7 @@ namespace velviza.Tests
             ListBox lb = Ambiente.Lista(Empresa);
             TextBox entrada = new TextBox { Text = Pasta(NFe("35261111222333000181550010000001231000001230", "0")) };
             TextBox saida = new TextBox { Text = Pasta(NFe("35261122333444000155550010000004561000004560", "1")) };
+            File.WriteAllText(Path.Combine(entrada.Text, "NFE_1003.XML"), NFe("35261111222333000181550010000010031000010030", "0"));
             CheckBox chkEntrada = new CheckBox { Checked = true }, chkSaida = new CheckBox { Checked = true };
             for (int vez = 0; vez < 2; vez++)
             {
@@ -55,9 +56,10 @@ namespace velviza.Tests
                 Assert.True(File.Exists(Path.Combine(pasta, "Enviada", "nota.xml")));
                 Assert.True(File.Exists(Path.Combine(pasta, "Duplicado", "nota.xml")));
             }
+            Assert.True(File.Exists(Path.Combine(entrada.Text, "Enviada", "NFE_1003.XML")), rtLog.Text);
             Assert.Contains("duplicado", rtLog.Text);
             string erro = "";
-            Assert.Equal("2", ws.Mobile_Select(Empresa, "", "", "RENTELIO_velviza", "select count(*) as n from RENTELIO.dbo.nota_fiscal", "n", ref erro, 0));
+            Assert.Equal("3", ws.Mobile_Select(Empresa, "", "", "RENTELIO_velviza", "select count(*) as n from RENTELIO.dbo.nota_fiscal", "n", ref erro, 0));
         }
 
         [Fact]
