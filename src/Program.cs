@@ -655,7 +655,7 @@ namespace velviza
                     // The "*.xml" pattern is matched by Windows without regard to case, so ".XML"
                     // files count too. A three-letter extension pattern also matches longer
                     // extensions that begin with it, such as ".xmlx".
-                    foreach (var file in Directory.GetFiles(txtCaminhoXMLNFE.Text, "*.*").Where(s => Path.GetExtension(s).StartsWith(".xml", StringComparison.OrdinalIgnoreCase)))
+                    foreach (var file in cls.ArquivosDaPasta(txtCaminhoXMLNFE.Text, ".xml"))
                     {
                         Cont += 1;
                         // Entries keep the leading separator, as in the bank list.
@@ -713,7 +713,7 @@ namespace velviza
                 try
                 {
                     Cont = 0;
-                    foreach (var file in Directory.GetFiles(txtCaminhoXMLNFS.Text, "*.*").Where(s => Path.GetExtension(s).StartsWith(".xml", StringComparison.OrdinalIgnoreCase)))
+                    foreach (var file in cls.ArquivosDaPasta(txtCaminhoXMLNFS.Text, ".xml"))
                     {
                         Cont += 1;
                         listBoxXMLNFS.Items.Add(file.Replace(txtCaminhoXMLNFS.Text, ""));
@@ -829,7 +829,7 @@ namespace velviza
                 {
                     Cont = 0;
                     // The "*.txt" pattern follows the same matching rules as "*.xml" above.
-                    foreach (var file in Directory.GetFiles(txtCaminhoTXTNFS.Text, "*.*").Where(s => Path.GetExtension(s).StartsWith(".txt", StringComparison.OrdinalIgnoreCase)))
+                    foreach (var file in cls.ArquivosDaPasta(txtCaminhoTXTNFS.Text, ".txt"))
                     {
                         Cont += 1;
                         listBoxTXTNFS.Items.Add(file.Replace(txtCaminhoTXTNFS.Text, ""));

@@ -256,6 +256,12 @@ namespace velviza
             }
         }
 
+        /// <summary>The files of a folder whose extension begins with extensao in any case, as Windows matches "*.xml".</summary>
+        public string[] ArquivosDaPasta(string pasta, string extensao)
+        {
+            return Directory.GetFiles(pasta, "*.*").Where(s => Path.GetExtension(s).StartsWith(extensao, StringComparison.OrdinalIgnoreCase)).ToArray();
+        }
+
         public bool SelecionaCaminho(ref TextBox txt, string titulo)
         {
             using (FolderBrowserDialog dlg = new FolderBrowserDialog())

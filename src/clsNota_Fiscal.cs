@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.IO;
-using System.Linq;
 
 namespace velviza
 {
@@ -38,7 +37,7 @@ namespace velviza
                         // Only the top folder is read, and the "Enviada" and "Duplicado"
                         // subfolders are never scanned. A missing or unreadable folder is caught
                         // below, and no file is processed.
-                        string[] arquivos = Directory.GetFiles(txtCaminhoXMLNFE.Text, "*.*").Where(s => Path.GetExtension(s).StartsWith(".xml", StringComparison.OrdinalIgnoreCase)).ToArray();
+                        string[] arquivos = cls.ArquivosDaPasta(txtCaminhoXMLNFE.Text, ".xml");
 
                         int i = 0;
                         pgStatus.Maximum = arquivos.Length;
@@ -152,7 +151,7 @@ namespace velviza
 
                     try
                     {
-                        string[] arquivos = Directory.GetFiles(txtCaminhoXMLNFS.Text, "*.*").Where(s => Path.GetExtension(s).StartsWith(".xml", StringComparison.OrdinalIgnoreCase)).ToArray();
+                        string[] arquivos = cls.ArquivosDaPasta(txtCaminhoXMLNFS.Text, ".xml");
 
                         int i = 0;
                         pgStatus.Maximum = arquivos.Length;

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Diagnostics;
 using System.IO;
-using System.Linq;
 
 namespace velviza
 {
@@ -43,7 +42,7 @@ namespace velviza
 
                     try
                     {
-                        string[] arquivos = Directory.GetFiles(txtCaminhoTXTNFS.Text, "*.*").Where(s => Path.GetExtension(s).StartsWith(".txt", StringComparison.OrdinalIgnoreCase)).ToArray();
+                        string[] arquivos = cls.ArquivosDaPasta(txtCaminhoTXTNFS.Text, ".txt");
 
                         int t = 0;
                         pgStatus.Maximum = arquivos.Length;

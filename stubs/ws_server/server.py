@@ -645,7 +645,8 @@ def celula(v):
     if v is None:
         return None
     if isinstance(v, float):
-        return ("%.15g" % v) if "e" not in "%.15g" % v else "%.6f" % v
+        texto = "%.15g" % v
+        return texto if "e" not in texto else "%.6f" % v
     if isinstance(v, bytes):
         return base64.b64encode(v).decode()
     return str(v)
