@@ -1,5 +1,7 @@
 using System;
+using System.Data;
 using System.IO;
+using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using Xunit;
@@ -41,6 +43,15 @@ namespace velviza.Tests
             var lb = new ListBox { BindingContext = new BindingContext(), DataSource = t, ValueMember = "ent_cpf_cnpj", DisplayMember = "ent_cpf_cnpj" };
             lb.SelectedIndex = 0;
             return lb;
+        }
+
+        // the server's rows of a select, each as its values joined by "|"
+        internal static string[] Linhas(clsWS ws, string empresa, string chave, string sql)
+        {
+            string erro = "";
+            DataSet ds = ws.Mobile_Select_DS(empresa, "u", "s", chave, sql, ref erro, 0);
+            Assert.True(ds != null, erro);
+            return ds.Tables[0].Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray)).ToArray();
         }
 
         public static string NovaPasta(string nome)

@@ -77,13 +77,7 @@ namespace velviza.Tests
             Assert.Equal("", ws.Mobile_SQL(empresa, "u", "s", "RENTELIO_velviza", sql, ref erro, 0) + erro);
         }
 
-        string[] Servidor(string sql)
-        {
-            string erro = "";
-            DataSet ds = ws.Mobile_Select_DS(empresa, "u", "s", "RENTELIO_velviza", sql, ref erro, 0);
-            Assert.True(ds != null, erro);
-            return ds.Tables[0].Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray)).ToArray();
-        }
+        string[] Servidor(string sql) => Ambiente.Linhas(ws, empresa, "RENTELIO_velviza", sql);
 
         void Banco(string pasta, bool substitui = false)
         {

@@ -135,16 +135,10 @@ namespace velviza.Tests
         static bool Enviado(string pasta, string nome) => File.Exists(Path.Combine(pasta, "Enviada", nome)) && !File.Exists(Path.Combine(pasta, nome));
 
         // what the server replacement holds for the company, one line per parcel (and rateio)
-        string[] Servidor()
-        {
-            string erro = "";
-            DataSet ds = ws.Mobile_Select_DS(empresa, "u", "s", "RENTELIO_integracao",
+        string[] Servidor() => Ambiente.Linhas(ws, empresa, "RENTELIO_integracao",
                 "select r.rp_tipo, r.rp_cnpj_cpf, r.rp_nome, r.rp_numero, r.rp_data_emissao, r.rp_conta_contabil, r.rp_obs, i.rpi_parcela, i.rpi_vencimento, " +
                 "i.rpi_pagamento, i.rpi_valor, i.rpi_desconto, i.rpi_juro, i.rpi_multa, i.rpi_caixa_banco, x.centro_custo, x.valor from recpag r " +
-                "join recpag_itens i on i.rpi_rp_id = r.rp_id left join recpag_rateio x on x.rpi_id = i.rpi_id order by r.rp_numero, i.rpi_parcela", ref erro, 0);
-            Assert.True(ds != null, erro);
-            return ds.Tables[0].Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray)).ToArray();
-        }
+                "join recpag_itens i on i.rpi_rp_id = r.rp_id left join recpag_rateio x on x.rpi_id = i.rpi_id order by r.rp_numero, i.rpi_parcela");
 
         [Fact]
         public void ContasReceber_PlanilhaXlsx()

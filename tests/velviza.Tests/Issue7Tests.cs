@@ -46,13 +46,7 @@ namespace velviza.Tests
         static string[] Arquivos(string pasta, string sub = "") =>
             Directory.GetFiles(Path.Combine(pasta, sub)).Select(Path.GetFileName).OrderBy(x => x).ToArray();
 
-        string[] Servidor(string sql)
-        {
-            string erro = "";
-            DataSet ds = ws.Mobile_Select_DS(empresa, "u", "s", "RENTELIO_integracao", sql, ref erro, 0);
-            Assert.True(ds != null, erro);
-            return ds.Tables[0].Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray)).ToArray();
-        }
+        string[] Servidor(string sql) => Ambiente.Linhas(ws, empresa, "RENTELIO_integracao", sql);
 
         // the form without its start-up (login, other-instance check), on this test's company
         frmPrincipal Formulario()

@@ -80,13 +80,7 @@ namespace velviza.Tests
 
         public SqlServerTests(ServidorSQL sql) { this.sql = sql; }
 
-        string[] Servidor(string chave, string select)
-        {
-            string erro = "";
-            DataSet ds = ws.Mobile_Select_DS(empresa, "u", "s", chave, select, ref erro, 0);
-            Assert.True(ds != null, erro);
-            return ds.Tables[0].Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray)).ToArray();
-        }
+        string[] Servidor(string chave, string select) => Ambiente.Linhas(ws, empresa, chave, select);
 
         [Fact]
         public void TestaConexao_SenhaCertaEErrada()
