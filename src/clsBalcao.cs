@@ -128,6 +128,7 @@ namespace velviza
                         DataTable dt = cls.XML_to_DataTableEx(ref strErro1, "lançamento", filename);
                         if (dt != null && dt.Rows.Count > 0)
                         {
+                            bool falhou = false;
                             foreach (DataRow row in dt.Rows)
                             {
                                 //inserindo lançamento no caixa
@@ -152,7 +153,8 @@ namespace velviza
                                 if (strErroWS != "")
                                 {
                                     cls.Log_Registra("Balcão | Arquivo " + filename + " | Erro ao sincronizar: " + strErroWS + ", entre com contato com suporte! ", ref rtLog, ref maksCNPJ, ref lblStatus);
-                                    continue;
+                                    falhou = true;
+                                    break;
                                 }
                                 else
                                 {
@@ -168,12 +170,14 @@ namespace velviza
                                     if (id == "")
                                     {
                                         cls.Log_Registra("Balcão | Arquivo " + filename + " não foi possivel sincronizar neste momento!", ref rtLog, ref maksCNPJ, ref lblStatus);
-                                        continue;
+                                        falhou = true;
+                                        break;
                                     }
                                 }
                             }
                             //moviendo arquivo
-                            File.Move(filename, filename.Replace(SyncOFF, SyncON));
+                            if (!falhou)
+                                File.Move(filename, filename.Replace(SyncOFF, SyncON));
                         }
                         else
                         {
