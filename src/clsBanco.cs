@@ -89,7 +89,7 @@ namespace velviza
                     try
                     {
                         cls.Log_Registra("Consultando Historico Extrato  Banco!", ref rtLog, ref maksCNPJ, ref lblStatus);
-                        pesquisaHistoricoExtratoBanco = ws.Mobile_Select_DS(listBoxIntegradas.SelectedValue.ToString(), usuario, senha, "RENTELIO_velviza", "select id FROM RENTELIO.dbo.Banco_HistoricoExtrato ", ref verrotina, tWS);
+                        pesquisaHistoricoExtratoBanco = ws.Mobile_Select_DS(listBoxIntegradas.SelectedValue.ToString(), usuario, senha, "RENTELIO_velviza", "select id, id_banco, historico FROM RENTELIO.dbo.Banco_HistoricoExtrato ", ref verrotina, tWS);
                         if (verrotina != "")
                         {
                             cls.Log_Registra("Erro ao Historico Extrato Banco! | Erro: " + verrotina, ref rtLog, ref maksCNPJ, ref lblStatus);
