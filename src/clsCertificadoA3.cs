@@ -43,13 +43,15 @@ namespace velviza
             // one table. When that table is empty, nothing runs and no row is changed.
             if (ds.Tables[0].Rows.Count>0)
             {
-                // Rows run one after another on the calling thread. There is no try/catch here, so
-                // an exception from any handler leaves the loop. That row and every row after it
-                // keep status 'P' and are fetched again on the next call.
+                // Rows run one after another on the calling thread. An exception from a handler is
+                // written to the log and the loop goes on with the next row. The failed row keeps
+                // status 'P' and is fetched again on the next call.
                 foreach (DataRow dr in ds.Tables[0].Rows)
                 {
+                    try
+                    {
                     // The balloon shows before the job runs, so the tray names the service that is
-                    // in progress. If a handler then throws, the last balloon names the row that
+                    // in progress. If a handler then throws, the logged line names the row that
                     // failed.
                     if (Notificacao) MostrarNotificacao(ref notifyIcon1, "Requisição: " + dr["servico"].ToString());
                     // The label is overwritten for each row, so after the loop it shows the
@@ -102,6 +104,11 @@ namespace velviza
                         case "EnviaManDest":
                             EnviaManDest(ref ws, CNPJ.Text, dr, Certificado, tWS, usuario, senha);
                             break;
+                    }
+                    }
+                    catch (Exception ex)
+                    {
+                        cls.Log_Registra("Certificado A3 | " + dr["servico"].ToString() + " | " + ex.Message, ref rtLog, ref CNPJ, ref lblStatus);
                     }
                 }
             }
