@@ -28,7 +28,7 @@ namespace velviza
                                  new clsGeral().NewLine() +
                     @"	    '' as [*Valor], " +
                                  new clsGeral().NewLine() +
-                    @"	    '' as [Caixa / Banco Pagamento], " +
+                    @"	    '' as [Caixa/Banco Pagamento], " +
                                  new clsGeral().NewLine() +
                     @"	    '' as [Código da Conta Contábil], " +
                                  new clsGeral().NewLine() +
@@ -54,7 +54,7 @@ namespace velviza
                                  new clsGeral().NewLine() +
                     @"	    '' as [Numero Complemento], " +
                                  new clsGeral().NewLine() +
-                    @"	    '' as [Serie / Parcela], " +
+                    @"	    '' as [Serie/Parcela], " +
                                  new clsGeral().NewLine() +
                     @"	    '' as [Valor Rateado] " +
                                  new clsGeral().NewLine() +
@@ -385,6 +385,7 @@ namespace velviza
                                         {
                                             cls.Log_Registra("\t" + strRet + "...", ref rtLog, ref maksCNPJ, ref lblStatus);
                                             erro = true;
+                                            goto b364;
                                         }
                                     }
                                     cls.Log_Registra("\tComunincando com WS e gravando dados...", ref rtLog, ref maksCNPJ, ref lblStatus);
@@ -525,10 +526,10 @@ namespace velviza
                                             }
                                         }
 
-                                        // The reader runs when the query failed or when manual
+                                        // The reader runs when the query failed, when no query is set or when manual
                                         // reading was chosen. If the query succeeded, RecPag stays
                                         // unused and dtCP drives the send loop.
-                                        if ((strRet != "") | lerManual)
+                                        if ((strRet != "") | lerManual | txtCP_Text == "")
                                         {
 
                                             cls.Log_Registra("\t\tLendo dados Planilha Excel...", ref rtLog, ref maksCNPJ, ref lblStatus);
@@ -549,7 +550,7 @@ namespace velviza
                                     // The query-driven send runs only for a spreadsheet whose
                                     // query succeeded and was not switched to manual reading.
                                     // Every other case falls to the reader-driven branch below.
-                                    if (xls && strRet == "" && dtCP != null && lerManual == false)//pegando informações do SQL para Excel
+                                    if (xls && strRet == "" && dtCP != null && lerManual == false && txtCP_Text != "")//pegando informações do SQL para Excel
                                     {
                                         int cont = 0;
                                         qtdLinhasC = dtCP.Rows.Count;
@@ -705,6 +706,7 @@ namespace velviza
                                             {
                                                 cls.Log_Registra("\t" + strRet + "...", ref rtLog, ref maksCNPJ, ref lblStatus);
                                                 erroCP = true;
+                                                goto b1;
                                             }
                                         }
                                         cls.Log_Registra("\tComunincando com WS e gravando dados...", ref rtLog, ref maksCNPJ, ref lblStatus);
@@ -904,6 +906,7 @@ namespace velviza
                                             {
                                                 cls.Log_Registra("\t" + strRet + "...", ref rtLog, ref maksCNPJ, ref lblStatus);
                                                 erroCP = true;
+                                                goto b1;
                                             }
                                         }
                                         cls.Log_Registra("\tComunincando com WS e gravando dados...", ref rtLog, ref maksCNPJ, ref lblStatus);
