@@ -315,11 +315,11 @@ namespace velviza
             {
                 case 0:
                     //Venda
-                    Venda(ref ws, CNPJ, nf_id, tWS, usuario, senha);
+                    return Venda(ref ws, CNPJ, nf_id, tWS, usuario, senha);
                     break;
                 case 1:
                     //Cancelamento
-                    Cancelamento(ref ws, CNPJ, nf_id, tWS, usuario, senha);
+                    return Cancelamento(ref ws, CNPJ, nf_id, tWS, usuario, senha);
                     break;
 
                 default:
@@ -557,7 +557,7 @@ namespace velviza
                 try
                 {
 
-                    sTipoImposto = "COFINSQTDE";
+                    sTipoImposto = "COFINSALIQ";
                     // Same "CST;;rate;;" layout as PIS, read from the COFINS columns.
                     sPatamtrosImposto = item["nfi_cofins_CST"].ToString() + ";;" + item["nfi_cofins_pCOFINS"].ToString() + ";;";
                     iRetorno = aCFConfImposto_SAT_Daruma(sTipoImposto, sPatamtrosImposto);
