@@ -665,11 +665,9 @@ namespace velviza
                     }
                     else
                     {
-                        // Zero-pads to 16 using the length with separators included, then removes
-                        // them, so "1.234,56" (8 characters) gets 8 zeros and ends up 14 digits
-                        // wide. A value of exactly 16 characters with separators comes out shorter
-                        // than 16.
-                        strDados = strDados + @"0000000000000000".Substring(0, (16 - dr["Valor"].ToString().Length)) + dr["Valor"].ToString().Replace(".", "").Replace(",", "");
+                        // Removes separators, then zero-pads the remaining digits to 16, so
+                        // "1.234,56" gets 10 zeros and ends up exactly 16 digits wide.
+                        strDados = strDados + @"0000000000000000".Substring(0, (16 - dr["Valor"].ToString().Replace(".", "").Replace(",", "").Length)) + dr["Valor"].ToString().Replace(".", "").Replace(",", "");
                     }
 
 
