@@ -269,8 +269,8 @@ namespace velviza
         protected void Layout_SisBR(int mes, int ano, ref DataSet dsRegistroArquivos, ref string strDados, ref string strCaminho, ref TextBox txtLocalSistema, ref string strCNPJ, ref string strFile, ref clsGeral cls, ref RichTextBox rtLog, ref ComboBox maksCNPJ, ref Label lblStatus, ref ProgressBar pgStatus)
         {
 
-            // Unlike the other layouts, the catch at the end of this method is empty, so a failure
-            // here leaves no error line in the log.
+            // As in the other layouts, a failure here is logged with its message by the catch at
+            // the end of this method.
             try
             {
 
@@ -467,7 +467,7 @@ namespace velviza
                     try
                     {
                         // A folder error is swallowed here, and the write below then fails into
-                        // the silent catch.
+                        // the outer catch.
                         if (!Directory.Exists(strCaminho)) Directory.CreateDirectory(strCaminho);
                     }
                     catch (Exception) { }
@@ -484,8 +484,9 @@ namespace velviza
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception err)
             {
+                cls.Log_Registra("Arq. Contabil | " + strFile + " |  ERRO | " + err.Message, ref rtLog, ref maksCNPJ, ref lblStatus);
             }
         }
 
