@@ -179,7 +179,7 @@ namespace velviza
                                     Doc + //9
                                     ordem + //5
                                     pad + //5
-                                    (index).ToString() +
+                                    (index).ToString().PadLeft(5) + //5
                                     retirado + //29
                                     dr["Valor"]?.ToString() + //13
                                     dr["Dia"]?.ToString() + //2
@@ -205,9 +205,9 @@ namespace velviza
                                     Doc + //9
                                     ordem + //5
                                     pad + //5
-                                    (index).ToString() +
+                                    (index).ToString().PadLeft(5) + //5
                                     retirado + //29
-                                    "000000000000" +
+                                    "0000000000000" + //13
                                     dr["Dia"]?.ToString() + //2
                                     dr["Mes"]?.ToString() + //2
                                     AnoArquivo + //2
@@ -406,7 +406,7 @@ namespace velviza
                                     Doc + //9
                                     ordem + //5
                                     pad + //5
-                                    (index).ToString() +
+                                    (index).ToString().PadLeft(5) + //5
                                     retirado + //29
                                     dr["Valor"]?.ToString() + //13
                                     dr["Dia"]?.ToString() + //2
@@ -432,9 +432,9 @@ namespace velviza
                                     Doc + //9
                                     ordem + //5
                                     pad + //5
-                                    (index).ToString() +
+                                    (index).ToString().PadLeft(5) + //5
                                     retirado + //29
-                                    "000000000000" +
+                                    "0000000000000" + //13
                                     dr["Dia"]?.ToString() + //2
                                     dr["Mes"]?.ToString() + //2
                                     AnoArquivo + //2
@@ -625,7 +625,7 @@ namespace velviza
                                     Doc + //9
                                     ordem + //5
                                     pad + //5
-                                    (index).ToString() +
+                                    (index).ToString().PadLeft(5) + //5
                                     retirado + //29
                                     dr["Valor"]?.ToString() + //13
                                     dr["Dia"]?.ToString() + //2
@@ -651,9 +651,9 @@ namespace velviza
                                     Doc + //9
                                     ordem + //5
                                     pad + //5
-                                    (index).ToString() +
+                                    (index).ToString().PadLeft(5) + //5
                                     retirado + //29
-                                    "000000000000" +
+                                    "0000000000000" + //13
                                     dr["Dia"]?.ToString() + //2
                                     dr["Mes"]?.ToString() + //2
                                     AnoArquivo + //2
@@ -844,7 +844,7 @@ namespace velviza
                                     Doc + //9
                                     ordem + //5
                                     pad + //5
-                                    (index).ToString() +
+                                    (index).ToString().PadLeft(5) + //5
                                     retirado + //29
                                     dr["Valor"]?.ToString() + //13
                                     dr["Dia"]?.ToString() + //2
@@ -870,9 +870,9 @@ namespace velviza
                                     Doc + //9
                                     ordem + //5
                                     pad + //5
-                                    (index).ToString() +
+                                    (index).ToString().PadLeft(5) + //5
                                     retirado + //29
-                                    "000000000000" +
+                                    "0000000000000" + //13
                                     dr["Dia"]?.ToString() + //2
                                     dr["Mes"]?.ToString() + //2
                                     AnoArquivo + //2
