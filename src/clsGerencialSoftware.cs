@@ -42,7 +42,7 @@ namespace velviza
 
         public String SQL_ContasPagar(String dataInicio, String dataTermino, String CpfCnpj)
         {
-            return "SQL_Banco";
+            return "SQL_ContasPagar";
         }
 
  
