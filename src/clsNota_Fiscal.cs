@@ -73,12 +73,10 @@ namespace velviza
                                 {
                                     try
                                     {
-                                        // The archive path is built by replacing the folder text
-                                        // inside the full path, so the "Enviada" subfolder must
-                                        // already exist beneath the chosen folder. If the folder
-                                        // text appears more than once in the path, every
-                                        // occurrence is replaced.
-                                        File.Move(arquivo, arquivo.Replace(txtCaminhoXMLNFE.Text, txtCaminhoXMLNFE.Text + @"\Enviada"));
+                                        // The archive path is built from the chosen folder and the
+                                        // file name, so the "Enviada" subfolder must already exist
+                                        // beneath the chosen folder.
+                                        File.Move(arquivo, Path.Combine(Path.Combine(txtCaminhoXMLNFE.Text, "Enviada"), Path.GetFileName(arquivo)));
                                         cls.Log_Registra("XML NF Entrada |  OK  | " + arquivo + " | " + msgretorno, ref rtLog, ref maksCNPJ, ref lblStatus);
                                     }
                                     catch (Exception)
