@@ -169,6 +169,7 @@ namespace velviza
                                         strRetorno = "";
                                     }
                                     //renomear arquivo e passar para pasta Enviada
+                                    if (ErroLeituraTXT == false)
                                     try
                                     {
                                         // C:\pc\a.txt moves to C:\pc\Enviada\a.txt.<timestamp>. If
