@@ -193,7 +193,7 @@ namespace velviza
         }
 
         /// <summary>
-        /// Sends the sale payload in OP50 to the device with mode 0, then marks the request done
+        /// Marks the request done, then sends the sale payload in OP50 to the device with mode 0
         /// and stores a 'Retorno' row with the device result.
         /// </summary>
         protected void Venda(ref clsWS ws, string CNPJ, DataRow dr, int tWS, string usuario, string senha)
@@ -259,17 +259,19 @@ namespace velviza
                 // where it is placed in the insert below.
                 string op50 = dr["OP50"].ToString() ?? "";
 
-                // The device answer is escaped because it becomes the retorno column of the
-                // insert.
-                erro = EscaparSql(clsSAT_COM.CF_e(0, ref ws, CNPJ, op50, tWS, usuario, senha));
-
                 string retorno;
                 string Itens = "";
 
-                // The request is closed with status 'C' before the result row is written, so a
-                // failed insert still leaves it closed and it is not retried.
+                // The request is closed with status 'C' before the device is called and the result
+                // row is written, so a failed insert still leaves it closed and it is not retried.
                 retorno = " update RENTELIO.dbo.SAT set status='C' where id='" + (id) + "'";
                 string sErro = ws.Mobile_SQL(CNPJ, usuario, senha, "RENTELIO_velviza", retorno, ref Itens, tWS);
+                if (!string.IsNullOrEmpty(sErro))
+                    return;
+
+                // The device answer is escaped because it becomes the retorno column of the
+                // insert.
+                erro = EscaparSql(clsSAT_COM.CF_e(0, ref ws, CNPJ, op50, tWS, usuario, senha));
 
                 Itens = "";
                 
@@ -362,16 +364,18 @@ namespace velviza
                 // Sent raw to the device; escaped only where it is placed in the insert.
                 string op50 = dr["OP50"].ToString() ?? "";
 
-                erro = EscaparSql(clsSAT_COM.CF_e(1, ref ws, CNPJ, op50, tWS, usuario, senha));
-
                 string retorno;
 
                 string Itens = "";
 
-                // Closed before the return row is inserted, so the request is not repeated even if
-                // the insert fails.
+                // Closed before the device is called and the return row is inserted, so the request
+                // is not repeated even if the insert fails.
                 retorno = " update RENTELIO.dbo.SAT set status='C' where id='" + (id) + "'";
                 string sErro = ws.Mobile_SQL(CNPJ, usuario, senha, "RENTELIO_velviza", retorno, ref Itens, tWS);
+                if (!string.IsNullOrEmpty(sErro))
+                    return;
+
+                erro = EscaparSql(clsSAT_COM.CF_e(1, ref ws, CNPJ, op50, tWS, usuario, senha));
 
                 Itens = "";
 
