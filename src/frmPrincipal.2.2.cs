@@ -49,7 +49,10 @@ namespace velviza
                 }
 
                 if (!validaLogin())
+                {
+                    this.Enabled = true;
                     return false;
+                }
 
                 rtLog.Text = "";
 
@@ -806,6 +809,8 @@ namespace velviza
 
         private void frmPrincipal_FormClosing(object sender, FormClosingEventArgs e)
         {
+            if (e.CloseReason != CloseReason.UserClosing) return;
+
             if(!chkSincronizarA3.Checked) t_CertificadoA3.Enabled = false;
             if(!btnSAT.Enabled) t_SAT.Enabled = false;
 
