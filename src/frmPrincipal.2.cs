@@ -23,9 +23,8 @@ namespace velviza
             {
                 //Carregando Telas
                 sp.Status("Carregando...", lblStatus.Text);
-                // The form is shown again only at the end of either branch below. An exception
-                // after this point leaves it hidden, and frmPrincipal_Load only writes the message
-                // to the console.
+                // The form is shown again only at the end of either branch below. After an
+                // exception past this point, frmPrincipal_Load shows the form and the message.
                 this.Hide();
 
                 //Não Permite Duas Instacias de Programa
@@ -147,6 +146,8 @@ namespace velviza
             catch (Exception ex)
             {
                 Console.Write(ex.Message);
+                MostrarTela();
+                MessageBox.Show(ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
