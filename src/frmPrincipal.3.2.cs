@@ -33,13 +33,12 @@ namespace velviza
                         // is null.
                         if (linha.Cells[0].Value != null)
                         {
-                            // The first empty cell found stops validation and blocks the whole
-                            // save; a null in columns 1 to 3 throws, the catch swallows it, and
-                            // that row counts as valid.
-                            if (linha.Cells[0].Value.ToString() == "") { MessageBox.Show("Informar Campo"); informado = false; break; }
-                            if (linha.Cells[1].Value.ToString() == "") { MessageBox.Show("Informar Coluna"); informado = false; break; }
-                            if (linha.Cells[2].Value.ToString() == "") { MessageBox.Show("Informar Tamanho"); informado = false; break; }
-                            if (linha.Cells[3].Value.ToString() == "") { MessageBox.Show("Informar Tipo"); informado = false; break; }
+                            // The first empty or null cell found stops validation and blocks the
+                            // whole save.
+                            if (Convert.ToString(linha.Cells[0].Value) == "") { MessageBox.Show("Informar Campo"); informado = false; break; }
+                            if (Convert.ToString(linha.Cells[1].Value) == "") { MessageBox.Show("Informar Coluna"); informado = false; break; }
+                            if (Convert.ToString(linha.Cells[2].Value) == "") { MessageBox.Show("Informar Tamanho"); informado = false; break; }
+                            if (Convert.ToString(linha.Cells[3].Value) == "") { MessageBox.Show("Informar Tipo"); informado = false; break; }
                         }
                     }
                     catch (Exception) { }
@@ -567,10 +566,16 @@ namespace velviza
                     // Text that cannot be read as a number gives 99, which retSAT never produces.
                     try { xiSAT = Convert.ToInt32(this.lbliSAT.Text); } catch (Exception) { xiSAT = 99; }
                     // The timer is stopped during sync so a long sync is not entered again by the
-                    // next tick; if Sincronizar throws, the catch leaves the timer disabled.
+                    // next tick; it is restarted afterwards even if Sincronizar throws.
                     this.t_SAT.Enabled = false;
-                    new clsSAT(xiSAT, ref msg).Sincronizar(ref this.notifyIcon1, this.chkSAT_Notificacoes.Checked, ref ws, maksCNPJ, this.Text, ref cls, ref rtLog, ref lblStatus, ws_servidor, this.txtUsuario.Text, this.txtSenha.Text);
-                    this.t_SAT.Enabled = true;
+                    try
+                    {
+                        new clsSAT(xiSAT, ref msg).Sincronizar(ref this.notifyIcon1, this.chkSAT_Notificacoes.Checked, ref ws, maksCNPJ, this.Text, ref cls, ref rtLog, ref lblStatus, ws_servidor, this.txtUsuario.Text, this.txtSenha.Text);
+                    }
+                    finally
+                    {
+                        this.t_SAT.Enabled = true;
+                    }
                 }
             }
             catch (Exception) { }
