@@ -84,6 +84,8 @@ namespace velviza
         /// </summary>
         private void frmPrincipal_FormClosing(object sender, FormClosingEventArgs e)
         {
+            if (e.CloseReason == CloseReason.WindowsShutDown)
+                return;
             // The A3 certificate timer is stopped only when A3 sync is off, and the SAT timer only
             // when the SAT button is disabled. Otherwise both keep ticking while the form is in
             // the tray.
@@ -158,6 +160,8 @@ namespace velviza
         {
             this.Visible = false;
             splash splash = new splash(80, "Contas a Receber...", "Momento vou verificar o que foi informado e na sequência gravar!");
+            try
+            {
 
             rtLog.Text = "";
             // The SQL text is saved before the grid is checked, so it is written even when the
@@ -212,6 +216,9 @@ namespace velviza
                     }
                     catch (Exception)
                     {
+                        MessageBox.Show("Informar Coluna, Tamanho e Tipo");
+                        valido = false;
+                        break;
                     }
                 }
 
@@ -252,9 +259,13 @@ namespace velviza
                     this.Gravar(false, false);
                 }
             }
-            splash.Close();
-            splash = null;
-            this.Visible = true;
+            }
+            finally
+            {
+                splash.Close();
+                splash = null;
+                this.Visible = true;
+            }
         }
 
         private void cboTipoCR_SelectedIndexChanged(object sender, EventArgs e)
@@ -320,6 +331,8 @@ namespace velviza
         {
             this.Visible = false;
             splash splash = new splash(80, "Contas a Pagar...", "Momento vou verificar o que foi informado e na sequência gravar!");
+            try
+            {
 
             rtLog.Text = "";
             if (cboTipoCP.Text == "SQL:")
@@ -369,6 +382,9 @@ namespace velviza
                     }
                     catch (Exception)
                     {
+                        MessageBox.Show("Informar Coluna, Tamanho e Tipo");
+                        valido = false;
+                        break;
                     }
                 }
 
@@ -402,9 +418,13 @@ namespace velviza
                     this.Gravar(false, false);
                 }
             }
-            splash.Close();
-            splash = null;
-            this.Visible = true;
+            }
+            finally
+            {
+                splash.Close();
+                splash = null;
+                this.Visible = true;
+            }
         }
 
         private void cboTipoCP_SelectedIndexChanged(object sender, EventArgs e)
@@ -835,6 +855,7 @@ namespace velviza
             }
             catch (Exception)
             {
+                t_SAT.Enabled = true;
             }
         }
 
