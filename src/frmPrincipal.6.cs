@@ -19,7 +19,8 @@ namespace velviza
             System.Net.WebClient wc = new System.Net.WebClient();
             if ((System.IO.File.Exists("NFe_Util_2G.dll") == false))
             {
-                wc.DownloadFile("https://ejaldeza.com.br/NFe_Util_2G.dll", this.lblDiretorio.Text + "\\NFe_Util_2G.dll");
+                try { wc.DownloadFile("https://ejaldeza.com.br/NFe_Util_2G.dll", this.lblDiretorio.Text + "\\NFe_Util_2G.dll"); }
+                catch (System.Net.WebException) { }
                 if (System.IO.File.Exists("NFe_Util_2G.dll"))
                 {
                     msg = "Download NFe_Util_2G.dll feito com sucesso!\n";
@@ -37,7 +38,8 @@ namespace velviza
             //NFe_Util_2G.tlb
             if ((System.IO.File.Exists("NFe_Util_2G.tlb") == false))
             {
-                wc.DownloadFile("https://ejaldeza.com.br/NFe_Util_2G.tlb", this.lblDiretorio.Text + "\\NFe_Util_2G.tlb");
+                try { wc.DownloadFile("https://ejaldeza.com.br/NFe_Util_2G.tlb", this.lblDiretorio.Text + "\\NFe_Util_2G.tlb"); }
+                catch (System.Net.WebException) { }
                 if (System.IO.File.Exists("NFe_Util_2G.tlb"))
                 {
                     msg = msg + "Download NFe_Util_2G.tlb feito com sucesso!\n";
@@ -55,7 +57,8 @@ namespace velviza
             //Reports.dll
             if ((System.IO.File.Exists("Reports.dll") == false))
             {
-                wc.DownloadFile("https://ejaldeza.com.br/Reports.dll", this.lblDiretorio.Text + "\\Reports.dll");
+                try { wc.DownloadFile("https://ejaldeza.com.br/Reports.dll", this.lblDiretorio.Text + "\\Reports.dll"); }
+                catch (System.Net.WebException) { }
                 if (System.IO.File.Exists("Reports.dll"))
                 {
                     msg = msg + "Download Reports.dll feito com sucesso!\n";
@@ -74,7 +77,8 @@ namespace velviza
             //NFe_Util_2Gv4.14.zip
             if ((System.IO.File.Exists("NFe_Util_2Gv4.14.zip") == false))
             {
-                wc.DownloadFile("https://www.flexdocs.net/DL/uploads/NFe_Util_2Gv4.14.zip", this.lblDiretorio.Text + "\\NFe_Util_2Gv4.14.zip");
+                try { wc.DownloadFile("https://www.flexdocs.net/DL/uploads/NFe_Util_2Gv4.14.zip", this.lblDiretorio.Text + "\\NFe_Util_2Gv4.14.zip"); }
+                catch (System.Net.WebException) { }
                 if (System.IO.File.Exists("NFe_Util_2Gv4.14.zip"))
                 {
                     msg = msg + "Download NFe_Util_2Gv4.14.zip feito com sucesso!\n";
@@ -92,7 +96,8 @@ namespace velviza
             //NFe_Util_2Gv4.14.exe
             if ((System.IO.File.Exists("NFe_Util_2Gv4.14.exe") == false))
             {
-                wc.DownloadFile("https://www.flexdocs.net/DL/uploads/NFe_Util_2Gv4.14.exe", this.lblDiretorio.Text + "\\NFe_Util_2Gv4.14.exe");
+                try { wc.DownloadFile("https://www.flexdocs.net/DL/uploads/NFe_Util_2Gv4.14.exe", this.lblDiretorio.Text + "\\NFe_Util_2Gv4.14.exe"); }
+                catch (System.Net.WebException) { }
                 if (System.IO.File.Exists("NFe_Util_2Gv4.14.exe"))
                 {
                     msg = msg + "Download NFe_Util_2Gv4.14.exe feito com sucesso!\n";
@@ -218,7 +223,14 @@ namespace velviza
         }
         private void button14_Click(object sender, System.EventArgs e)
         {
-            this.lblNFUTil.Text = (this.InfoNFEUtil() ?? "");
+            try
+            {
+                this.lblNFUTil.Text = (this.InfoNFEUtil() ?? "");
+            }
+            catch (System.Exception Ex)
+            {
+                System.Windows.Forms.MessageBox.Show("Instalar Componente FlexDocs!\n" + Ex.Message);
+            }
             System.Windows.Forms.MessageBox.Show("Para utilizar o Certificado A3, será necessário:" + cls.NewLine() + cls.NewLine() + "Conectar Certificado a este equipamento*, onde pode ser um Token ou Cartão" + cls.NewLine() + cls.NewLine() + "Realizar os Downloads: " + cls.NewLine() + "   1. Download NFe_Util_2G.dll" + cls.NewLine() + "   2. Download NFe_Util.zip" + cls.NewLine() + cls.NewLine() + "Selecionar Certificado" + cls.NewLine() + cls.NewLine() + "* O Certificado deve já estar instalado e configuração no equipamento conforme instrução enviada da Certificadora!", "Certificado A3", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
 
         }
@@ -270,7 +282,16 @@ namespace velviza
                     }
                     catch (Exception Exz)
                     {
+                        System.Windows.Forms.MessageBox.Show("Informar Campo, Coluna, Tamanho e Tipo");
+                        valido = false;
+                        break;
                     }
+                }
+
+                if (valido && this.listBoxIntegradas.SelectedValue == null)
+                {
+                    System.Windows.Forms.MessageBox.Show("Selecione primeiro um cliente integrado");
+                    valido = false;
                 }
 
                 if (valido)
@@ -666,7 +687,14 @@ namespace velviza
                 }
                 catch (Exception Exz)
                 {
+                    System.Windows.Forms.MessageBox.Show("Informar Campo, Coluna, Tamanho e Tipo");
+                    return;
                 }
+            }
+            if (this.listBoxIntegradas.SelectedValue == null)
+            {
+                System.Windows.Forms.MessageBox.Show("Selecione primeiro um cliente integrado");
+                return;
             }
             string arquivo = System.Environment.GetEnvironmentVariable("windir") + "\\Bririzo\\velviza\\" + cls.CNPJ_CPF(this.listBoxIntegradas.SelectedValue.ToString()) + "\\ProdutorRural.ini";
             cls.DeleteArquivo(arquivo);
