@@ -249,7 +249,7 @@ namespace velviza
                     return true;
                 }
                 else
-                    notifyIcon1.Visible = false;
+                    notifyIcon1.Visible = true;
                 return false;
 
             }
@@ -762,17 +762,18 @@ namespace velviza
                 if (chkSincronizarA3.Checked == true)
                 {
                     // The timer is paused during sync so ticks cannot overlap while the call is
-                    // still running. If Sincronizar throws, the catch skips the re-enable, and the
-                    // A3 timer stays off.
+                    // still running. If Sincronizar throws, the catch logs the error and turns the
+                    // A3 timer back on.
                     t_CertificadoA3.Enabled = false;
                     clsCertificadoA3 cert = new clsCertificadoA3();
                     cert.Sincronizar(ref notifyIcon1, chkA3Notificacoes.Checked, ref ws, maksCNPJ, txtCertificadoNFe.Text, Text, ref cls, ref rtLog, ref lblStatus, 1, txtUsuario.Text, txtSenha.Text);
                     t_CertificadoA3.Enabled = true;
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
+                cls.Log_Registra("Erro ao Sincronizar Certificado A3 | " + ex.Message, ref rtLog, ref maksCNPJ, ref lblStatus);
+                t_CertificadoA3.Enabled = chkSincronizarA3.Checked;
             }
         }
 
