@@ -775,13 +775,12 @@ namespace velviza
                                         {
                                             try
                                             {
-                                                // The target swaps the source folder for its
-                                                // "Enviada" subfolder, so C:\CP\a.xlsx moves to
-                                                // C:\CP\Enviada\a.xlsx. Replace acts on every
-                                                // occurrence of the folder text in the path. If the
+                                                // The target is the source folder's "Enviada"
+                                                // subfolder, so C:\CP\a.xlsx moves to
+                                                // C:\CP\Enviada\a.xlsx. If the
                                                 // subfolder does not exist, File.Move throws and the
                                                 // catch below runs.
-                                                File.Move(filename, filename.Replace(txtCaminhoCP.Text, txtCaminhoCP.Text + "\\Enviada"));
+                                                File.Move(filename, Path.Combine(Path.Combine(txtCaminhoCP.Text, "Enviada"), Path.GetFileName(filename)));
                                                 cls.Log_Registra("\tFinalizado com sucesso", ref rtLog, ref maksCNPJ, ref lblStatus);
                                                 // The sync stops after the first spreadsheet read
                                                 // through the query. Other files are picked up on
@@ -964,7 +963,7 @@ namespace velviza
                                         {
                                             try
                                             {
-                                                File.Move(filename, filename.Replace(txtCaminhoCP.Text, txtCaminhoCP.Text + "\\Enviada"));
+                                                File.Move(filename, Path.Combine(Path.Combine(txtCaminhoCP.Text, "Enviada"), Path.GetFileName(filename)));
                                                 cls.Log_Registra("\tFinalizado com sucesso", ref rtLog, ref maksCNPJ, ref lblStatus);
                                             }
                                             catch (Exception)

@@ -750,12 +750,12 @@ namespace velviza {
                                         }
                                         try
                                         {
-                                            // The destination is built by replacing the base
-                                            // folder with its "Enviada" subfolder, for example
+                                            // The destination is the base folder's "Enviada"
+                                            // subfolder, for example
                                             // base\a.xls → base\Enviada\a.xls. That subfolder must
                                             // already exist, and no file of the same name may be
                                             // there, or File.Move throws.
-                                            File.Move(arquivoLido, arquivoLido.Replace(txtCaminhoCR.Text, txtCaminhoCR.Text + "\\Enviada"));
+                                            File.Move(arquivoLido, Path.Combine(Path.Combine(txtCaminhoCR.Text, "Enviada"), Path.GetFileName(arquivoLido)));
                                             cls.Log_Registra("\tFinalizado com sucesso", ref rtLog, ref maksCNPJ, ref lblStatus);
                                             return;
                                         }
@@ -936,7 +936,7 @@ namespace velviza {
                                                 // Reached only when every record was accepted and
                                                 // the marker strip was attempted. The move marks the
                                                 // file as sent.
-                                                File.Move(arquivoLido, arquivoLido.Replace(txtCaminhoCR.Text, txtCaminhoCR.Text + "\\Enviada"));
+                                                File.Move(arquivoLido, Path.Combine(Path.Combine(txtCaminhoCR.Text, "Enviada"), Path.GetFileName(arquivoLido)));
                                                 cls.Log_Registra("\tFinalizado com sucesso", ref rtLog, ref maksCNPJ, ref lblStatus);
                                             }
                                             catch (System.Exception)

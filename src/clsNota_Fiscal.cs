@@ -83,7 +83,7 @@ namespace velviza
                                     {
                                         try
                                         {
-                                            File.Move(arquivo, arquivo.Replace(txtCaminhoXMLNFE.Text, txtCaminhoXMLNFE.Text + @"\Duplicado"));
+                                            File.Move(arquivo, Path.Combine(Path.Combine(txtCaminhoXMLNFE.Text, "Duplicado"), Path.GetFileName(arquivo)));
                                             cls.Log_Registra("XML NF Entrada |  OK  | " + arquivo + " | " + msgretorno + " | Arquivo movido para pasta Duplicado", ref rtLog, ref maksCNPJ, ref lblStatus);
                                         }
                                         catch (Exception)
@@ -176,14 +176,14 @@ namespace velviza
 
                                     try
                                     {
-                                        File.Move(arquivo, arquivo.Replace(txtCaminhoXMLNFS.Text, txtCaminhoXMLNFS.Text + @"\Enviada"));
+                                        File.Move(arquivo, Path.Combine(Path.Combine(txtCaminhoXMLNFS.Text, "Enviada"), Path.GetFileName(arquivo)));
                                         cls.Log_Registra("XML NF Saida |  OK  | " + arquivo + " | " + msgretorno, ref rtLog, ref maksCNPJ, ref lblStatus);
                                     }
                                     catch (Exception)
                                     {
                                         try
                                         {
-                                            File.Move(arquivo, arquivo.Replace(txtCaminhoXMLNFS.Text, txtCaminhoXMLNFS.Text + @"\Duplicado"));
+                                            File.Move(arquivo, Path.Combine(Path.Combine(txtCaminhoXMLNFS.Text, "Duplicado"), Path.GetFileName(arquivo)));
                                             cls.Log_Registra("XML NF Saida |  OK  | " + arquivo + " | " + msgretorno + " | Arquivo movido para pasta Duplicado", ref rtLog, ref maksCNPJ, ref lblStatus);
                                         }
                                         catch (Exception)
