@@ -24,7 +24,7 @@ namespace velviza {
                                           " \t   '' as [*Data Vencimento], " + new clsGeral().NewLine() +
                                           " \t   '' as [*Numero], " + new clsGeral().NewLine() +
                                           " \t   '' as [*Valor], " + new clsGeral().NewLine() +
-                                          " \t   '' as [Caixa / Banco Recebimento], " + new clsGeral().NewLine() +
+                                          " \t   '' as [Caixa/Banco Recebimento], " + new clsGeral().NewLine() +
                                           "\t   '' as [Código da Conta Contábil], " + new clsGeral().NewLine() +
                                           "\t   '' as [Código de Centro de Custo Contábil], " + new clsGeral().NewLine() +
                                           "\t   '' as [Data Emissão], " + new clsGeral().NewLine() +
@@ -37,7 +37,7 @@ namespace velviza {
                                           "\t   '' as [Nome], " + new clsGeral().NewLine() +
                                           "\t   '' as [Nome Complemento], " + new clsGeral().NewLine() +
                                           "\t   '' as [Numero Complemento], " + new clsGeral().NewLine() +
-                                          "\t   '' as [Serie / Parcela], " + new clsGeral().NewLine() +
+                                          "\t   '' as [Serie/Parcela], " + new clsGeral().NewLine() +
                                           "\t   '' as [Valor Rateado]" + new clsGeral().NewLine() +
                                           "      ";
         }
@@ -393,6 +393,9 @@ namespace velviza {
                                                 cls.Log_Registra("\t" + erro1 + "...", ref rtLog, ref maksCNPJ, ref lblStatus); erroBancoDados = true;
                                             }
                                         }
+                                    }
+                                    if (erroBancoDados == false)
+                                    {
                                         // From here on the records are kept: the control marker is
                                         // removed from the remote rows.
                                         cls.Log_Registra("\tComunincando com WS e gravando dados...", ref rtLog, ref maksCNPJ, ref lblStatus);
@@ -506,7 +509,7 @@ namespace velviza {
                                                 cls.Log_Registra("Continuando Leitura Excel forma anterior... (Recomendamos salvar arquivo com extensão xlsx)", ref rtLog, ref maksCNPJ, ref lblStatus);
                                             }
                                         }
-                                        if (erro1 != "" || forcaSelectManual == true)
+                                        if (erro1 != "" || forcaSelectManual == true || txtCR_Text == "")
                                         {
                                             cls.Log_Registra("\t\tLendo dados Planilha Excel...", ref rtLog, ref maksCNPJ, ref lblStatus);
                                             erroEnembed = cls.LerXLSEX(dt_ini_sinc, arquivoLido, ref notas, ref registros, "Contas a Receber", chkContasReceberPrimeiraLinha.Checked, ref listBoxIntegradas, ref cls, ref rtLog, ref maksCNPJ, ref lblStatus, cboContasReceberPrimeiraLinha.Text, ref pgStatus);
@@ -522,7 +525,7 @@ namespace velviza {
                                     // and no manual read was forced. In every other case the
                                     // manual reader has filled notas, which the loop further down
                                     // sends.
-                                    if (excel && erro1 == "" && tabela_excel_ex != null && forcaSelectManual == false)
+                                    if (excel && erro1 == "" && tabela_excel_ex != null && forcaSelectManual == false && txtCR_Text != "")
                                     {
                                         DataSet ds = new DataSet();
                                         ds.Tables.Add(tabela_excel_ex);
@@ -719,6 +722,9 @@ namespace velviza {
                                                     cls.Log_Registra("\t" + erro1 + "...", ref rtLog, ref maksCNPJ, ref lblStatus); erroEnembed = true;
                                                 }
                                             }
+                                        }
+                                        if (erroEnembed == false)
+                                        {
                                             cls.Log_Registra("\tComunincando com WS e gravando dados...", ref rtLog, ref maksCNPJ, ref lblStatus);
                                             cls.Log_Registra("\tRetirando dados controle: ;velviza;" + arquivoLido, ref rtLog, ref maksCNPJ, ref lblStatus);
                                             erro1 = "";
@@ -901,6 +907,9 @@ namespace velviza {
                                                     cls.Log_Registra("\t" + erro1 + "...", ref rtLog, ref maksCNPJ, ref lblStatus); erroEnembed = true;
                                                 }
                                             }
+                                        }
+                                        if (erroEnembed == false)
+                                        {
                                             cls.Log_Registra("\tComunincando com WS e gravando dados...", ref rtLog, ref maksCNPJ, ref lblStatus);
                                             cls.Log_Registra("\tRetirando dados controle: ;velviza;" + arquivoLido, ref rtLog, ref maksCNPJ, ref lblStatus);
                                             erro1 = "";
