@@ -265,7 +265,7 @@ namespace velviza
                 }
                 else
                 {
-                    notifyIcon1.Visible = false;
+                    notifyIcon1.Visible = true;
                     return false;
                 }
 
@@ -789,7 +789,7 @@ namespace velviza
 
         /// <summary>
         /// The A3 timer is stopped while Sincronizar runs, so another tick cannot start during a
-        /// slow run. If Sincronizar throws, the re-enable below is skipped and the timer stays off.
+        /// slow run. If Sincronizar throws, the catch logs the error and turns the timer back on.
         /// </summary>
         private void timer1_Tick(object sender, EventArgs e)
         {
@@ -803,8 +803,10 @@ namespace velviza
                     t_CertificadoA3.Enabled = true;
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                cls.Log_Registra("Erro ao Sincronizar Certificado A3 | " + ex.Message, ref rtLog, ref maksCNPJ, ref lblStatus);
+                t_CertificadoA3.Enabled = chkSincronizarA3.Checked;
             }
             
             
