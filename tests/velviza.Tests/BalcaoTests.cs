@@ -80,12 +80,18 @@ namespace velviza.Tests
             string malformado = Path.Combine(syncOff, "2_l.xml");
             File.WriteAllText(semItens, "<NewDataSet><financeiro><numero>1</numero><valor>5,00</valor></financeiro></NewDataSet>");
             File.WriteAllText(malformado, "<NewDataSet><lançamento>");
+            // an entry the server does not book (a cash box it does not know) keeps its file for the next run
+            string semCaixa = Path.Combine(syncOff, "3_l.xml");
+            File.WriteAllText(semCaixa, "<NewDataSet><lançamento><caixa>NAO</caixa><data>02/03/2024</data><hora>10:00:00</hora><valor>10,00</valor>" +
+                "<historico>Troco</historico><usuario>u</usuario></lançamento></NewDataSet>");
             Sincronizar();
-            Assert.True(File.Exists(semItens) && File.Exists(malformado));
+            Assert.True(File.Exists(semItens) && File.Exists(malformado) && File.Exists(semCaixa));
             Assert.Contains("1_i.xml não localizado", rtLog.Text);
             Assert.Contains("2_l.xml não está no padrão esperado", rtLog.Text);
+            Assert.Contains("3_l.xml não foi possivel sincronizar", rtLog.Text);
             File.Delete(semItens);
             File.Delete(malformado);
+            File.Delete(semCaixa);
         }
     }
 }

@@ -125,6 +125,9 @@ namespace velviza.Tests
                 "3748071812345-6DEBIT03/04/2024TARIFAT9-12,5|748|071812345-6|DEBIT|2024-04-03 00:00:00|-12,5|TARIFA|T9" }, Servidor(Conciliacao));
             Assert.Equal(new[] { "3|PIX RECEBIDO", "3|TARIFA" }, Servidor(Historico));
             Assert.Equal(new[] { "DEBIT|2024-04-05 00:00:00|-80|PAGTO ENERGIA|77" }, Servidor(Lancs));
+            // a history already held is not added again by the next statement
+            Banco(Pasta(Extrato("Extrato_maio.xlsx", new object[] { "03/05/2024", "TARIFA", "T10", -12.5 })));
+            Assert.Equal(new[] { "3|PIX RECEBIDO", "3|TARIFA" }, Servidor(Historico));
         }
 
         [Fact]

@@ -219,5 +219,26 @@ namespace velviza.Tests
             Assert.Equal(2, rt.Text.Split('\n').Count(x => x.Contains("Lançamentos foram desfeitos com sucesso")));
             Assert.Equal(new[] { "P1", "P2" }, Servidor().Select(x => x.Split('|')[3]));
         }
+
+        // a spreadsheet with no select command is read by the layout; a rateio that differs from its value undoes its batch
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)]
+        public void Xlsx_SemSelectERateioDiferente(bool cr)
+        {
+            const string campos = "*CNPJ / CPF;*Data Vencimento;*Numero;*Valor;Código da Conta Contábil;Valor Rateado";
+            string select = Layout(cr, Xls(campos));
+            Func<string, double, object[]> l = (n, rateio) => new object[] { "55555555555", new DateTime(2024, 7, 10), n, 100.0, "3.1.1", rateio };
+
+            string p1 = Pasta("a.xlsx", a => Xlsx(a, l("R1", 100)));
+            Sincronizar(cr, p1, "");
+            Assert.True(Enviado(p1, "a.xlsx"), rt.Text);
+
+            string p2 = Pasta("b.xlsx", a => Xlsx(a, campos.Split(';'), l("R2", 40)));
+            Sincronizar(cr, p2, select);
+            Assert.True(File.Exists(Path.Combine(p2, "b.xlsx")), rt.Text);
+            Assert.Contains("Rateio diferente do valor do lançamento", rt.Text);
+            Assert.Equal(new[] { "R1" }, Servidor().Select(x => x.Split('|')[3]));
+        }
     }
 }

@@ -36,7 +36,7 @@ namespace velviza.Tests
         public void XmlEnviadoUmaVezEDuplicadoNaSegunda()
         {
             ListBox lb = Ambiente.Lista(Empresa);
-            TextBox entrada = new TextBox { Text = Pasta(NFe("35261111222333000181550010000001231000001230", "0")) };
+            TextBox entrada = new TextBox { Text = Pasta(NFe("35261111222333000181550010000001231000001230", "0")) + Path.DirectorySeparatorChar };
             TextBox saida = new TextBox { Text = Pasta(NFe("35261122333444000155550010000004561000004560", "1")) };
             File.WriteAllText(Path.Combine(entrada.Text, "NFE_1003.XML"), NFe("35261111222333000181550010000010031000010030", "0"));
             CheckBox chkEntrada = new CheckBox { Checked = true }, chkSaida = new CheckBox { Checked = true };
