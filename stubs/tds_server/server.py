@@ -1,5 +1,5 @@
 #!/usr/bin/env python3
-"""Replacement for the company's SQL Server (issue 13): a small TDS 7.4 server on 127.0.0.1.
+"""Replacement for the company's SQL Server: a small TDS 7.4 server on 127.0.0.1.
 
 Speaks enough of SQL Server's wire protocol for the SqlClient of Mono (System.Data.dll, the corefx
 managed TDS parser) to log in with SQL authentication, run a batch and read the rows back.  The

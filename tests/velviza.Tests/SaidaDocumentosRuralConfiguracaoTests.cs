@@ -13,7 +13,7 @@ namespace velviza.Tests
     // TXT de saída, documentos e anexos, Produtor Rural and the configuration in the cloud, called as
     // clsSincronizar.e_eficatus and the form's handlers call them after the licence checks.
     [Collection("ws")]
-    public class Issue7Tests
+    public class SaidaDocumentosRuralConfiguracaoTests
     {
         const BindingFlags NP = BindingFlags.NonPublic | BindingFlags.Instance;
         static readonly string[] LayoutRural = { "*Data|1|10|TXT", "*Documento|11|6|TXT", "*Historico|17|16|TXT", "*Sigla|33|4|TXT", "*Valor Debito|37|8|TXT", "*Valor Credito|45|8|TXT" };
@@ -30,7 +30,7 @@ namespace velviza.Tests
         CheckBox chk = new CheckBox { Checked = true }, pula = new CheckBox();
         ListBox lb;
 
-        public Issue7Tests()
+        public SaidaDocumentosRuralConfiguracaoTests()
         {
             lb = Ambiente.Lista(empresa);
         }
