@@ -18,7 +18,7 @@ using System.Xml;
 
 namespace NFe_Util_2G
 {
-    // Named only by `using static NFe_Util_2G.EnviaXML;` (frmPrincipal.2.cs); no member of it is used.
+    // Named only by `using static NFe_Util_2G.EnviaXML;` (frmPrincipal.Inicio.cs); no member of it is used.
     public static class EnviaXML { }
 
     public class Util
