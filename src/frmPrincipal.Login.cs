@@ -19,20 +19,19 @@ namespace velviza
 				{
 					if (this.maksCNPJ.Text.Length > 2)
 					{
-						string input = cls.SemFormatacao(this.maksCNPJ.Text);
-						if (input.Length <= 8)
+						string CNPJ = cls.SemFormatacao(this.maksCNPJ.Text);
+						if (CNPJ.Length <= 8)
 						{
-							string value = "";
-							input = (new clsRENTELIO().RetEmpresa(ref this.ws, input, ref value, tWS) ?? "");
-							input = input.Replace("anyType{}", "");
-							bool flag = input != "" && input.IndexOf("Erro") == -1;
-							if (flag)
+							string Msg = "";
+							CNPJ = (new clsRENTELIO().RetEmpresa(ref this.ws, CNPJ, ref Msg, tWS) ?? "");
+							CNPJ = CNPJ.Replace("anyType{}", "");
+							if (CNPJ != "" && CNPJ.IndexOf("Erro") == -1)
 							{
-								this.maksCNPJ.Text = input;
+								this.maksCNPJ.Text = CNPJ;
 							}
 							else
 							{
-								input = this.maksCNPJ.Text;
+								CNPJ = this.maksCNPJ.Text;
 							}
 							cls.wsRestart(ref this.ws, tWS);
 						}
@@ -41,8 +40,7 @@ namespace velviza
 				catch (Exception)
 				{
 				}
-				bool flag2 = !this.validaLogin();
-				if (flag2)
+				if (!this.validaLogin())
 				{
 					result = false;
 				}
@@ -66,8 +64,7 @@ namespace velviza
 						if (flag4)
 						{
 							this.chkIntervalo.Enabled = false;
-							bool flag5 = this.listBoxIntegradas.Items.Count > 0;
-							if (flag5)
+							if (this.listBoxIntegradas.Items.Count > 0)
 							{
 								cls.Log_Registra(string.Concat(new string[]
 								{
@@ -79,8 +76,7 @@ namespace velviza
 								}), ref this.rtLog, ref this.maksCNPJ, ref this.lblStatus);
 							}
 							this.lblefica.ForeColor = Color.Red;
-							bool @checked = this.chkBeep.Checked;
-							if (@checked)
+							if (this.chkBeep.Checked)
 							{
 								Console.Beep();
 								Console.Beep();
@@ -114,8 +110,7 @@ namespace velviza
 						bool flag7;
 						while (!(flag7 = this.ws.velviza_Busca_DadosCliente(this.maksCNPJ.Text, this.txtUsuario.Text, this.txtSenha.Text, ref nome, ref email, ref UrlJaldeza, ref endereco, ref email_escritorio, ref dadosempresa, ref text, tWS)))
 						{
-							bool flag6 = tWS != 0;
-							if (flag6)
+							if (tWS != 0)
 							{
 								break;
 							}
@@ -148,8 +143,7 @@ namespace velviza
 							if (flag8)
 							{
 								this.lblefica.Text += " [Providenciar Contrato] *** EM TESTE *** No Periodo de teste são permitidos 10 lançamentos do mês atual! ";
-								bool @checked = this.chkBeep.Checked;
-								if (@checked)
+								if (this.chkBeep.Checked)
 								{
 									Console.Beep();
 									Console.Beep();
@@ -164,8 +158,7 @@ namespace velviza
 							this.listBoxIntegradas.SelectedValue = cls.CNPJ_CPF(this.maksCNPJ.Text);
 							this.Gravar_INI("Dados_Cliente", "utimo_login", this.lblLastLogin.Text, ref this.ws_servidor);
 							this.Gravar(false, false);
-							bool flag9 = this.listBoxIntegradas.Text == "System.Data.DataRowView";
-							if (flag9)
+							if (this.listBoxIntegradas.Text == "System.Data.DataRowView")
 							{
 								Application.Restart();
 							}
@@ -241,8 +234,7 @@ namespace velviza
 			catch (Exception ex4)
 			{
 				cls.Log_Registra("Erro ao Conectar ao WebService | Falha no Login [2] - " + ex4.Message, ref this.rtLog, ref this.maksCNPJ, ref this.lblStatus);
-				bool flag13 = text != "";
-				if (flag13)
+				if (text != "")
 				{
 					cls.Log_Registra("\t" + text, ref this.rtLog, ref this.maksCNPJ, ref this.lblStatus);
 				}
@@ -915,8 +907,7 @@ namespace velviza
 
 		private void btnSelecionaLocalProdRural_Click_1(object sender, EventArgs e)
 		{
-			bool flag = cls.SelecionaCaminho(ref this.txtCaminhoProdutorRural, "Produtor Rural");
-			if (flag)
+			if (cls.SelecionaCaminho(ref this.txtCaminhoProdutorRural, "Produtor Rural"))
 			{
 				this.CarregarListaArquivos();
 				this.ProcessaPastasCliente();
@@ -936,8 +927,7 @@ namespace velviza
 		{
 			try
 			{
-				bool flag = this.btnSincronizar.Text == "Sincronizando...";
-				if (!flag)
+				if (this.btnSincronizar.Text != "Sincronizando...")
 				{
 					this.BotaoSincronizar();
 				}
