@@ -80,23 +80,23 @@ namespace velviza
                     // once its inner spaces are removed. For example, "123" becomes six spaces
                     // followed by "123". A value longer than 9 characters makes Substring throw.
                     // The outer catch then logs an error, and no file is written for the month.
-                    documento = "         ".ToString().Substring(0, 9 - documento.Length) + documento;
+                    documento = "         ".Substring(0, 9 - documento.Length) + documento;
                     string ordem = rw["Ordem"].ToString().Replace(" ", "");
                     // Ordem is right-aligned in 5 characters, taking its spaces from the front of
                     // the 9-space literal. A value longer than 5 characters throws in the same way
                     // as Documento.
-                    ordem = "         ".ToString().Substring(0, 5 - ordem.Length) + ordem;
+                    ordem = "         ".Substring(0, 5 - ordem.Length) + ordem;
                     string histPadrao = rw["Historico_Padrao"].ToString().Replace(" ", "");
                     // Historico_Padrao follows the same rule as Ordem: right-aligned in 5
                     // characters, and a longer value throws.
-                    histPadrao = "         ".ToString().Substring(0, 5 - histPadrao.Length) + histPadrao;
+                    histPadrao = "         ".Substring(0, 5 - histPadrao.Length) + histPadrao;
 
                     // A Historico shorter than 29 characters is padded to exactly 29. With that,
                     // the next test is true for every description of 29 characters or fewer, and
                     // only longer ones reach the split below.
                     if (hist.Length < 29)
                     {
-                        hist = (hist + "                              ").ToString().Substring(0, 29);
+                        hist = (hist + "                              ").Substring(0, 29);
                     }
 
                     if (hist.Length <= 29)
@@ -251,15 +251,15 @@ namespace velviza
                     // Right-aligned in 9 characters (Documento), then in 5 (Ordem and
                     // Historico_Padrao) below. Longer values throw and are logged as ERRO, and no
                     // file is written.
-                    documento = "         ".ToString().Substring(0, 9 - documento.Length) + documento;
+                    documento = "         ".Substring(0, 9 - documento.Length) + documento;
                     string ordem = rw["Ordem"].ToString().Replace(" ", "");
-                    ordem = "         ".ToString().Substring(0, 5 - ordem.Length) + ordem;
+                    ordem = "         ".Substring(0, 5 - ordem.Length) + ordem;
                     string histPadrao = rw["Historico_Padrao"].ToString().Replace(" ", "");
-                    histPadrao = "         ".ToString().Substring(0, 5 - histPadrao.Length) + histPadrao;
+                    histPadrao = "         ".Substring(0, 5 - histPadrao.Length) + histPadrao;
 
                     if (hist.Length < 29)
                     {
-                        hist = (hist + "                              ").ToString().Substring(0, 29);
+                        hist = (hist + "                              ").Substring(0, 29);
                     }
 
                     if (hist.Length <= 29)
@@ -389,15 +389,15 @@ namespace velviza
                     // Right-aligned in 9 characters (Documento), then in 5 (Ordem and
                     // Historico_Padrao) below. Longer values throw and are logged as ERRO, and no
                     // file is written.
-                    documento = "         ".ToString().Substring(0, 9 - documento.Length) + documento;
+                    documento = "         ".Substring(0, 9 - documento.Length) + documento;
                     string ordem = rw["Ordem"].ToString().Replace(" ", "");
-                    ordem = "         ".ToString().Substring(0, 5 - ordem.Length) + ordem;
+                    ordem = "         ".Substring(0, 5 - ordem.Length) + ordem;
                     string histPadrao = rw["Historico_Padrao"].ToString().Replace(" ", "");
-                    histPadrao = "         ".ToString().Substring(0, 5 - histPadrao.Length) + histPadrao;
+                    histPadrao = "         ".Substring(0, 5 - histPadrao.Length) + histPadrao;
 
                     if (hist.Length < 29)
                     {
-                        hist = (hist + "                              ").ToString().Substring(0, 29);
+                        hist = (hist + "                              ").Substring(0, 29);
                     }
 
                     if (hist.Length <= 29)
@@ -527,15 +527,15 @@ namespace velviza
                     // Right-aligned in 9 characters (Documento), then in 5 (Ordem and
                     // Historico_Padrao) below. Longer values throw and are logged as ERRO, and no
                     // file is written.
-                    documento = "         ".ToString().Substring(0, 9 - documento.Length) + documento;
+                    documento = "         ".Substring(0, 9 - documento.Length) + documento;
                     string ordem = rw["Ordem"].ToString().Replace(" ", "");
-                    ordem = "         ".ToString().Substring(0, 5 - ordem.Length) + ordem;
+                    ordem = "         ".Substring(0, 5 - ordem.Length) + ordem;
                     string histPadrao = rw["Historico_Padrao"].ToString().Replace(" ", "");
-                    histPadrao = "         ".ToString().Substring(0, 5 - histPadrao.Length) + histPadrao;
+                    histPadrao = "         ".Substring(0, 5 - histPadrao.Length) + histPadrao;
 
                     if (hist.Length < 29)
                     {
-                        hist = (hist + "                              ").ToString().Substring(0, 29);
+                        hist = (hist + "                              ").Substring(0, 29);
                     }
 
                     if (hist.Length <= 29)

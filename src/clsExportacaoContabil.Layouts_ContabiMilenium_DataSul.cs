@@ -65,20 +65,20 @@ namespace velviza
                     // Right-aligns the document number in 9 characters, so "123" becomes six
                     // spaces plus "123". Spaces are removed first. A value longer than 9
                     // characters makes Substring throw, and the whole file is abandoned.
-                    strDocumento = "         ".ToString().Substring(0, 9 - strDocumento.Length) + strDocumento;
+                    strDocumento = "         ".Substring(0, 9 - strDocumento.Length) + strDocumento;
                     string strOrdem = rowRegArq["Ordem"].ToString().Replace(" ", "");
                     // Right-aligns Ordem in 5 characters. Anything longer than 5 throws, the same
                     // way as Documento.
-                    strOrdem = "         ".ToString().Substring(0, 5 - strOrdem.Length) + strOrdem;
+                    strOrdem = "         ".Substring(0, 5 - strOrdem.Length) + strOrdem;
                     string strHistoricoPadrao = rowRegArq["Historico_Padrao"].ToString().Replace(" ", "");
                     // Right-aligns the standard history code in 5 characters, with the same length
                     // limit of 5.
-                    strHistoricoPadrao = "         ".ToString().Substring(0, 5 - strHistoricoPadrao.Length) + strHistoricoPadrao;
+                    strHistoricoPadrao = "         ".Substring(0, 5 - strHistoricoPadrao.Length) + strHistoricoPadrao;
                     // A short or empty history is padded with spaces to exactly 29 characters.
                     // After this, only a history longer than 29 takes the split branch.
                     if (strHistorico.Length < 29)
                     {
-                        strHistorico = (strHistorico + "                              ").ToString().Substring(0, 29);
+                        strHistorico = (strHistorico + "                              ").Substring(0, 29);
                     }
                     if (strHistorico.Length <= 29)
                     {
@@ -209,14 +209,14 @@ namespace velviza
                     string strDocumento = rowRegArq["Documento"].ToString().Replace(" ", "");
                     // Right-aligns the document number in 9 characters. Longer values throw and
                     // abandon the file.
-                    strDocumento = "         ".ToString().Substring(0, 9 - strDocumento.Length) + strDocumento;
+                    strDocumento = "         ".Substring(0, 9 - strDocumento.Length) + strDocumento;
                     string strOrdem = rowRegArq["Ordem"].ToString().Replace(" ", "");
-                    strOrdem = "         ".ToString().Substring(0, 5 - strOrdem.Length) + strOrdem;
+                    strOrdem = "         ".Substring(0, 5 - strOrdem.Length) + strOrdem;
                     string strHistoricoPadrao = rowRegArq["Historico_Padrao"].ToString().Replace(" ", "");
-                    strHistoricoPadrao = "         ".ToString().Substring(0, 5 - strHistoricoPadrao.Length) + strHistoricoPadrao;
+                    strHistoricoPadrao = "         ".Substring(0, 5 - strHistoricoPadrao.Length) + strHistoricoPadrao;
                     if (strHistorico.Length < 29)
                     {
-                        strHistorico = (strHistorico + "                              ").ToString().Substring(0, 29);
+                        strHistorico = (strHistorico + "                              ").Substring(0, 29);
                     }
                     if (strHistorico.Length <= 29)
                     {
@@ -414,14 +414,14 @@ namespace velviza
                     strsimbolo = "  ";
                     string strDocumento = rowRegArq["Documento"].ToString().Replace(" ", "");
                     // Right-aligns the document number in 9 characters. Longer values throw.
-                    strDocumento = "         ".ToString().Substring(0, 9 - strDocumento.Length) + strDocumento;
+                    strDocumento = "         ".Substring(0, 9 - strDocumento.Length) + strDocumento;
                     string strOrdem = rowRegArq["Ordem"].ToString().Replace(" ", "");
-                    strOrdem = "         ".ToString().Substring(0, 5 - strOrdem.Length) + strOrdem;
+                    strOrdem = "         ".Substring(0, 5 - strOrdem.Length) + strOrdem;
                     string strHistoricoPadrao = rowRegArq["Historico_Padrao"].ToString().Replace(" ", "");
-                    strHistoricoPadrao = "         ".ToString().Substring(0, 5 - strHistoricoPadrao.Length) + strHistoricoPadrao;
+                    strHistoricoPadrao = "         ".Substring(0, 5 - strHistoricoPadrao.Length) + strHistoricoPadrao;
                     if (strHistorico.Length < 29)
                     {
-                        strHistorico = (strHistorico + "                              ").ToString().Substring(0, 29);
+                        strHistorico = (strHistorico + "                              ").Substring(0, 29);
                     }
                     if (strHistorico.Length <= 29)
                     {
@@ -533,14 +533,14 @@ namespace velviza
                     strsimbolo = "  ";
                     string strDocumento = rowRegArq["Documento"].ToString().Replace(" ", "");
                     // Right-aligns the document number in 9 characters. Longer values throw.
-                    strDocumento = "         ".ToString().Substring(0, 9 - strDocumento.Length) + strDocumento;
+                    strDocumento = "         ".Substring(0, 9 - strDocumento.Length) + strDocumento;
                     string strOrdem = rowRegArq["Ordem"].ToString().Replace(" ", "");
-                    strOrdem = "         ".ToString().Substring(0, 5 - strOrdem.Length) + strOrdem;
+                    strOrdem = "         ".Substring(0, 5 - strOrdem.Length) + strOrdem;
                     string strHistoricoPadrao = rowRegArq["Historico_Padrao"].ToString().Replace(" ", "");
-                    strHistoricoPadrao = "         ".ToString().Substring(0, 5 - strHistoricoPadrao.Length) + strHistoricoPadrao;
+                    strHistoricoPadrao = "         ".Substring(0, 5 - strHistoricoPadrao.Length) + strHistoricoPadrao;
                     if (strHistorico.Length < 29)
                     {
-                        strHistorico = (strHistorico + "                              ").ToString().Substring(0, 29);
+                        strHistorico = (strHistorico + "                              ").Substring(0, 29);
                     }
                     if (strHistorico.Length <= 29)
                     {

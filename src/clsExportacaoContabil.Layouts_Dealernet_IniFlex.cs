@@ -82,21 +82,21 @@ namespace velviza
                     // Right-aligns the document number in 9 columns with leading blanks after
                     // removing inner spaces, so "12 34" becomes "     1234". A value longer than 9
                     // characters makes Substring throw, and no file is written for any entry.
-                    Doc = "         ".ToString().Substring(0, 9 - Doc.Length) + Doc;
+                    Doc = "         ".Substring(0, 9 - Doc.Length) + Doc;
                     String ordem = dr["Ordem"].ToString().Replace(" ", "");
                     // Same right alignment, 5 columns wide. The 9-blank source string limits the
                     // width to 5 here.
-                    ordem = "         ".ToString().Substring(0, 5 - ordem.Length) + ordem;
+                    ordem = "         ".Substring(0, 5 - ordem.Length) + ordem;
                     String pad = dr["Historico_Padrao"].ToString().Replace(" ", "");
                     // Standard history code, right-aligned in 5 columns like ordem.
-                    pad = "         ".ToString().Substring(0, 5 - pad.Length) + pad;
+                    pad = "         ".Substring(0, 5 - pad.Length) + pad;
 
                     // Short descriptions are padded with blanks to exactly 29 columns.
                     // Descriptions of exactly 29 are left as they are. Longer ones are left for
                     // the split below.
                     if (Historico.Length < 29)
                     {
-                        Historico = (Historico + "                              ").ToString().Substring(0, 29);
+                        Historico = (Historico + "                              ").Substring(0, 29);
                     }
 
 
@@ -326,16 +326,16 @@ namespace velviza
                     String Doc = dr["Documento"].ToString().Replace(" ", "");
                     // Right-aligned in 9 columns. More than 9 characters throws and nothing is
                     // written.
-                    Doc = "         ".ToString().Substring(0, 9 - Doc.Length) + Doc;
+                    Doc = "         ".Substring(0, 9 - Doc.Length) + Doc;
                     String ordem = dr["Ordem"].ToString().Replace(" ", "");
-                    ordem = "         ".ToString().Substring(0, 5 - ordem.Length) + ordem;
+                    ordem = "         ".Substring(0, 5 - ordem.Length) + ordem;
                     String pad = dr["Historico_Padrao"].ToString().Replace(" ", "");
-                    pad = "         ".ToString().Substring(0, 5 - pad.Length) + pad;
+                    pad = "         ".Substring(0, 5 - pad.Length) + pad;
 
 
                     if (Historico.Length < 29)
                     {
-                        Historico = (Historico + "                              ").ToString().Substring(0, 29);
+                        Historico = (Historico + "                              ").Substring(0, 29);
                     }
 
 
@@ -545,16 +545,16 @@ namespace velviza
                     String Doc = dr["Documento"].ToString().Replace(" ", "");
                     // Right-aligned in 9 columns. More than 9 characters throws and nothing is
                     // written.
-                    Doc = "         ".ToString().Substring(0, 9 - Doc.Length) + Doc;
+                    Doc = "         ".Substring(0, 9 - Doc.Length) + Doc;
                     String ordem = dr["Ordem"].ToString().Replace(" ", "");
-                    ordem = "         ".ToString().Substring(0, 5 - ordem.Length) + ordem;
+                    ordem = "         ".Substring(0, 5 - ordem.Length) + ordem;
                     String pad = dr["Historico_Padrao"].ToString().Replace(" ", "");
-                    pad = "         ".ToString().Substring(0, 5 - pad.Length) + pad;
+                    pad = "         ".Substring(0, 5 - pad.Length) + pad;
 
 
                     if (Historico.Length < 29)
                     {
-                        Historico = (Historico + "                              ").ToString().Substring(0, 29);
+                        Historico = (Historico + "                              ").Substring(0, 29);
                     }
 
 
@@ -764,16 +764,16 @@ namespace velviza
                     String Doc = dr["Documento"].ToString().Replace(" ", "");
                     // Right-aligned in 9 columns. More than 9 characters throws and nothing is
                     // written.
-                    Doc = "         ".ToString().Substring(0, 9 - Doc.Length) + Doc;
+                    Doc = "         ".Substring(0, 9 - Doc.Length) + Doc;
                     String ordem = dr["Ordem"].ToString().Replace(" ", "");
-                    ordem = "         ".ToString().Substring(0, 5 - ordem.Length) + ordem;
+                    ordem = "         ".Substring(0, 5 - ordem.Length) + ordem;
                     String pad = dr["Historico_Padrao"].ToString().Replace(" ", "");
-                    pad = "         ".ToString().Substring(0, 5 - pad.Length) + pad;
+                    pad = "         ".Substring(0, 5 - pad.Length) + pad;
 
 
                     if (Historico.Length < 29)
                     {
-                        Historico = (Historico + "                              ").ToString().Substring(0, 29);
+                        Historico = (Historico + "                              ").Substring(0, 29);
                     }
 
 

@@ -60,17 +60,17 @@ internal partial class clsExportacaoContabil
 				// Right-aligns the document number in 9 characters, so "123" becomes six spaces
 				// then "123". A value longer than 9 characters makes Substring throw, and the
 				// outer catch logs it.
-				text5 = "         ".ToString().Substring(0, 9 - text5.Length) + text5;
+				text5 = "         ".Substring(0, 9 - text5.Length) + text5;
 				string text6 = row["Ordem"].ToString().Replace(" ", "");
 				// Ordem and Historico_Padrao are right-aligned in 5 characters the same way.
-				text6 = "         ".ToString().Substring(0, 5 - text6.Length) + text6;
+				text6 = "         ".Substring(0, 5 - text6.Length) + text6;
 				string text7 = row["Historico_Padrao"].ToString().Replace(" ", "");
-				text7 = "         ".ToString().Substring(0, 5 - text7.Length) + text7;
+				text7 = "         ".Substring(0, 5 - text7.Length) + text7;
 				// The history field is exactly 29 characters. Shorter text is padded with spaces,
 				// and longer text is split over several lines.
 				if (text2.Length < 29)
 				{
-					text2 = (text2 + "                              ").ToString().Substring(0, 29);
+					text2 = (text2 + "                              ").Substring(0, 29);
 				}
 				if (text2.Length > 29)
 				{

@@ -71,19 +71,19 @@ namespace velviza
                     // Left-pads with spaces to 9 characters, so "123" becomes six spaces followed
                     // by "123". Spaces are removed first. A value longer than 9 characters makes
                     // Substring throw, and the file is aborted.
-                    strDocumento = "         ".ToString().Substring(0, 9 - strDocumento.Length) + strDocumento;
+                    strDocumento = "         ".Substring(0, 9 - strDocumento.Length) + strDocumento;
                     string strOrdem = dw["Ordem"].ToString().Replace(" ", "");
                     // Same padding rule as the document field, with a width of 5. A value longer
                     // than 5 characters throws.
-                    strOrdem = "         ".ToString().Substring(0, 5 - strOrdem.Length) + strOrdem;
+                    strOrdem = "         ".Substring(0, 5 - strOrdem.Length) + strOrdem;
                     string strHisPadrao = dw["Historico_Padrao"].ToString().Replace(" ", "");
-                    strHisPadrao = "         ".ToString().Substring(0, 5 - strHisPadrao.Length) + strHisPadrao;
+                    strHisPadrao = "         ".Substring(0, 5 - strHisPadrao.Length) + strHisPadrao;
 
                     // The history field is always 29 characters wide. Shorter text is right-padded
                     // with spaces, and 30 spaces is enough for any shorter length.
                     if (strHistorico.Length < 29)
                     {
-                        strHistorico = (strHistorico + "                              ").ToString().Substring(0, 29);
+                        strHistorico = (strHistorico + "                              ").Substring(0, 29);
                     }
 
                     // Text of 29 characters or fewer fits on one line and keeps its own Linha
@@ -218,15 +218,15 @@ namespace velviza
                     strSimbolo = "  ";
                     string strDocumento = dw["Documento"].ToString().Replace(" ", "");
                     // Pads to 9, 5 and 5 characters. Any longer value throws and aborts the file.
-                    strDocumento = "         ".ToString().Substring(0, 9 - strDocumento.Length) + strDocumento;
+                    strDocumento = "         ".Substring(0, 9 - strDocumento.Length) + strDocumento;
                     string strOrdem = dw["Ordem"].ToString().Replace(" ", "");
-                    strOrdem = "         ".ToString().Substring(0, 5 - strOrdem.Length) + strOrdem;
+                    strOrdem = "         ".Substring(0, 5 - strOrdem.Length) + strOrdem;
                     string strHisPadrao = dw["Historico_Padrao"].ToString().Replace(" ", "");
-                    strHisPadrao = "         ".ToString().Substring(0, 5 - strHisPadrao.Length) + strHisPadrao;
+                    strHisPadrao = "         ".Substring(0, 5 - strHisPadrao.Length) + strHisPadrao;
 
                     if (strHistorico.Length < 29)
                     {
-                        strHistorico = (strHistorico + "                              ").ToString().Substring(0, 29);
+                        strHistorico = (strHistorico + "                              ").Substring(0, 29);
                     }
 
                     if (strHistorico.Length <= 29)
@@ -521,15 +521,15 @@ namespace velviza
                     string strDocumento = dw["Documento"].ToString().Replace(" ", "");
                     // Widths of 9, 5 and 5 characters. Longer values throw, and the file is not
                     // written.
-                    strDocumento = "         ".ToString().Substring(0, 9 - strDocumento.Length) + strDocumento;
+                    strDocumento = "         ".Substring(0, 9 - strDocumento.Length) + strDocumento;
                     string strOrdem = dw["Ordem"].ToString().Replace(" ", "");
-                    strOrdem = "         ".ToString().Substring(0, 5 - strOrdem.Length) + strOrdem;
+                    strOrdem = "         ".Substring(0, 5 - strOrdem.Length) + strOrdem;
                     string strHisPadrao = dw["Historico_Padrao"].ToString().Replace(" ", "");
-                    strHisPadrao = "         ".ToString().Substring(0, 5 - strHisPadrao.Length) + strHisPadrao;
+                    strHisPadrao = "         ".Substring(0, 5 - strHisPadrao.Length) + strHisPadrao;
 
                     if (strHistorico.Length < 29)
                     {
-                        strHistorico = (strHistorico + "                              ").ToString().Substring(0, 29);
+                        strHistorico = (strHistorico + "                              ").Substring(0, 29);
                     }
 
                     if (strHistorico.Length <= 29)

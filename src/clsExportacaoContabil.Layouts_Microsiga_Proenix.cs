@@ -80,20 +80,20 @@ namespace velviza
                     // Spaces are removed and the document is right-aligned in 9 characters, so "12
                     // 34" becomes five spaces followed by "1234". A value longer than 9 characters
                     // makes Substring throw and aborts the file.
-                    Documento = "         ".ToString().Substring(0, 9 - Documento.Length) + Documento;
+                    Documento = "         ".Substring(0, 9 - Documento.Length) + Documento;
                     String Ordem = row["Ordem"].ToString().Replace(" ", "");
                     // Right-aligned in 5 characters, so "7" becomes four spaces and "7". More than
                     // 5 characters throws.
-                    Ordem = "         ".ToString().Substring(0, 5 - Ordem.Length) + Ordem;
+                    Ordem = "         ".Substring(0, 5 - Ordem.Length) + Ordem;
                     String HistoricoPadrao = row["Historico_Padrao"].ToString().Replace(" ", "");
                     // Right-aligned in 5 characters like Ordem.
-                    HistoricoPadrao = "         ".ToString().Substring(0, 5 - HistoricoPadrao.Length) + HistoricoPadrao;
+                    HistoricoPadrao = "         ".Substring(0, 5 - HistoricoPadrao.Length) + HistoricoPadrao;
 
                     // Short descriptions are padded to exactly 29 characters, so every description
                     // field has the same width.
                     if (Historico.Length < 29)
                     {
-                        Historico = (Historico + "                              ").ToString().Substring(0, 29);
+                        Historico = (Historico + "                              ").Substring(0, 29);
                     }
                     // A description of up to 29 characters fits on one record, which uses the
                     // row's own "Linha" value and carries the amount.
@@ -260,15 +260,15 @@ namespace velviza
                     String Documento = row["Documento"].ToString().Replace(" ", "");
                     // Right-aligned in 9, 5 and 5 characters. A wider value throws and aborts the
                     // file.
-                    Documento = "         ".ToString().Substring(0, 9 - Documento.Length) + Documento;
+                    Documento = "         ".Substring(0, 9 - Documento.Length) + Documento;
                     String Ordem = row["Ordem"].ToString().Replace(" ", "");
-                    Ordem = "         ".ToString().Substring(0, 5 - Ordem.Length) + Ordem;
+                    Ordem = "         ".Substring(0, 5 - Ordem.Length) + Ordem;
                     String HistoricoPadrao = row["Historico_Padrao"].ToString().Replace(" ", "");
-                    HistoricoPadrao = "         ".ToString().Substring(0, 5 - HistoricoPadrao.Length) + HistoricoPadrao;
+                    HistoricoPadrao = "         ".Substring(0, 5 - HistoricoPadrao.Length) + HistoricoPadrao;
 
                     if (Historico.Length < 29)
                     {
-                        Historico = (Historico + "                              ").ToString().Substring(0, 29);
+                        Historico = (Historico + "                              ").Substring(0, 29);
                     }
                     if (Historico.Length <= 29)
                     {
@@ -408,15 +408,15 @@ namespace velviza
                     String Documento = row["Documento"].ToString().Replace(" ", "");
                     // Right-aligned in 9, 5 and 5 characters. A wider value throws and aborts the
                     // file.
-                    Documento = "         ".ToString().Substring(0, 9 - Documento.Length) + Documento;
+                    Documento = "         ".Substring(0, 9 - Documento.Length) + Documento;
                     String Ordem = row["Ordem"].ToString().Replace(" ", "");
-                    Ordem = "         ".ToString().Substring(0, 5 - Ordem.Length) + Ordem;
+                    Ordem = "         ".Substring(0, 5 - Ordem.Length) + Ordem;
                     String HistoricoPadrao = row["Historico_Padrao"].ToString().Replace(" ", "");
-                    HistoricoPadrao = "         ".ToString().Substring(0, 5 - HistoricoPadrao.Length) + HistoricoPadrao;
+                    HistoricoPadrao = "         ".Substring(0, 5 - HistoricoPadrao.Length) + HistoricoPadrao;
 
                     if (Historico.Length < 29)
                     {
-                        Historico = (Historico + "                              ").ToString().Substring(0, 29);
+                        Historico = (Historico + "                              ").Substring(0, 29);
                     }
                     if (Historico.Length <= 29)
                     {
@@ -557,15 +557,15 @@ namespace velviza
                     String Documento = row["Documento"].ToString().Replace(" ", "");
                     // Right-aligned in 9, 5 and 5 characters. A wider value throws and aborts the
                     // file.
-                    Documento = "         ".ToString().Substring(0, 9 - Documento.Length) + Documento;
+                    Documento = "         ".Substring(0, 9 - Documento.Length) + Documento;
                     String Ordem = row["Ordem"].ToString().Replace(" ", "");
-                    Ordem = "         ".ToString().Substring(0, 5 - Ordem.Length) + Ordem;
+                    Ordem = "         ".Substring(0, 5 - Ordem.Length) + Ordem;
                     String HistoricoPadrao = row["Historico_Padrao"].ToString().Replace(" ", "");
-                    HistoricoPadrao = "         ".ToString().Substring(0, 5 - HistoricoPadrao.Length) + HistoricoPadrao;
+                    HistoricoPadrao = "         ".Substring(0, 5 - HistoricoPadrao.Length) + HistoricoPadrao;
 
                     if (Historico.Length < 29)
                     {
-                        Historico = (Historico + "                              ").ToString().Substring(0, 29);
+                        Historico = (Historico + "                              ").Substring(0, 29);
                     }
                     if (Historico.Length <= 29)
                     {

@@ -74,22 +74,22 @@ namespace velviza
                     // becomes six spaces then "123". A value longer than 9 characters after
                     // removing spaces makes the Substring length negative and throws, which aborts
                     // the whole export through the outer catch.
-                    strDocumento = ("         ").ToString().Substring(0, 9 - strDocumento.Length) + strDocumento;
+                    strDocumento = "         ".Substring(0, 9 - strDocumento.Length) + strDocumento;
                     String strOrdem = dr["Ordem"].ToString().Replace(" ", "");
                     // Left-pads the order number to width 5 the same way; more than 5 characters
                     // throws and ends the export with an error logged.
-                    strOrdem = ("         ").ToString().Substring(0, 5 - strOrdem.Length) + strOrdem;
+                    strOrdem = "         ".Substring(0, 5 - strOrdem.Length) + strOrdem;
                     String strHistoricoPadrao = dr["Historico_Padrao"].ToString().Replace(" ", "");
                     // Left-pads the standard history code to width 5; the 9-space source is only
                     // ever cut to at most 5 here.
-                    strHistoricoPadrao = ("         ").ToString().Substring(0, 5 - strHistoricoPadrao.Length) + strHistoricoPadrao;
+                    strHistoricoPadrao = "         ".Substring(0, 5 - strHistoricoPadrao.Length) + strHistoricoPadrao;
 
                     if (strHistorico.Length < 29)
                     {
                         // Pads a short history with spaces and cuts it to exactly 29 characters,
                         // so after this step every history is at least 29 long. A 10-character
                         // history gets 19 trailing spaces.
-                        strHistorico = (strHistorico + "                              ").ToString().Substring(0, 29);
+                        strHistorico = (strHistorico + "                              ").Substring(0, 29);
                     }
 
 
@@ -290,15 +290,15 @@ namespace velviza
                     String strSimbolo = dr["Simbolo"].ToString();
                     strSimbolo = "  ";
                     String strDocumento = dr["Documento"].ToString().Replace(" ", "");
-                    strDocumento = ("         ").ToString().Substring(0, 9 - strDocumento.Length) + strDocumento;
+                    strDocumento = "         ".Substring(0, 9 - strDocumento.Length) + strDocumento;
                     String strOrdem = dr["Ordem"].ToString().Replace(" ", "");
-                    strOrdem = ("         ").ToString().Substring(0, 5 - strOrdem.Length) + strOrdem;
+                    strOrdem = "         ".Substring(0, 5 - strOrdem.Length) + strOrdem;
                     String strHistoricoPadrao = dr["Historico_Padrao"].ToString().Replace(" ", "");
-                    strHistoricoPadrao = ("         ").ToString().Substring(0, 5 - strHistoricoPadrao.Length) + strHistoricoPadrao;
+                    strHistoricoPadrao = "         ".Substring(0, 5 - strHistoricoPadrao.Length) + strHistoricoPadrao;
 
                     if (strHistorico.Length < 29)
                     {
-                        strHistorico = (strHistorico + "                              ").ToString().Substring(0, 29);
+                        strHistorico = (strHistorico + "                              ").Substring(0, 29);
                     }
 
 
@@ -468,15 +468,15 @@ namespace velviza
                     String strSimbolo = dr["Simbolo"].ToString();
                     strSimbolo = "  ";
                     String strDocumento = dr["Documento"].ToString().Replace(" ", "");
-                    strDocumento = ("         ").ToString().Substring(0, 9 - strDocumento.Length) + strDocumento;
+                    strDocumento = "         ".Substring(0, 9 - strDocumento.Length) + strDocumento;
                     String strOrdem = dr["Ordem"].ToString().Replace(" ", "");
-                    strOrdem = ("         ").ToString().Substring(0, 5 - strOrdem.Length) + strOrdem;
+                    strOrdem = "         ".Substring(0, 5 - strOrdem.Length) + strOrdem;
                     String strHistoricoPadrao = dr["Historico_Padrao"].ToString().Replace(" ", "");
-                    strHistoricoPadrao = ("         ").ToString().Substring(0, 5 - strHistoricoPadrao.Length) + strHistoricoPadrao;
+                    strHistoricoPadrao = "         ".Substring(0, 5 - strHistoricoPadrao.Length) + strHistoricoPadrao;
 
                     if (strHistorico.Length < 29)
                     {
-                        strHistorico = (strHistorico + "                              ").ToString().Substring(0, 29);
+                        strHistorico = (strHistorico + "                              ").Substring(0, 29);
                     }
 
 

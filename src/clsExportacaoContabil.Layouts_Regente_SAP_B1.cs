@@ -81,21 +81,21 @@ namespace velviza
                     // Right-aligns Documento in 9 characters after its spaces are removed, e.g.
                     // "12 34" becomes "     1234". A value longer than 9 characters makes
                     // Substring throw and aborts the whole file.
-                    strDocumento = "         ".ToString().Substring(0, 9 - strDocumento.Length) + strDocumento;
+                    strDocumento = "         ".Substring(0, 9 - strDocumento.Length) + strDocumento;
                     string strOrdem = row["Ordem"].ToString().Replace(" ", "");
                     // Right-aligns Ordem in 5 characters; more than 5 characters throws and aborts
                     // the export.
-                    strOrdem = "         ".ToString().Substring(0, 5 - strOrdem.Length) + strOrdem;
+                    strOrdem = "         ".Substring(0, 5 - strOrdem.Length) + strOrdem;
                     string strHistoricoPadrao = row["Historico_Padrao"].ToString().Replace(" ", "");
                     // Right-aligns Historico_Padrao in 5 characters; more than 5 characters throws
                     // and aborts the export.
-                    strHistoricoPadrao = "         ".ToString().Substring(0, 5 - strHistoricoPadrao.Length) + strHistoricoPadrao;
+                    strHistoricoPadrao = "         ".Substring(0, 5 - strHistoricoPadrao.Length) + strHistoricoPadrao;
 
                     // Short descriptions are padded with spaces to exactly 29 characters, so after
                     // this step the description is either exactly 29 or longer than 29.
                     if (strHistorico.Length < 29)
                     {
-                        strHistorico = (strHistorico + "                              ").ToString().Substring(0, 29);
+                        strHistorico = (strHistorico + "                              ").Substring(0, 29);
                     }
 
                     // A description of up to 29 characters fits in one record, which keeps the
@@ -253,15 +253,15 @@ namespace velviza
                     string strDocumento = row["Documento"].ToString().Replace(" ", "");
                     // Documento, Ordem and Historico_Padrao are right-aligned in 9, 5 and 5
                     // characters; longer values throw and abort the file.
-                    strDocumento = "         ".ToString().Substring(0, 9 - strDocumento.Length) + strDocumento;
+                    strDocumento = "         ".Substring(0, 9 - strDocumento.Length) + strDocumento;
                     string strOrdem = row["Ordem"].ToString().Replace(" ", "");
-                    strOrdem = "         ".ToString().Substring(0, 5 - strOrdem.Length) + strOrdem;
+                    strOrdem = "         ".Substring(0, 5 - strOrdem.Length) + strOrdem;
                     string strHistoricoPadrao = row["Historico_Padrao"].ToString().Replace(" ", "");
-                    strHistoricoPadrao = "         ".ToString().Substring(0, 5 - strHistoricoPadrao.Length) + strHistoricoPadrao;
+                    strHistoricoPadrao = "         ".Substring(0, 5 - strHistoricoPadrao.Length) + strHistoricoPadrao;
 
                     if (strHistorico.Length < 29)
                     {
-                        strHistorico = (strHistorico + "                              ").ToString().Substring(0, 29);
+                        strHistorico = (strHistorico + "                              ").Substring(0, 29);
                     }
 
                     if (strHistorico.Length <= 29)
@@ -400,15 +400,15 @@ namespace velviza
                     string strDocumento = row["Documento"].ToString().Replace(" ", "");
                     // Documento, Ordem and Historico_Padrao are right-aligned in 9, 5 and 5
                     // characters; longer values throw and abort the file.
-                    strDocumento = "         ".ToString().Substring(0, 9 - strDocumento.Length) + strDocumento;
+                    strDocumento = "         ".Substring(0, 9 - strDocumento.Length) + strDocumento;
                     string strOrdem = row["Ordem"].ToString().Replace(" ", "");
-                    strOrdem = "         ".ToString().Substring(0, 5 - strOrdem.Length) + strOrdem;
+                    strOrdem = "         ".Substring(0, 5 - strOrdem.Length) + strOrdem;
                     string strHistoricoPadrao = row["Historico_Padrao"].ToString().Replace(" ", "");
-                    strHistoricoPadrao = "         ".ToString().Substring(0, 5 - strHistoricoPadrao.Length) + strHistoricoPadrao;
+                    strHistoricoPadrao = "         ".Substring(0, 5 - strHistoricoPadrao.Length) + strHistoricoPadrao;
 
                     if (strHistorico.Length < 29)
                     {
-                        strHistorico = (strHistorico + "                              ").ToString().Substring(0, 29);
+                        strHistorico = (strHistorico + "                              ").Substring(0, 29);
                     }
 
                     if (strHistorico.Length <= 29)
@@ -548,15 +548,15 @@ namespace velviza
                     string strDocumento = row["Documento"].ToString().Replace(" ", "");
                     // Documento, Ordem and Historico_Padrao are right-aligned in 9, 5 and 5
                     // characters; longer values throw and abort the file.
-                    strDocumento = "         ".ToString().Substring(0, 9 - strDocumento.Length) + strDocumento;
+                    strDocumento = "         ".Substring(0, 9 - strDocumento.Length) + strDocumento;
                     string strOrdem = row["Ordem"].ToString().Replace(" ", "");
-                    strOrdem = "         ".ToString().Substring(0, 5 - strOrdem.Length) + strOrdem;
+                    strOrdem = "         ".Substring(0, 5 - strOrdem.Length) + strOrdem;
                     string strHistoricoPadrao = row["Historico_Padrao"].ToString().Replace(" ", "");
-                    strHistoricoPadrao = "         ".ToString().Substring(0, 5 - strHistoricoPadrao.Length) + strHistoricoPadrao;
+                    strHistoricoPadrao = "         ".Substring(0, 5 - strHistoricoPadrao.Length) + strHistoricoPadrao;
 
                     if (strHistorico.Length < 29)
                     {
-                        strHistorico = (strHistorico + "                              ").ToString().Substring(0, 29);
+                        strHistorico = (strHistorico + "                              ").Substring(0, 29);
                     }
 
                     if (strHistorico.Length <= 29)

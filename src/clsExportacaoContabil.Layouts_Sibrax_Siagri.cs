@@ -334,15 +334,15 @@ namespace velviza
                     // Left-pads the document to 9 characters, so "123" becomes "      123". A
                     // value longer than 9 makes the Substring length negative and throws. Order
                     // and the standard-history code are padded the same way to width 5.
-                    string documento = dr["Documento"].ToString().Replace(" ", ""); documento = "         ".ToString().Substring(0, 9 - documento.Length) + documento;
-                    string ordem = dr["Ordem"].ToString().Replace(" ", ""); ordem = "         ".ToString().Substring(0, 5 - ordem.Length) + ordem;
-                    string cod_historico = dr["Historico_Padrao"].ToString().Replace(" ", ""); cod_historico = "         ".ToString().Substring(0, 5 - cod_historico.Length) + cod_historico;
+                    string documento = dr["Documento"].ToString().Replace(" ", ""); documento = "         ".Substring(0, 9 - documento.Length) + documento;
+                    string ordem = dr["Ordem"].ToString().Replace(" ", ""); ordem = "         ".Substring(0, 5 - ordem.Length) + ordem;
+                    string cod_historico = dr["Historico_Padrao"].ToString().Replace(" ", ""); cod_historico = "         ".Substring(0, 5 - cod_historico.Length) + cod_historico;
 
                     // A short history is padded with spaces to exactly 29 characters, so it fits
                     // the single-line branch below.
                     if (hist.Length < 29)
                     {
-                        hist = (hist + "                              ").ToString().Substring(0, 29);
+                        hist = (hist + "                              ").Substring(0, 29);
                     }
                     // A history of 29 characters or fewer fits on one line, which uses the row's
                     // own Linha value.
@@ -476,13 +476,13 @@ namespace velviza
                     string linha = dr["Linha"].ToString();
                     string simbolo = dr["Simbolo"].ToString();
                     simbolo = "  ";
-                    string documento = dr["Documento"].ToString().Replace(" ", ""); documento = "         ".ToString().Substring(0, 9 - documento.Length) + documento;
-                    string ordem = dr["Ordem"].ToString().Replace(" ", ""); ordem = "         ".ToString().Substring(0, 5 - ordem.Length) + ordem;
-                    string cod_historico = dr["Historico_Padrao"].ToString().Replace(" ", ""); cod_historico = "         ".ToString().Substring(0, 5 - cod_historico.Length) + cod_historico;
+                    string documento = dr["Documento"].ToString().Replace(" ", ""); documento = "         ".Substring(0, 9 - documento.Length) + documento;
+                    string ordem = dr["Ordem"].ToString().Replace(" ", ""); ordem = "         ".Substring(0, 5 - ordem.Length) + ordem;
+                    string cod_historico = dr["Historico_Padrao"].ToString().Replace(" ", ""); cod_historico = "         ".Substring(0, 5 - cod_historico.Length) + cod_historico;
 
                     if (hist.Length < 29)
                     {
-                        hist = (hist + "                              ").ToString().Substring(0, 29);
+                        hist = (hist + "                              ").Substring(0, 29);
                     }
                     // One line holds the whole history; longer text is split into 29-character
                     // lines numbered from 1.
@@ -605,13 +605,13 @@ namespace velviza
                     simbolo = "  ";
                     // Document, order and history code are left-padded to 9, 5 and 5 characters;
                     // longer values throw.
-                    string documento = dr["Documento"].ToString().Replace(" ", ""); documento = "         ".ToString().Substring(0, 9 - documento.Length) + documento;
-                    string ordem = dr["Ordem"].ToString().Replace(" ", ""); ordem = "         ".ToString().Substring(0, 5 - ordem.Length) + ordem;
-                    string cod_historico = dr["Historico_Padrao"].ToString().Replace(" ", ""); cod_historico = "         ".ToString().Substring(0, 5 - cod_historico.Length) + cod_historico;
+                    string documento = dr["Documento"].ToString().Replace(" ", ""); documento = "         ".Substring(0, 9 - documento.Length) + documento;
+                    string ordem = dr["Ordem"].ToString().Replace(" ", ""); ordem = "         ".Substring(0, 5 - ordem.Length) + ordem;
+                    string cod_historico = dr["Historico_Padrao"].ToString().Replace(" ", ""); cod_historico = "         ".Substring(0, 5 - cod_historico.Length) + cod_historico;
 
                     if (hist.Length < 29)
                     {
-                        hist = (hist + "                              ").ToString().Substring(0, 29);
+                        hist = (hist + "                              ").Substring(0, 29);
                     }
                     if (!(hist.Length > 29))
                     {

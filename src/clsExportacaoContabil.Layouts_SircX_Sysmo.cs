@@ -67,18 +67,18 @@ namespace velviza
                     // characters. For example, "12 34" becomes "     1234". A value longer than 9
                     // characters makes Substring throw, which ends the whole export through the
                     // outer catch.
-                    documento = "         ".ToString().Substring(0, 9 - documento.Length) + documento;
+                    documento = "         ".Substring(0, 9 - documento.Length) + documento;
 
                     string ordem = dsAux["Ordem"].ToString();
                     ordem = ordem.Replace(" ", "");
                     // Right-aligns Ordem in 5 characters using the 9-space pad. For example, "123"
                     // becomes "  123". More than 5 characters throws, as with the document number.
-                    ordem = "         ".ToString().Substring(0, 5 - ordem.Length) + ordem;
+                    ordem = "         ".Substring(0, 5 - ordem.Length) + ordem;
 
                     string strHistorico_Padrao = dsAux["Historico_Padrao"].ToString();
                     strHistorico_Padrao = strHistorico_Padrao.Replace(" ", "");
                     // Same 5-character right alignment as Ordem, applied to Historico_Padrao.
-                    strHistorico_Padrao = "         ".ToString().Substring(0, 5 - strHistorico_Padrao.Length) + strHistorico_Padrao;
+                    strHistorico_Padrao = "         ".Substring(0, 5 - strHistorico_Padrao.Length) + strHistorico_Padrao;
 
                     
 
@@ -109,7 +109,7 @@ namespace velviza
                     {
                         // Right-pads the Historico to exactly 29 characters. For example, "ABC"
                         // becomes "ABC" followed by 26 spaces.
-                        strHistorico = (strHistorico + "                              ").ToString().Substring(0, 29);
+                        strHistorico = (strHistorico + "                              ").Substring(0, 29);
                     }
 
                     // After the padding above, any Historico of up to 29 characters takes this
@@ -312,16 +312,16 @@ namespace velviza
                     documento = documento.Replace(" ", "");
                     // Right-aligns the document number in 9 characters with spaces removed. More
                     // than 9 characters throws.
-                    documento = "         ".ToString().Substring(0, 9 - documento.Length) + documento;
+                    documento = "         ".Substring(0, 9 - documento.Length) + documento;
 
                     string ordem = dsAux["Ordem"].ToString();
                     ordem = ordem.Replace(" ", "");
                     // Right-aligns Ordem in 5 characters. More than 5 characters throws.
-                    ordem = "         ".ToString().Substring(0, 5 - ordem.Length) + ordem;
+                    ordem = "         ".Substring(0, 5 - ordem.Length) + ordem;
 
                     string strHistorico_Padrao = dsAux["Historico_Padrao"].ToString();
                     strHistorico_Padrao = strHistorico_Padrao.Replace(" ", "");
-                    strHistorico_Padrao = "         ".ToString().Substring(0, 5 - strHistorico_Padrao.Length) + strHistorico_Padrao;
+                    strHistorico_Padrao = "         ".Substring(0, 5 - strHistorico_Padrao.Length) + strHistorico_Padrao;
 
 
 
@@ -352,7 +352,7 @@ namespace velviza
                     {
                         // Right-pads the Historico to 29 characters. Only longer text is split
                         // below.
-                        strHistorico = (strHistorico + "                              ").ToString().Substring(0, 29);
+                        strHistorico = (strHistorico + "                              ").Substring(0, 29);
                     }
 
                     if (strHistorico.Length <= 29)
@@ -536,16 +536,16 @@ namespace velviza
                     documento = documento.Replace(" ", "");
                     // 9-character right alignment with spaces removed. Longer values throw and end
                     // the export.
-                    documento = "         ".ToString().Substring(0, 9 - documento.Length) + documento;
+                    documento = "         ".Substring(0, 9 - documento.Length) + documento;
 
                     string ordem = dsAux["Ordem"].ToString();
                     ordem = ordem.Replace(" ", "");
                     // 5-character right alignment. Longer values throw.
-                    ordem = "         ".ToString().Substring(0, 5 - ordem.Length) + ordem;
+                    ordem = "         ".Substring(0, 5 - ordem.Length) + ordem;
 
                     string strHistorico_Padrao = dsAux["Historico_Padrao"].ToString();
                     strHistorico_Padrao = strHistorico_Padrao.Replace(" ", "");
-                    strHistorico_Padrao = "         ".ToString().Substring(0, 5 - strHistorico_Padrao.Length) + strHistorico_Padrao;
+                    strHistorico_Padrao = "         ".Substring(0, 5 - strHistorico_Padrao.Length) + strHistorico_Padrao;
 
 
 
@@ -575,7 +575,7 @@ namespace velviza
                     if (strHistorico.Length < 29)
                     {
                         // Right-pads the Historico to 29 characters. Only longer text is split.
-                        strHistorico = (strHistorico + "                              ").ToString().Substring(0, 29);
+                        strHistorico = (strHistorico + "                              ").Substring(0, 29);
                     }
 
                     if (strHistorico.Length <= 29)
@@ -757,16 +757,16 @@ namespace velviza
                     documento = documento.Replace(" ", "");
                     // 9-character right alignment with spaces removed. Longer values throw and end
                     // the export.
-                    documento = "         ".ToString().Substring(0, 9 - documento.Length) + documento;
+                    documento = "         ".Substring(0, 9 - documento.Length) + documento;
 
                     string ordem = dsAux["Ordem"].ToString();
                     ordem = ordem.Replace(" ", "");
                     // 5-character right alignment. Longer values throw.
-                    ordem = "         ".ToString().Substring(0, 5 - ordem.Length) + ordem;
+                    ordem = "         ".Substring(0, 5 - ordem.Length) + ordem;
 
                     string strHistorico_Padrao = dsAux["Historico_Padrao"].ToString();
                     strHistorico_Padrao = strHistorico_Padrao.Replace(" ", "");
-                    strHistorico_Padrao = "         ".ToString().Substring(0, 5 - strHistorico_Padrao.Length) + strHistorico_Padrao;
+                    strHistorico_Padrao = "         ".Substring(0, 5 - strHistorico_Padrao.Length) + strHistorico_Padrao;
 
 
 
@@ -796,7 +796,7 @@ namespace velviza
                     if (strHistorico.Length < 29)
                     {
                         // Right-pads the Historico to 29 characters. Only longer text is split.
-                        strHistorico = (strHistorico + "                              ").ToString().Substring(0, 29);
+                        strHistorico = (strHistorico + "                              ").Substring(0, 29);
                     }
 
                     if (strHistorico.Length <= 29)

@@ -77,23 +77,23 @@ namespace velviza
                     // example, "12 34" becomes five blanks followed by "1234". A value longer than
                     // 9 characters throws.
                     string dc = dr["Documento"].ToString().Replace(" ", "");
-                    dc = "         ".ToString().Substring(0, 9 - dc.Length) + dc;
+                    dc = "         ".Substring(0, 9 - dc.Length) + dc;
 
                     // The value is right-aligned in 5 columns. More than 5 characters after
                     // stripping spaces throws.
                     string or = dr["Ordem"].ToString().Replace(" ", "");
-                    or = "         ".ToString().Substring(0, 5 - or.Length) + or;
+                    or = "         ".Substring(0, 5 - or.Length) + or;
 
                     // This also uses 5 columns, with the same right alignment and the same
                     // overflow behaviour as Ordem.
                     string hp = dr["Historico_Padrao"].ToString().Replace(" ", "");
-                    hp = "         ".ToString().Substring(0, 5 - hp.Length) + hp;
+                    hp = "         ".Substring(0, 5 - hp.Length) + hp;
 
                     // A short Historico is padded to exactly 29 characters. An empty one becomes
                     // 29 blanks.
                     if (ccc.Length < 29)
                     {
-                        ccc = (ccc + "                              ").ToString().Substring(0, 29);
+                        ccc = (ccc + "                              ").Substring(0, 29);
                     }
                     // This branch covers descriptions of at most 29 characters, and it is the only
                     // one that uses the Linha column. All other fields are copied as they come, so
@@ -245,17 +245,17 @@ namespace velviza
                     string dc = dr["Documento"].ToString().Replace(" ", "");
                     // A Documento of more than 9 characters throws, and the whole file is dropped
                     // with an ERRO log.
-                    dc = "         ".ToString().Substring(0, 9 - dc.Length) + dc;
+                    dc = "         ".Substring(0, 9 - dc.Length) + dc;
 
                     string or = dr["Ordem"].ToString().Replace(" ", "");
-                    or = "         ".ToString().Substring(0, 5 - or.Length) + or;
+                    or = "         ".Substring(0, 5 - or.Length) + or;
 
                     string hp = dr["Historico_Padrao"].ToString().Replace(" ", "");
-                    hp = "         ".ToString().Substring(0, 5 - hp.Length) + hp;
+                    hp = "         ".Substring(0, 5 - hp.Length) + hp;
 
                     if (ccc.Length < 29)
                     {
-                        ccc = (ccc + "                              ").ToString().Substring(0, 29);
+                        ccc = (ccc + "                              ").Substring(0, 29);
                     }
                     if (ccc.Length <= 29)
                     {
@@ -383,17 +383,17 @@ namespace velviza
                     simb = "  ";
 
                     string dc = dr["Documento"].ToString().Replace(" ", "");
-                    dc = "         ".ToString().Substring(0, 9 - dc.Length) + dc;
+                    dc = "         ".Substring(0, 9 - dc.Length) + dc;
 
                     string or = dr["Ordem"].ToString().Replace(" ", "");
-                    or = "         ".ToString().Substring(0, 5 - or.Length) + or;
+                    or = "         ".Substring(0, 5 - or.Length) + or;
 
                     string hp = dr["Historico_Padrao"].ToString().Replace(" ", "");
-                    hp = "         ".ToString().Substring(0, 5 - hp.Length) + hp;
+                    hp = "         ".Substring(0, 5 - hp.Length) + hp;
 
                     if (ccc.Length < 29)
                     {
-                        ccc = (ccc + "                              ").ToString().Substring(0, 29);
+                        ccc = (ccc + "                              ").Substring(0, 29);
                     }
                     if (ccc.Length <= 29)
                     {
@@ -517,18 +517,18 @@ namespace velviza
                     simb = "  ";
 
                     string dc = dr["Documento"].ToString().Replace(" ", "");
-                    dc = "         ".ToString().Substring(0, 9 - dc.Length) + dc;
+                    dc = "         ".Substring(0, 9 - dc.Length) + dc;
 
                     string or = dr["Ordem"].ToString().Replace(" ", "");
                     // An Ordem of more than 5 characters after removing spaces throws.
-                    or = "         ".ToString().Substring(0, 5 - or.Length) + or;
+                    or = "         ".Substring(0, 5 - or.Length) + or;
 
                     string hp = dr["Historico_Padrao"].ToString().Replace(" ", "");
-                    hp = "         ".ToString().Substring(0, 5 - hp.Length) + hp;
+                    hp = "         ".Substring(0, 5 - hp.Length) + hp;
 
                     if (ccc.Length < 29)
                     {
-                        ccc = (ccc + "                              ").ToString().Substring(0, 29);
+                        ccc = (ccc + "                              ").Substring(0, 29);
                     }
                     if (ccc.Length <= 29)
                     {

@@ -610,22 +610,22 @@ namespace velviza
                     // Spaces are removed and the document is right-aligned in 9 characters: "123"
                     // becomes six spaces followed by "123". A document longer than 9 characters
                     // makes Substring throw a negative length, and the whole file fails.
-                    apoio3_documento = "         ".ToString().Substring(0, 9 - apoio3_documento.Length) + apoio3_documento;
+                    apoio3_documento = "         ".Substring(0, 9 - apoio3_documento.Length) + apoio3_documento;
 
                     string apoio3_ordem = iPC_file["Ordem"].ToString().Replace(" ", "");
                     // Right-aligns the order in 5 characters, taken from the 9-space literal. More
                     // than 5 characters throws.
-                    apoio3_ordem = "         ".ToString().Substring(0, 5 - apoio3_ordem.Length) + apoio3_ordem;
+                    apoio3_ordem = "         ".Substring(0, 5 - apoio3_ordem.Length) + apoio3_ordem;
 
                     string apoio3_historicopadrao = iPC_file["Historico_Padrao"].ToString().Replace(" ", "");
                     // Same 5-character right alignment as the order. A longer value throws.
-                    apoio3_historicopadrao = "         ".ToString().Substring(0, 5 - apoio3_historicopadrao.Length) + apoio3_historicopadrao;
+                    apoio3_historicopadrao = "         ".Substring(0, 5 - apoio3_historicopadrao.Length) + apoio3_historicopadrao;
 
                     // A short history is padded with spaces to exactly 29 characters, so the
                     // fields after it stay in their fixed columns.
                     if (historico.Length < 29)
                     {
-                        historico = (historico + "                              ".ToString()).ToString().Substring(0, 29);
+                        historico = (historico + "                              ").Substring(0, 29);
                     }
 
                     // After the padding above, this branch handles every history of 29 characters
@@ -667,7 +667,7 @@ namespace velviza
                             }
                             else
                             {
-                                outrolinha = historico + "                                   ".ToString();
+                                outrolinha = historico + "                                   ";
                                 outrolinha = outrolinha.Substring(0, 29);
                             }
 
