@@ -62,7 +62,7 @@ namespace velviza
                                 string msg = "";
                                 string nf_id = "";
 
-                                if (ws.Importar_TXT_Saida(listBoxIntegradas.SelectedValue.ToString(), usuario, senha, chave_nfe, ref msg, tWS, ref nf_id, file.Replace(txtCaminhoTXTNFS.Text, "").ToString()))
+                                if (ws.Importar_TXT_Saida(listBoxIntegradas.SelectedValue.ToString(), usuario, senha, chave_nfe, ref msg, tWS, ref nf_id, file.Replace(txtCaminhoTXTNFS.Text, "")))
                                 {
                                     Application.DoEvents();
                                     try

@@ -162,7 +162,6 @@ namespace velviza
             splash splash = new splash(80, "Contas a Receber...", "Momento vou verificar o que foi informado e na sequência gravar!");
             try
             {
-
             rtLog.Text = "";
             // The SQL text is saved before the grid is checked, so it is written even when the
             // grid check fails.
@@ -333,7 +332,6 @@ namespace velviza
             splash splash = new splash(80, "Contas a Pagar...", "Momento vou verificar o que foi informado e na sequência gravar!");
             try
             {
-
             rtLog.Text = "";
             if (cboTipoCP.Text == "SQL:")
             {
