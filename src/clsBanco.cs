@@ -216,7 +216,7 @@ namespace velviza
                                 {
                                     try
                                     {
-                                        File.Move(s, Path.Combine(Path.Combine(txtCaminhoExtratoBancarioOFX.Text, "Enviada"), Path.GetFileName(s)));
+                                        File.Move(s, Path.Combine(txtCaminhoExtratoBancarioOFX.Text, "Enviada", Path.GetFileName(s)));
                                         cls.Log_Registra("Banco - finalizado com sucesso", ref rtLog, ref maksCNPJ, ref lblStatus);
                                     }
                                     catch (Exception ex)
@@ -256,7 +256,7 @@ namespace velviza
                             {
                                 try
                                 {
-                                    File.Move(s, Path.Combine(Path.Combine(txtCaminhoExtratoBancarioOFX.Text, "Enviada"), Path.GetFileName(s)));
+                                    File.Move(s, Path.Combine(txtCaminhoExtratoBancarioOFX.Text, "Enviada", Path.GetFileName(s)));
                                     cls.Log_Registra("Banco |  OK  | " + s + " | " + verrotina, ref rtLog, ref maksCNPJ, ref lblStatus);
                                     cls.Log_Registra("* Seu extrato pode ser acessado pelo Cadastro do Banco na aba Arquivos OFX!", ref rtLog, ref maksCNPJ, ref lblStatus);
                                 }

@@ -276,7 +276,7 @@ namespace velviza
                                     {
                                         try
                                         {
-                                            System.IO.File.Move(file, Path.Combine(Path.Combine(txtCaminhoCaixa.Text, "Enviada"), Path.GetFileName(file)));
+                                            System.IO.File.Move(file, Path.Combine(txtCaminhoCaixa.Text, "Enviada", Path.GetFileName(file)));
                                             cls.Log_Registra("Caixa - finalizado com sucesso", ref rtLog, ref maksCNPJ, ref lblStatus);
                                         }
                                         catch (Exception)

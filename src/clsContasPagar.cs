@@ -780,7 +780,7 @@ namespace velviza
                                                 // C:\CP\Enviada\a.xlsx. If the
                                                 // subfolder does not exist, File.Move throws and the
                                                 // catch below runs.
-                                                File.Move(filename, Path.Combine(Path.Combine(txtCaminhoCP.Text, "Enviada"), Path.GetFileName(filename)));
+                                                File.Move(filename, Path.Combine(txtCaminhoCP.Text, "Enviada", Path.GetFileName(filename)));
                                                 cls.Log_Registra("\tFinalizado com sucesso", ref rtLog, ref maksCNPJ, ref lblStatus);
                                                 // The sync stops after the first spreadsheet read
                                                 // through the query. Other files are picked up on
@@ -963,7 +963,7 @@ namespace velviza
                                         {
                                             try
                                             {
-                                                File.Move(filename, Path.Combine(Path.Combine(txtCaminhoCP.Text, "Enviada"), Path.GetFileName(filename)));
+                                                File.Move(filename, Path.Combine(txtCaminhoCP.Text, "Enviada", Path.GetFileName(filename)));
                                                 cls.Log_Registra("\tFinalizado com sucesso", ref rtLog, ref maksCNPJ, ref lblStatus);
                                             }
                                             catch (Exception)

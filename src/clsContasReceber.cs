@@ -761,7 +761,7 @@ namespace velviza {
                                             // base\a.xls → base\Enviada\a.xls. That subfolder must
                                             // already exist, and no file of the same name may be
                                             // there, or File.Move throws.
-                                            File.Move(arquivoLido, Path.Combine(Path.Combine(txtCaminhoCR.Text, "Enviada"), Path.GetFileName(arquivoLido)));
+                                            File.Move(arquivoLido, Path.Combine(txtCaminhoCR.Text, "Enviada", Path.GetFileName(arquivoLido)));
                                             cls.Log_Registra("\tFinalizado com sucesso", ref rtLog, ref maksCNPJ, ref lblStatus);
                                             return;
                                         }
@@ -945,7 +945,7 @@ namespace velviza {
                                                 // Reached only when every record was accepted and
                                                 // the marker strip was attempted. The move marks the
                                                 // file as sent.
-                                                File.Move(arquivoLido, Path.Combine(Path.Combine(txtCaminhoCR.Text, "Enviada"), Path.GetFileName(arquivoLido)));
+                                                File.Move(arquivoLido, Path.Combine(txtCaminhoCR.Text, "Enviada", Path.GetFileName(arquivoLido)));
                                                 cls.Log_Registra("\tFinalizado com sucesso", ref rtLog, ref maksCNPJ, ref lblStatus);
                                             }
                                             catch (System.Exception)

@@ -49,14 +49,14 @@ namespace velviza
                                         // absent), the file goes to Duplicado instead. If that
                                         // also fails, the file stays in place and is sent again on
                                         // the next run.
-                                        System.IO.File.Move(item, Path.Combine(Path.Combine(txtCaminhoDocAnexos.Text, "Enviada"), Path.GetFileName(item)));
+                                        System.IO.File.Move(item, Path.Combine(txtCaminhoDocAnexos.Text, "Enviada", Path.GetFileName(item)));
                                         cls.Log_Registra("Documentos e Anexos | Enviando |  Protocolo: " + r_protocolo + " | OK  | " + item + " | " + erro, ref rtLog, ref maksCNPJ, ref lblStatus);
                                     }
                                     catch (Exception)
                                     {
                                         try
                                         {
-                                            System.IO.File.Move(item, Path.Combine(Path.Combine(txtCaminhoDocAnexos.Text, "Duplicado"), Path.GetFileName(item)));
+                                            System.IO.File.Move(item, Path.Combine(txtCaminhoDocAnexos.Text, "Duplicado", Path.GetFileName(item)));
                                             cls.Log_Registra("Documentos e Anexos | Enviando |  Protocolo: " + r_protocolo + " |   OK  | " + item + " | " + erro + " | Arquivo foi enviado, porém como já existia um arquivo com mesmo nome na pasta enviado, foi movido para pasta Duplicado", ref rtLog, ref maksCNPJ, ref lblStatus);
                                         }
                                         catch (Exception)

@@ -76,14 +76,14 @@ namespace velviza
                                         // The archive path is built from the chosen folder and the
                                         // file name, so the "Enviada" subfolder must already exist
                                         // beneath the chosen folder.
-                                        File.Move(arquivo, Path.Combine(Path.Combine(txtCaminhoXMLNFE.Text, "Enviada"), Path.GetFileName(arquivo)));
+                                        File.Move(arquivo, Path.Combine(txtCaminhoXMLNFE.Text, "Enviada", Path.GetFileName(arquivo)));
                                         cls.Log_Registra("XML NF Entrada |  OK  | " + arquivo + " | " + msgretorno, ref rtLog, ref maksCNPJ, ref lblStatus);
                                     }
                                     catch (Exception)
                                     {
                                         try
                                         {
-                                            File.Move(arquivo, Path.Combine(Path.Combine(txtCaminhoXMLNFE.Text, "Duplicado"), Path.GetFileName(arquivo)));
+                                            File.Move(arquivo, Path.Combine(txtCaminhoXMLNFE.Text, "Duplicado", Path.GetFileName(arquivo)));
                                             cls.Log_Registra("XML NF Entrada |  OK  | " + arquivo + " | " + msgretorno + " | Arquivo movido para pasta Duplicado", ref rtLog, ref maksCNPJ, ref lblStatus);
                                         }
                                         catch (Exception)
@@ -176,14 +176,14 @@ namespace velviza
 
                                     try
                                     {
-                                        File.Move(arquivo, Path.Combine(Path.Combine(txtCaminhoXMLNFS.Text, "Enviada"), Path.GetFileName(arquivo)));
+                                        File.Move(arquivo, Path.Combine(txtCaminhoXMLNFS.Text, "Enviada", Path.GetFileName(arquivo)));
                                         cls.Log_Registra("XML NF Saida |  OK  | " + arquivo + " | " + msgretorno, ref rtLog, ref maksCNPJ, ref lblStatus);
                                     }
                                     catch (Exception)
                                     {
                                         try
                                         {
-                                            File.Move(arquivo, Path.Combine(Path.Combine(txtCaminhoXMLNFS.Text, "Duplicado"), Path.GetFileName(arquivo)));
+                                            File.Move(arquivo, Path.Combine(txtCaminhoXMLNFS.Text, "Duplicado", Path.GetFileName(arquivo)));
                                             cls.Log_Registra("XML NF Saida |  OK  | " + arquivo + " | " + msgretorno + " | Arquivo movido para pasta Duplicado", ref rtLog, ref maksCNPJ, ref lblStatus);
                                         }
                                         catch (Exception)

@@ -175,7 +175,7 @@ namespace velviza
                                         // C:\pc\a.txt moves to C:\pc\Enviada\a.txt.<timestamp>. If
                                         // the Enviada folder does not exist, the move throws and
                                         // is only logged, and the next file is still processed.
-                                        File.Move(file, Path.Combine(Path.Combine(txtCaminhoPContas.Text, "Enviada"), Path.GetFileName(file)) + "." + cls.SemFormatacao(System.DateTime.Now.ToString()));
+                                        File.Move(file, Path.Combine(txtCaminhoPContas.Text, "Enviada", Path.GetFileName(file)) + "." + cls.SemFormatacao(System.DateTime.Now.ToString()));
                                         cls.Log_Registra("\tFinalizado com sucesso", ref rtLog, ref maksCNPJ,ref lblStatus);
                                     }
                                     catch (Exception)

@@ -154,14 +154,14 @@ namespace velviza
                         }
                         try
                         {
-                            File.Move(file, Path.Combine(Path.Combine(txtCaminhoProdutorRural.Text, "Enviada"), Path.GetFileName(file)));
+                            File.Move(file, Path.Combine(txtCaminhoProdutorRural.Text, "Enviada", Path.GetFileName(file)));
                             cls.Log_Registra("Produtor Rural - finalizado com sucesso", ref rtLog, ref maksCNPJ, ref lblStatus);
                         }
                         catch (Exception)
                         {
                             try
                             {
-                                File.Move(file, Path.Combine(Path.Combine(txtCaminhoProdutorRural.Text, "Duplicado"), Path.GetFileName(file)));
+                                File.Move(file, Path.Combine(txtCaminhoProdutorRural.Text, "Duplicado", Path.GetFileName(file)));
                                 cls.Log_Registra("Produtor Rural |  OK  | " + file + " | Arquivo movido para pasta Duplicado", ref rtLog, ref maksCNPJ, ref lblStatus);
                             }
                             catch (Exception)

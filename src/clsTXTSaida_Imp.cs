@@ -67,14 +67,14 @@ namespace velviza
                                     Application.DoEvents();
                                     try
                                     {
-                                        File.Move(file, Path.Combine(Path.Combine(txtCaminhoTXTNFS.Text, "Enviada"), Path.GetFileName(file)) + nf_id + ".enviada");
+                                        File.Move(file, Path.Combine(txtCaminhoTXTNFS.Text, "Enviada", Path.GetFileName(file)) + nf_id + ".enviada");
                                         cls.Log_Registra("TXT Saída Imp. |  OK  | " + file + " | " + nf_id + " | " + msg, ref rtLog, ref maksCNPJ, ref lblStatus);
                                     }
                                     catch (Exception) {
                                         //Aqui entrara quando já é uma nota cadastrada no jaldeza caindo na regra mover para pasta duplicada
                                         try
                                         {
-                                            File.Move(file, Path.Combine(Path.Combine(txtCaminhoTXTNFS.Text, "Duplicado"), Path.GetFileName(file)) + nf_id + ".enviada");
+                                            File.Move(file, Path.Combine(txtCaminhoTXTNFS.Text, "Duplicado", Path.GetFileName(file)) + nf_id + ".enviada");
                                             cls.Log_Registra("TXT Saída Imp. |  OK  | " + file + " | " + nf_id + " | " + msg + " | Arquivo movido para pasta Duplicado", ref rtLog, ref maksCNPJ, ref lblStatus);
                                         }
                                         catch(Exception) {
