@@ -316,17 +316,13 @@ namespace velviza
                 case 0:
                     //Venda
                     return Venda(ref ws, CNPJ, nf_id, tWS, usuario, senha);
-                    break;
                 case 1:
                     //Cancelamento
                     return Cancelamento(ref ws, CNPJ, nf_id, tWS, usuario, senha);
-                    break;
 
                 default:
                     return "ERRO 125: Comando não catalogado, entre em contato com suporte!";
             }
-
-            return "ERRO 124: Comando não catalogado, entre em contato com suporte!";
         }
 
 
