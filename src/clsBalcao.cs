@@ -139,6 +139,17 @@ namespace velviza
 
                                 //inserindo no banco de dados
                                 string strErroWS = "";
+                                string sqlBusca = @" select top 1 cxi_id FROM RENTELIO.dbo.Caixa_Itens 
+                                                where cxi_tipo=" + (tipo == "CREDIT" ? "0" : "1") +
+                                   @" and cxi_cx_id=(select top 1 cx_id from RENTELIO.dbo.caixa where sigla = '" + EscaparSQL(row["caixa"].ToString()) + "')" +
+                                   @" and convert(datetime,cxi_data,103) = convert(datetime,'" + EscaparSQL(row["data"].ToString()) + " " + EscaparSQL(row["hora"].ToString()) + "',103)" +
+                                    @" and cxi_valor=" + valor.ToString().Replace(".", "").Replace(",", ".") +
+                                   @" and cxi_tpm_id=(select top 1 tpm_id from RENTELIO.dbo.tipo_movimento where tpm_descricao='" + (tipo == "CREDIT" ? "CREDITO" : "DEBITO") + "')" +
+                                   @" and cxi_obs='" + EscaparSQL(row["historico"].ToString()) + "'" +
+                                    @" and cxi_doc='" + EscaparSQL(row["historico"].ToString()) + "'";
+                                // a row booked by an earlier run of a file that then stayed in SyncOFF is not booked again
+                                if ((ws.Mobile_Select(maksCNPJ.Text, usuario, senha, "RENTELIO_integracao", sqlBusca, "cxi_id", ref strErroWS, tWS) ?? "") != "")
+                                    continue;
                                 string sqlWS = @"insert into RENTELIO.dbo.Caixa_Itens (cxi_cx_id, cxi_tipo, cxi_data, cxi_valor, cxi_valor_recebido, cxi_usu_id
                                         , cxi_tpm_id, cxi_obs, cxi_doc) VALUES ((select top 1 cx_id from RENTELIO.dbo.caixa where sigla='" + EscaparSQL(row["caixa"].ToString()) + "')" +
                                             ", " + (tipo == "CREDIT" ? "0" : "1") +
@@ -158,15 +169,7 @@ namespace velviza
                                 }
                                 else
                                 {
-                                    sqlWS = @" select top 1 cxi_id FROM RENTELIO.dbo.Caixa_Itens 
-                                                where cxi_tipo=" + (tipo == "CREDIT" ? "0" : "1") +
-                                   @" and cxi_cx_id=(select top 1 cx_id from RENTELIO.dbo.caixa where sigla = '" + EscaparSQL(row["caixa"].ToString()) + "')" +
-                                   @" and convert(datetime,cxi_data,103) = convert(datetime,'" + EscaparSQL(row["data"].ToString()) + " " + EscaparSQL(row["hora"].ToString()) + "',103)" +
-                                    @" and cxi_valor=" + valor.ToString().Replace(".", "").Replace(",", ".") +
-                                   @" and cxi_tpm_id=(select top 1 tpm_id from RENTELIO.dbo.tipo_movimento where tpm_descricao='" + (tipo == "CREDIT" ? "CREDITO" : "DEBITO") + "')" +
-                                   @" and cxi_obs='" + EscaparSQL(row["historico"].ToString()) + "'" +
-                                    @" and cxi_doc='" + EscaparSQL(row["historico"].ToString()) + "'";
-                                    string id = ws.Mobile_Select(maksCNPJ.Text, usuario, senha, "RENTELIO_integracao", sqlWS, "cxi_id", ref strErroWS, tWS) ?? "";
+                                    string id = ws.Mobile_Select(maksCNPJ.Text, usuario, senha, "RENTELIO_integracao", sqlBusca, "cxi_id", ref strErroWS, tWS) ?? "";
                                     if (id == "")
                                     {
                                         cls.Log_Registra("Balcão | Arquivo " + filename + " não foi possivel sincronizar neste momento!", ref rtLog, ref maksCNPJ, ref lblStatus);

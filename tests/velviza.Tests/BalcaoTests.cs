@@ -84,14 +84,24 @@ namespace velviza.Tests
             string semCaixa = Path.Combine(syncOff, "3_l.xml");
             File.WriteAllText(semCaixa, "<NewDataSet><lançamento><caixa>NAO</caixa><data>02/03/2024</data><hora>10:00:00</hora><valor>10,00</valor>" +
                 "<historico>Troco</historico><usuario>u</usuario></lançamento></NewDataSet>");
+            // a later row without a value keeps the file; the row booked before it is not booked again on the next run
+            SQL("insert into RENTELIO.dbo.caixa (cx_id, cx_descricao, sigla, ativo) values (8, 'Caixa Loja', 'LJ2', 1)");
+            SQL("insert into RENTELIO.dbo.tipo_movimento (tpm_id, tpm_descricao, tpm_balcao) values (1, 'CREDITO', 1)");
+            string semValor = Path.Combine(syncOff, "4_l.xml");
+            File.WriteAllText(semValor, "<NewDataSet><lançamento><caixa>LJ2</caixa><data>02/03/2024</data><hora>11:00:00</hora><valor>12,00</valor>" +
+                "<historico>Reforço</historico><usuario>u</usuario></lançamento><lançamento><caixa>LJ2</caixa><data>02/03/2024</data>" +
+                "<hora>11:05:00</hora><valor></valor><historico>Sem valor</historico><usuario>u</usuario></lançamento></NewDataSet>");
             Sincronizar();
-            Assert.True(File.Exists(semItens) && File.Exists(malformado) && File.Exists(semCaixa));
+            Sincronizar();
+            Assert.True(File.Exists(semItens) && File.Exists(malformado) && File.Exists(semCaixa) && File.Exists(semValor));
             Assert.Contains("1_i.xml não localizado", rtLog.Text);
             Assert.Contains("2_l.xml não está no padrão esperado", rtLog.Text);
             Assert.Contains("3_l.xml não foi possivel sincronizar", rtLog.Text);
+            Assert.Equal("1", Select("select count(*) as n from RENTELIO.dbo.Caixa_Itens where cxi_cx_id=8", "n"));
             File.Delete(semItens);
             File.Delete(malformado);
             File.Delete(semCaixa);
+            File.Delete(semValor);
         }
     }
 }
