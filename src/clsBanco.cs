@@ -199,6 +199,7 @@ namespace velviza
                                         if (idexistente == "")
                                         {
                                             strRetorno = ws.Mobile_SQL(listBoxIntegradas.SelectedValue.ToString(), usuario, senha,"RENTELIO_velviza", "insert into RENTELIO.dbo.Banco_HistoricoExtrato (id_banco, historico, regra_contabil, coringa, regra_contabil_negativa) VALUES ('" + escaparTexto(idbanco) + "', '" + escaparTexto(tbanco[x].Descricao) + "', 0, 0, 0)", ref verrotina, tWS);
+                                            pesquisaHistoricoExtratoBanco.Tables[0].Rows.Add(0, idbanco, tbanco[x].Descricao);
                                         }
                                     }
                                     else

@@ -199,7 +199,7 @@ namespace velviza
                                         try
                                         {
                                             DataRow[] dRows;
-                                            dRows = ds.Tables[0].Select(" cx_descricao='" + itemCaixa[i].Sigla + "' or sigla='" + itemCaixa[i].Sigla + "' ");
+                                            dRows = ds.Tables[0].Select(" cx_descricao='" + EscapaAspas(itemCaixa[i].Sigla) + "' or sigla='" + EscapaAspas(itemCaixa[i].Sigla) + "' ");
                                             for (int x = 0; x < dRows.Length; x++)
                                             {
                                                 cx_id = dRows[x]["cx_id"].ToString();
@@ -217,7 +217,7 @@ namespace velviza
                                         try
                                         {
                                             DataRow[] dRows;
-                                            dRows = ds_conciliacao_caixa.Tables[0].Select(" chave='" + chave + "' ");
+                                            dRows = ds_conciliacao_caixa.Tables[0].Select(" chave='" + EscapaAspas(chave) + "' ");
                                             for (int x = 0; x < dRows.Length; x++)
                                             {
                                                 chave_atual = dRows[x]["chave"].ToString();
@@ -245,7 +245,7 @@ namespace velviza
                                             try
                                             {
                                                 DataRow[] dRows;
-                                                dRows = ds_Caixa_HistoricoExtrato.Tables[0].Select(" id_caixa='" + cx_id + "' and historico='" + itemCaixa[i].Historico + "' ");
+                                                dRows = ds_Caixa_HistoricoExtrato.Tables[0].Select(" id_caixa='" + cx_id + "' and historico='" + EscapaAspas(itemCaixa[i].Historico) + "' ");
                                                 for (int x = 0; x < dRows.Length; x++)
                                                 {
                                                     id_atual = dRows[x]["id"].ToString();
@@ -257,6 +257,7 @@ namespace velviza
                                             if (id_atual == "")
                                             {
                                                 ob = ws.Mobile_SQL(listBoxIntegradas.SelectedValue.ToString(), usuario, senha, "RENTELIO_velviza", "insert into RENTELIO.dbo.Caixa_HistoricoExtrato (id_caixa, historico, regra_contabil, coringa, regra_contabil_negativa) VALUES ('" + EscapaAspas(cx_id) + "', '" + EscapaAspas(itemCaixa[i].Historico) + "', 0, 0, 0)", ref msgCaixa, tWS);
+                                                ds_Caixa_HistoricoExtrato.Tables[0].Rows.Add(0, cx_id, itemCaixa[i].Historico);
                                             }
                                         }
                                         else

@@ -113,8 +113,8 @@ namespace velviza.Tests
         public void Banco_ExtratoXlsEOfx()
         {
             SQL("insert into RENTELIO.dbo.banco (ban_id, ban_numero, ban_nome, ban_Agencia, ban_ContaNum) values (3, '748', 'Sicredi', '0718', '12345-6')");
-            string pasta = Pasta(Extrato("Extrato_abril.xlsx", new object[] { new DateTime(2024, 4, 2), "PIX RECEBIDO", "PIX1", 150.25, 1000.0 }, new object[] { "03/04/2024", "TARIFA", "T9", -12.5 }),
-                Ofx("abril.ofx", "PAGTO ENERGIA", Ansi));
+            string pasta = Pasta(Extrato("Extrato_abril.xlsx", new object[] { new DateTime(2024, 4, 2), "PIX RECEBIDO", "PIX1", 150.25, 1000.0 }, new object[] { "03/04/2024", "TARIFA", "T9", -12.5 },
+                new object[] { "04/04/2024", "TARIFA", "T11", -3.0 }), Ofx("abril.ofx", "PAGTO ENERGIA", Ansi));
 
             Banco(pasta);
 
@@ -122,7 +122,9 @@ namespace velviza.Tests
             Assert.Empty(Arquivos(pasta));
             Assert.Equal(new[] {
                 "3748071812345-6CREDIT02/04/2024PIX RECEBIDOPIX1150,25|748|071812345-6|CREDIT|2024-04-02 00:00:00|150,25|PIX RECEBIDO|PIX1",
-                "3748071812345-6DEBIT03/04/2024TARIFAT9-12,5|748|071812345-6|DEBIT|2024-04-03 00:00:00|-12,5|TARIFA|T9" }, Servidor(Conciliacao));
+                "3748071812345-6DEBIT03/04/2024TARIFAT9-12,5|748|071812345-6|DEBIT|2024-04-03 00:00:00|-12,5|TARIFA|T9",
+                "3748071812345-6DEBIT04/04/2024TARIFAT11-3|748|071812345-6|DEBIT|2024-04-04 00:00:00|-3|TARIFA|T11" }, Servidor(Conciliacao));
+            // the second TARIFA of the statement adds no second history
             Assert.Equal(new[] { "3|PIX RECEBIDO", "3|TARIFA" }, Servidor(Historico));
             Assert.Equal(new[] { "DEBIT|2024-04-05 00:00:00|-80|PAGTO ENERGIA|77" }, Servidor(Lancs));
             // a history already held is not added again by the next statement
@@ -138,15 +140,18 @@ namespace velviza.Tests
             LayoutCaixa("*Data|A|10|XLSX", "*Documento|B|10|XLSX", "*Historico|C|30|XLSX", "*Sigla|D|4|XLSX", "*Valor Debito|F|10|XLSX", "*Valor Credito|E|10|XLSX");
             string pasta = Pasta(p => ContasTests.Xlsx(Path.Combine(p, "caixa.xlsx"), new object[] { "Data", "Documento", "Histórico", "Sigla", "Crédito", "Débito" },
                 new object[] { new DateTime(2024, 5, 6), "V1", "Venda balcão", "CX", 250.0 },
-                new object[] { "07/05/2024", "S1", "Sangria", "Caixa Filial", null, 40.5 }));
+                new object[] { "07/05/2024", "S1", "Sangria", "Caixa Filial", null, 40.5 },
+                new object[] { "08/05/2024", "S2", "Sangria", "CF", null, 10.0 }));
 
             Caixa(pasta);
 
             Assert.Equal(new[] { "caixa.xlsx" }, Arquivos(pasta, "Enviada"));
             Assert.Equal(new[] {
                 "4CXCREDIT06/05/2024250Venda balcãoV1|4|CX|CREDIT|2024-05-06 00:00:00|250|Venda balcão|V1",
-                "5Caixa FilialDEBIT07/05/2024-40,5SangriaS1|5|Caixa Filial|DEBIT|2024-05-07 00:00:00|-40,5|Sangria|S1" },
+                "5Caixa FilialDEBIT07/05/2024-40,5SangriaS1|5|Caixa Filial|DEBIT|2024-05-07 00:00:00|-40,5|Sangria|S1",
+                "5CFDEBIT08/05/2024-10SangriaS2|5|CF|DEBIT|2024-05-08 00:00:00|-10|Sangria|S2" },
                 Servidor("select chave, caixa, AgenciaConta, tipo, data, valor, historico, documento from RENTELIO.dbo.conciliacao_caixa order by id"));
+            // the second Sangria of the same box adds no second history
             Assert.Equal(new[] { "4|Venda balcão", "5|Sangria" }, Servidor("select id_caixa, historico from RENTELIO.dbo.Caixa_HistoricoExtrato order by id"));
         }
 
@@ -193,7 +198,7 @@ namespace velviza.Tests
             SQL("insert into RENTELIO.dbo.caixa (cx_id, cx_descricao, sigla, ativo) values (4, 'Caixa Loja', 'CX', 1)");
             LayoutCaixa("*Data|1|10|TXT", "*Documento|11|6|TXT", "*Historico|17|16|TXT", "*Sigla|33|4|TXT", "*Valor Debito|37|8|TXT", "*Valor Credito|45|8|TXT");
             string caixa = Pasta(p => File.WriteAllLines(Path.Combine(p, "cx.txt"), new[] {
-                "10/05/2024V2    Venda           CX          12000", "11/05/2024D2    Troco           ZZ  500" }, Ansi));
+                "10/05/2024V2    Venda d'agua    CX          12000", "11/05/2024D2    Troco           ZZ  500" }, Ansi));
             const string sql = "select caixa, AgenciaConta, tipo, valor, documento from RENTELIO.dbo.conciliacao_caixa order by id";
 
             // the row of a cash box the server does not know is refused (not booked to the box of the row before)
@@ -201,7 +206,7 @@ namespace velviza.Tests
             Assert.Equal(new[] { "cx.txt" }, Arquivos(caixa));
             Assert.Contains("Caixa | ERRO | 11/05/2024 | D2 | ZZ", rt.Text);
             Assert.Equal(new[] { "4|CX|CREDIT|120|V2" }, Servidor(sql));
-            // once the box exists the file goes, the row already held is not sent twice
+            // once the box exists the file goes, the row already held (an apostrophe in its history) is not sent twice
             SQL("insert into RENTELIO.dbo.caixa (cx_id, cx_descricao, sigla, ativo) values (6, 'Caixa Zeta', 'ZZ', 1)");
             Caixa(caixa);
             Assert.Equal(new[] { "cx.txt" }, Arquivos(caixa, "Enviada"));
