@@ -408,10 +408,10 @@ namespace velviza
                                                             + "update RENTELIO.dbo.recpag_itens set rpi_obs=REPLACE(rpi_obs,@RENTELIO,'') where rpi_obs like '%' + @RENTELIO + '%' "
                                                             + "update RENTELIO.dbo.recpag set rp_obs=replace(rp_obs,@RENTELIO,'') where rp_obs like '%' + @RENTELIO + '%' ", ref strRet, tWS);
 
-                                    // A non-empty strRet is treated as the cleanup having
-                                    // completed. When the first call leaves it empty, the same
-                                    // script is sent exactly once more.
-                                    if (strRet != "")
+                                    // An empty strRet means the cleanup completed. When the
+                                    // first call reports an error, the same script is sent
+                                    // exactly once more.
+                                    if (strRet == "")
                                     {
                                         cls.Log_Registra("\tConcluido retirada dados controle", ref rtLog, ref maksCNPJ, ref lblStatus);
                                     }
@@ -709,40 +709,6 @@ namespace velviza
                                                 goto b1;
                                             }
                                         }
-                                        cls.Log_Registra("\tComunincando com WS e gravando dados...", ref rtLog, ref maksCNPJ, ref lblStatus);
-                                        // finalizando migração (retirando informações do controle) controle é o nome do arquivo 
-                                        cls.Log_Registra("\tRetirando dados controle: ;velviza;" + filename, ref rtLog, ref maksCNPJ, ref lblStatus);
-
-                                        strRet = "";
-                                        // Single quotes in the path are doubled so the T-SQL
-                                        // string literal stays closed. A folder or file name with
-                                        // an apostrophe would otherwise end the literal early.
-                                        ws.Mobile_SQL(listBoxIntegradas.SelectedValue.ToString(), usuario, senha, "RENTELIO_integracao", "declare @RENTELIO varchar(1000) "
-                                                            + "set @RENTELIO = ';velviza;" + filename.Replace("'", "''") + "' "
-                                                            + "update RENTELIO.dbo.recpag_rateio set descricao=REPLACE(descricao,@RENTELIO,'') where descricao like '%' + @RENTELIO + '%' "
-                                                            + "update RENTELIO.dbo.recpag_itens set rpi_obs=REPLACE(rpi_obs,@RENTELIO,'') where rpi_obs like '%' + @RENTELIO + '%' "
-                                                            + "update RENTELIO.dbo.recpag set rp_obs=replace(rp_obs,@RENTELIO,'') where rp_obs like '%' + @RENTELIO + '%' "
-                                                            + "set @RENTELIO = 'velviza" + (cls.SemFormatacao(filename) ?? "").Replace("'", "''") + "' "
-                                                            + "update RENTELIO.dbo.recpag_rateio set descricao=REPLACE(descricao,@RENTELIO,'') where descricao like '%' + @RENTELIO + '%' "
-                                                            + "update RENTELIO.dbo.recpag_itens set rpi_obs=REPLACE(rpi_obs,@RENTELIO,'') where rpi_obs like '%' + @RENTELIO + '%' "
-                                                            + "update RENTELIO.dbo.recpag set rp_obs=replace(rp_obs,@RENTELIO,'') where rp_obs like '%' + @RENTELIO + '%' ", ref strRet, tWS);
-
-                                        if (strRet != "")
-                                        {
-                                            cls.Log_Registra("\tConcluido retirada dados controle", ref rtLog, ref maksCNPJ, ref lblStatus);
-                                        }
-                                        else
-                                        {
-                                            ws.Mobile_SQL(listBoxIntegradas.SelectedValue.ToString(), usuario, senha, "RENTELIO_integracao", "declare @RENTELIO varchar(1000) "
-                                                            + "set @RENTELIO = ';velviza;" + filename.Replace("'", "''") + "' "
-                                                            + "update RENTELIO.dbo.recpag_rateio set descricao=REPLACE(descricao,@RENTELIO,'') where descricao like '%' + @RENTELIO + '%' "
-                                                            + "update RENTELIO.dbo.recpag_itens set rpi_obs=REPLACE(rpi_obs,@RENTELIO,'') where rpi_obs like '%' + @RENTELIO + '%' "
-                                                            + "update RENTELIO.dbo.recpag set rp_obs=replace(rp_obs,@RENTELIO,'') where rp_obs like '%' + @RENTELIO + '%' "
-                                                            + "set @RENTELIO = 'velviza" + (cls.SemFormatacao(filename) ?? "").Replace("'", "''") + "' "
-                                                            + "update RENTELIO.dbo.recpag_rateio set descricao=REPLACE(descricao,@RENTELIO,'') where descricao like '%' + @RENTELIO + '%' "
-                                                            + "update RENTELIO.dbo.recpag_itens set rpi_obs=REPLACE(rpi_obs,@RENTELIO,'') where rpi_obs like '%' + @RENTELIO + '%' "
-                                                            + "update RENTELIO.dbo.recpag set rp_obs=replace(rp_obs,@RENTELIO,'') where rp_obs like '%' + @RENTELIO + '%' ", ref strRet, tWS);
-                                        }
 
 
 
@@ -781,6 +747,40 @@ namespace velviza
                                                 // subfolder does not exist, File.Move throws and the
                                                 // catch below runs.
                                                 File.Move(filename, Path.Combine(txtCaminhoCP.Text, "Enviada", Path.GetFileName(filename)));
+                                                cls.Log_Registra("\tComunincando com WS e gravando dados...", ref rtLog, ref maksCNPJ, ref lblStatus);
+                                                // finalizando migração (retirando informações do controle) controle é o nome do arquivo 
+                                                cls.Log_Registra("\tRetirando dados controle: ;velviza;" + filename, ref rtLog, ref maksCNPJ, ref lblStatus);
+
+                                                strRet = "";
+                                                // Single quotes in the path are doubled so the T-SQL
+                                                // string literal stays closed. A folder or file name with
+                                                // an apostrophe would otherwise end the literal early.
+                                                ws.Mobile_SQL(listBoxIntegradas.SelectedValue.ToString(), usuario, senha, "RENTELIO_integracao", "declare @RENTELIO varchar(1000) "
+                                                                    + "set @RENTELIO = ';velviza;" + filename.Replace("'", "''") + "' "
+                                                                    + "update RENTELIO.dbo.recpag_rateio set descricao=REPLACE(descricao,@RENTELIO,'') where descricao like '%' + @RENTELIO + '%' "
+                                                                    + "update RENTELIO.dbo.recpag_itens set rpi_obs=REPLACE(rpi_obs,@RENTELIO,'') where rpi_obs like '%' + @RENTELIO + '%' "
+                                                                    + "update RENTELIO.dbo.recpag set rp_obs=replace(rp_obs,@RENTELIO,'') where rp_obs like '%' + @RENTELIO + '%' "
+                                                                    + "set @RENTELIO = 'velviza" + (cls.SemFormatacao(filename) ?? "").Replace("'", "''") + "' "
+                                                                    + "update RENTELIO.dbo.recpag_rateio set descricao=REPLACE(descricao,@RENTELIO,'') where descricao like '%' + @RENTELIO + '%' "
+                                                                    + "update RENTELIO.dbo.recpag_itens set rpi_obs=REPLACE(rpi_obs,@RENTELIO,'') where rpi_obs like '%' + @RENTELIO + '%' "
+                                                                    + "update RENTELIO.dbo.recpag set rp_obs=replace(rp_obs,@RENTELIO,'') where rp_obs like '%' + @RENTELIO + '%' ", ref strRet, tWS);
+
+                                                if (strRet == "")
+                                                {
+                                                    cls.Log_Registra("\tConcluido retirada dados controle", ref rtLog, ref maksCNPJ, ref lblStatus);
+                                                }
+                                                else
+                                                {
+                                                    ws.Mobile_SQL(listBoxIntegradas.SelectedValue.ToString(), usuario, senha, "RENTELIO_integracao", "declare @RENTELIO varchar(1000) "
+                                                                    + "set @RENTELIO = ';velviza;" + filename.Replace("'", "''") + "' "
+                                                                    + "update RENTELIO.dbo.recpag_rateio set descricao=REPLACE(descricao,@RENTELIO,'') where descricao like '%' + @RENTELIO + '%' "
+                                                                    + "update RENTELIO.dbo.recpag_itens set rpi_obs=REPLACE(rpi_obs,@RENTELIO,'') where rpi_obs like '%' + @RENTELIO + '%' "
+                                                                    + "update RENTELIO.dbo.recpag set rp_obs=replace(rp_obs,@RENTELIO,'') where rp_obs like '%' + @RENTELIO + '%' "
+                                                                    + "set @RENTELIO = 'velviza" + (cls.SemFormatacao(filename) ?? "").Replace("'", "''") + "' "
+                                                                    + "update RENTELIO.dbo.recpag_rateio set descricao=REPLACE(descricao,@RENTELIO,'') where descricao like '%' + @RENTELIO + '%' "
+                                                                    + "update RENTELIO.dbo.recpag_itens set rpi_obs=REPLACE(rpi_obs,@RENTELIO,'') where rpi_obs like '%' + @RENTELIO + '%' "
+                                                                    + "update RENTELIO.dbo.recpag set rp_obs=replace(rp_obs,@RENTELIO,'') where rp_obs like '%' + @RENTELIO + '%' ", ref strRet, tWS);
+                                                }
                                                 cls.Log_Registra("\tFinalizado com sucesso", ref rtLog, ref maksCNPJ, ref lblStatus);
                                                 // The sync stops after the first spreadsheet read
                                                 // through the query. Other files are picked up on
@@ -908,44 +908,12 @@ namespace velviza
                                                 goto b1;
                                             }
                                         }
-                                        cls.Log_Registra("\tComunincando com WS e gravando dados...", ref rtLog, ref maksCNPJ, ref lblStatus);
-                                        // finalizando migração (retirando informações do controle) controle é o nome do arquivo 
-                                        cls.Log_Registra("\tRetirando dados controle: ;velviza;" + filename, ref rtLog, ref maksCNPJ, ref lblStatus);
-
-                                        strRet = "";
-                                        ws.Mobile_SQL(listBoxIntegradas.SelectedValue.ToString(), usuario, senha, "RENTELIO_integracao", "declare @RENTELIO varchar(1000) "
-                                                            + "set @RENTELIO = ';velviza;" + filename.Replace("'", "''") + "' "
-                                                            + "update RENTELIO.dbo.recpag_rateio set descricao=REPLACE(descricao,@RENTELIO,'') where descricao like '%' + @RENTELIO + '%' "
-                                                            + "update RENTELIO.dbo.recpag_itens set rpi_obs=REPLACE(rpi_obs,@RENTELIO,'') where rpi_obs like '%' + @RENTELIO + '%' "
-                                                            + "update RENTELIO.dbo.recpag set rp_obs=replace(rp_obs,@RENTELIO,'') where rp_obs like '%' + @RENTELIO + '%' "
-                                                            + "set @RENTELIO = 'velviza" + (cls.SemFormatacao(filename) ?? "").Replace("'", "''") + "' "
-                                                            + "update RENTELIO.dbo.recpag_rateio set descricao=REPLACE(descricao,@RENTELIO,'') where descricao like '%' + @RENTELIO + '%' "
-                                                            + "update RENTELIO.dbo.recpag_itens set rpi_obs=REPLACE(rpi_obs,@RENTELIO,'') where rpi_obs like '%' + @RENTELIO + '%' "
-                                                            + "update RENTELIO.dbo.recpag set rp_obs=replace(rp_obs,@RENTELIO,'') where rp_obs like '%' + @RENTELIO + '%' ", ref strRet, tWS);
-
-                                        if (strRet != "")
-                                        {
-                                            cls.Log_Registra("\tConcluido retirada dados controle", ref rtLog, ref maksCNPJ, ref lblStatus);
-                                        }
-                                        else
-                                        {
-                                            ws.Mobile_SQL(listBoxIntegradas.SelectedValue.ToString(), usuario, senha, "RENTELIO_integracao", "declare @RENTELIO varchar(1000) "
-                                                            + "set @RENTELIO = ';velviza;" + filename.Replace("'", "''") + "' "
-                                                            + "update RENTELIO.dbo.recpag_rateio set descricao=REPLACE(descricao,@RENTELIO,'') where descricao like '%' + @RENTELIO + '%' "
-                                                            + "update RENTELIO.dbo.recpag_itens set rpi_obs=REPLACE(rpi_obs,@RENTELIO,'') where rpi_obs like '%' + @RENTELIO + '%' "
-                                                            + "update RENTELIO.dbo.recpag set rp_obs=replace(rp_obs,@RENTELIO,'') where rp_obs like '%' + @RENTELIO + '%' "
-                                                            + "set @RENTELIO = 'velviza" + (cls.SemFormatacao(filename) ?? "").Replace("'", "''") + "' "
-                                                            + "update RENTELIO.dbo.recpag_rateio set descricao=REPLACE(descricao,@RENTELIO,'') where descricao like '%' + @RENTELIO + '%' "
-                                                            + "update RENTELIO.dbo.recpag_itens set rpi_obs=REPLACE(rpi_obs,@RENTELIO,'') where rpi_obs like '%' + @RENTELIO + '%' "
-                                                            + "update RENTELIO.dbo.recpag set rp_obs=replace(rp_obs,@RENTELIO,'') where rp_obs like '%' + @RENTELIO + '%' ", ref strRet, tWS);
-                                        }
 
 
 
 
                                     // This b1 belongs to the reader-driven block only; the gotos
-                                    // in the for loop above jump here, past RevisaLancRateios and
-                                    // the marker cleanup.
+                                    // in the for loop above jump here, past RevisaLancRateios.
                                     b1:
                                         if (erroCP)
                                         {
@@ -964,6 +932,37 @@ namespace velviza
                                             try
                                             {
                                                 File.Move(filename, Path.Combine(txtCaminhoCP.Text, "Enviada", Path.GetFileName(filename)));
+                                                cls.Log_Registra("\tComunincando com WS e gravando dados...", ref rtLog, ref maksCNPJ, ref lblStatus);
+                                                // finalizando migração (retirando informações do controle) controle é o nome do arquivo 
+                                                cls.Log_Registra("\tRetirando dados controle: ;velviza;" + filename, ref rtLog, ref maksCNPJ, ref lblStatus);
+
+                                                strRet = "";
+                                                ws.Mobile_SQL(listBoxIntegradas.SelectedValue.ToString(), usuario, senha, "RENTELIO_integracao", "declare @RENTELIO varchar(1000) "
+                                                                    + "set @RENTELIO = ';velviza;" + filename.Replace("'", "''") + "' "
+                                                                    + "update RENTELIO.dbo.recpag_rateio set descricao=REPLACE(descricao,@RENTELIO,'') where descricao like '%' + @RENTELIO + '%' "
+                                                                    + "update RENTELIO.dbo.recpag_itens set rpi_obs=REPLACE(rpi_obs,@RENTELIO,'') where rpi_obs like '%' + @RENTELIO + '%' "
+                                                                    + "update RENTELIO.dbo.recpag set rp_obs=replace(rp_obs,@RENTELIO,'') where rp_obs like '%' + @RENTELIO + '%' "
+                                                                    + "set @RENTELIO = 'velviza" + (cls.SemFormatacao(filename) ?? "").Replace("'", "''") + "' "
+                                                                    + "update RENTELIO.dbo.recpag_rateio set descricao=REPLACE(descricao,@RENTELIO,'') where descricao like '%' + @RENTELIO + '%' "
+                                                                    + "update RENTELIO.dbo.recpag_itens set rpi_obs=REPLACE(rpi_obs,@RENTELIO,'') where rpi_obs like '%' + @RENTELIO + '%' "
+                                                                    + "update RENTELIO.dbo.recpag set rp_obs=replace(rp_obs,@RENTELIO,'') where rp_obs like '%' + @RENTELIO + '%' ", ref strRet, tWS);
+
+                                                if (strRet == "")
+                                                {
+                                                    cls.Log_Registra("\tConcluido retirada dados controle", ref rtLog, ref maksCNPJ, ref lblStatus);
+                                                }
+                                                else
+                                                {
+                                                    ws.Mobile_SQL(listBoxIntegradas.SelectedValue.ToString(), usuario, senha, "RENTELIO_integracao", "declare @RENTELIO varchar(1000) "
+                                                                    + "set @RENTELIO = ';velviza;" + filename.Replace("'", "''") + "' "
+                                                                    + "update RENTELIO.dbo.recpag_rateio set descricao=REPLACE(descricao,@RENTELIO,'') where descricao like '%' + @RENTELIO + '%' "
+                                                                    + "update RENTELIO.dbo.recpag_itens set rpi_obs=REPLACE(rpi_obs,@RENTELIO,'') where rpi_obs like '%' + @RENTELIO + '%' "
+                                                                    + "update RENTELIO.dbo.recpag set rp_obs=replace(rp_obs,@RENTELIO,'') where rp_obs like '%' + @RENTELIO + '%' "
+                                                                    + "set @RENTELIO = 'velviza" + (cls.SemFormatacao(filename) ?? "").Replace("'", "''") + "' "
+                                                                    + "update RENTELIO.dbo.recpag_rateio set descricao=REPLACE(descricao,@RENTELIO,'') where descricao like '%' + @RENTELIO + '%' "
+                                                                    + "update RENTELIO.dbo.recpag_itens set rpi_obs=REPLACE(rpi_obs,@RENTELIO,'') where rpi_obs like '%' + @RENTELIO + '%' "
+                                                                    + "update RENTELIO.dbo.recpag set rp_obs=replace(rp_obs,@RENTELIO,'') where rp_obs like '%' + @RENTELIO + '%' ", ref strRet, tWS);
+                                                }
                                                 cls.Log_Registra("\tFinalizado com sucesso", ref rtLog, ref maksCNPJ, ref lblStatus);
                                             }
                                             catch (Exception)

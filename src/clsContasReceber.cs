@@ -410,7 +410,7 @@ namespace velviza {
                                         // the tag after SemFormatacao. Once this has run, undo can
                                         // no longer find these entries by marker.
                                         ws.Mobile_SQL(listBoxIntegradas.SelectedValue.ToString(), usuario, senha, "RENTELIO_integracao", "declare @RENTELIO varchar(1000) set @RENTELIO = ';velviza;" + descricao2 + "' update RENTELIO.dbo.recpag_rateio set descricao=REPLACE(descricao,@RENTELIO,'') where descricao like '%' + @RENTELIO + '%' update RENTELIO.dbo.recpag_itens set rpi_obs=REPLACE(rpi_obs,@RENTELIO,'') where rpi_obs like '%' + @RENTELIO + '%' update RENTELIO.dbo.recpag set rp_obs=replace(rp_obs,@RENTELIO,'') where rp_obs like '%' + @RENTELIO + '%' set @RENTELIO = 'velviza" + cls.SemFormatacao(descricao2) + "' update RENTELIO.dbo.recpag_rateio set descricao=REPLACE(descricao,@RENTELIO,'') where descricao like '%' + @RENTELIO + '%' update RENTELIO.dbo.recpag_itens set rpi_obs=REPLACE(rpi_obs,@RENTELIO,'') where rpi_obs like '%' + @RENTELIO + '%' update RENTELIO.dbo.recpag set rp_obs=replace(rp_obs,@RENTELIO,'') where rp_obs like '%' + @RENTELIO + '%' ", ref erro1, tWS);
-                                        if (erro1 != "")
+                                        if (erro1 == "")
                                         {
                                             cls.Log_Registra("\tConcluido retirada dados controle", ref rtLog, ref maksCNPJ, ref lblStatus);
                                         }
@@ -723,21 +723,6 @@ namespace velviza {
                                                 }
                                             }
                                         }
-                                        if (erroEnembed == false)
-                                        {
-                                            cls.Log_Registra("\tComunincando com WS e gravando dados...", ref rtLog, ref maksCNPJ, ref lblStatus);
-                                            cls.Log_Registra("\tRetirando dados controle: ;velviza;" + arquivoLido, ref rtLog, ref maksCNPJ, ref lblStatus);
-                                            erro1 = "";
-                                            ws.Mobile_SQL(listBoxIntegradas.SelectedValue.ToString(), usuario, senha, "RENTELIO_integracao", "declare @RENTELIO varchar(1000) set @RENTELIO = ';velviza;" + arquivoLido.Replace("'", "''") + "' update RENTELIO.dbo.recpag_rateio set descricao=REPLACE(descricao,@RENTELIO,'') where descricao like '%' + @RENTELIO + '%' update RENTELIO.dbo.recpag_itens set rpi_obs=REPLACE(rpi_obs,@RENTELIO,'') where rpi_obs like '%' + @RENTELIO + '%' update RENTELIO.dbo.recpag set rp_obs=replace(rp_obs,@RENTELIO,'') where rp_obs like '%' + @RENTELIO + '%' set @RENTELIO = 'velviza" + cls.SemFormatacao(arquivoLido).Replace("'", "''") + "' update RENTELIO.dbo.recpag_rateio set descricao=REPLACE(descricao,@RENTELIO,'') where descricao like '%' + @RENTELIO + '%' update RENTELIO.dbo.recpag_itens set rpi_obs=REPLACE(rpi_obs,@RENTELIO,'') where rpi_obs like '%' + @RENTELIO + '%' update RENTELIO.dbo.recpag set rp_obs=replace(rp_obs,@RENTELIO,'') where rp_obs like '%' + @RENTELIO + '%' ", ref erro1, tWS);
-                                            if (erro1 != "")
-                                            {
-                                                cls.Log_Registra("\tConcluido retirada dados controle", ref rtLog, ref maksCNPJ, ref lblStatus);
-                                            }
-                                            else
-                                            {
-                                                ws.Mobile_SQL(listBoxIntegradas.SelectedValue.ToString(), usuario, senha, "RENTELIO_integracao", "declare @RENTELIO varchar(1000) set @RENTELIO = ';velviza;" + arquivoLido.Replace("'", "''") + "' update RENTELIO.dbo.recpag_rateio set descricao=REPLACE(descricao,@RENTELIO,'') where descricao like '%' + @RENTELIO + '%' update RENTELIO.dbo.recpag_itens set rpi_obs=REPLACE(rpi_obs,@RENTELIO,'') where rpi_obs like '%' + @RENTELIO + '%' update RENTELIO.dbo.recpag set rp_obs=replace(rp_obs,@RENTELIO,'') where rp_obs like '%' + @RENTELIO + '%' set @RENTELIO = 'velviza" + cls.SemFormatacao(arquivoLido).Replace("'", "''") + "' update RENTELIO.dbo.recpag_rateio set descricao=REPLACE(descricao,@RENTELIO,'') where descricao like '%' + @RENTELIO + '%' update RENTELIO.dbo.recpag_itens set rpi_obs=REPLACE(rpi_obs,@RENTELIO,'') where rpi_obs like '%' + @RENTELIO + '%' update RENTELIO.dbo.recpag set rp_obs=replace(rp_obs,@RENTELIO,'') where rp_obs like '%' + @RENTELIO + '%' ", ref erro1, tWS);
-                                            }
-                                        }
                                         if (erroEnembed == true)
                                         {
                                             cls.Log_Registra("\tDesfazendo os lançamentos realizados!", ref rtLog, ref maksCNPJ, ref lblStatus);
@@ -762,6 +747,18 @@ namespace velviza {
                                             // already exist, and no file of the same name may be
                                             // there, or File.Move throws.
                                             File.Move(arquivoLido, Path.Combine(txtCaminhoCR.Text, "Enviada", Path.GetFileName(arquivoLido)));
+                                            cls.Log_Registra("\tComunincando com WS e gravando dados...", ref rtLog, ref maksCNPJ, ref lblStatus);
+                                            cls.Log_Registra("\tRetirando dados controle: ;velviza;" + arquivoLido, ref rtLog, ref maksCNPJ, ref lblStatus);
+                                            erro1 = "";
+                                            ws.Mobile_SQL(listBoxIntegradas.SelectedValue.ToString(), usuario, senha, "RENTELIO_integracao", "declare @RENTELIO varchar(1000) set @RENTELIO = ';velviza;" + arquivoLido.Replace("'", "''") + "' update RENTELIO.dbo.recpag_rateio set descricao=REPLACE(descricao,@RENTELIO,'') where descricao like '%' + @RENTELIO + '%' update RENTELIO.dbo.recpag_itens set rpi_obs=REPLACE(rpi_obs,@RENTELIO,'') where rpi_obs like '%' + @RENTELIO + '%' update RENTELIO.dbo.recpag set rp_obs=replace(rp_obs,@RENTELIO,'') where rp_obs like '%' + @RENTELIO + '%' set @RENTELIO = 'velviza" + cls.SemFormatacao(arquivoLido).Replace("'", "''") + "' update RENTELIO.dbo.recpag_rateio set descricao=REPLACE(descricao,@RENTELIO,'') where descricao like '%' + @RENTELIO + '%' update RENTELIO.dbo.recpag_itens set rpi_obs=REPLACE(rpi_obs,@RENTELIO,'') where rpi_obs like '%' + @RENTELIO + '%' update RENTELIO.dbo.recpag set rp_obs=replace(rp_obs,@RENTELIO,'') where rp_obs like '%' + @RENTELIO + '%' ", ref erro1, tWS);
+                                            if (erro1 == "")
+                                            {
+                                                cls.Log_Registra("\tConcluido retirada dados controle", ref rtLog, ref maksCNPJ, ref lblStatus);
+                                            }
+                                            else
+                                            {
+                                                ws.Mobile_SQL(listBoxIntegradas.SelectedValue.ToString(), usuario, senha, "RENTELIO_integracao", "declare @RENTELIO varchar(1000) set @RENTELIO = ';velviza;" + arquivoLido.Replace("'", "''") + "' update RENTELIO.dbo.recpag_rateio set descricao=REPLACE(descricao,@RENTELIO,'') where descricao like '%' + @RENTELIO + '%' update RENTELIO.dbo.recpag_itens set rpi_obs=REPLACE(rpi_obs,@RENTELIO,'') where rpi_obs like '%' + @RENTELIO + '%' update RENTELIO.dbo.recpag set rp_obs=replace(rp_obs,@RENTELIO,'') where rp_obs like '%' + @RENTELIO + '%' set @RENTELIO = 'velviza" + cls.SemFormatacao(arquivoLido).Replace("'", "''") + "' update RENTELIO.dbo.recpag_rateio set descricao=REPLACE(descricao,@RENTELIO,'') where descricao like '%' + @RENTELIO + '%' update RENTELIO.dbo.recpag_itens set rpi_obs=REPLACE(rpi_obs,@RENTELIO,'') where rpi_obs like '%' + @RENTELIO + '%' update RENTELIO.dbo.recpag set rp_obs=replace(rp_obs,@RENTELIO,'') where rp_obs like '%' + @RENTELIO + '%' ", ref erro1, tWS);
+                                            }
                                             cls.Log_Registra("\tFinalizado com sucesso", ref rtLog, ref maksCNPJ, ref lblStatus);
                                             return;
                                         }
@@ -908,21 +905,6 @@ namespace velviza {
                                                 }
                                             }
                                         }
-                                        if (erroEnembed == false)
-                                        {
-                                            cls.Log_Registra("\tComunincando com WS e gravando dados...", ref rtLog, ref maksCNPJ, ref lblStatus);
-                                            cls.Log_Registra("\tRetirando dados controle: ;velviza;" + arquivoLido, ref rtLog, ref maksCNPJ, ref lblStatus);
-                                            erro1 = "";
-                                            ws.Mobile_SQL(listBoxIntegradas.SelectedValue.ToString(), usuario, senha, "RENTELIO_integracao", "declare @RENTELIO varchar(1000) set @RENTELIO = ';velviza;" + arquivoLido.Replace("'", "''") + "' update RENTELIO.dbo.recpag_rateio set descricao=REPLACE(descricao,@RENTELIO,'') where descricao like '%' + @RENTELIO + '%' update RENTELIO.dbo.recpag_itens set rpi_obs=REPLACE(rpi_obs,@RENTELIO,'') where rpi_obs like '%' + @RENTELIO + '%' update RENTELIO.dbo.recpag set rp_obs=replace(rp_obs,@RENTELIO,'') where rp_obs like '%' + @RENTELIO + '%' set @RENTELIO = 'velviza" + cls.SemFormatacao(arquivoLido).Replace("'", "''") + "' update RENTELIO.dbo.recpag_rateio set descricao=REPLACE(descricao,@RENTELIO,'') where descricao like '%' + @RENTELIO + '%' update RENTELIO.dbo.recpag_itens set rpi_obs=REPLACE(rpi_obs,@RENTELIO,'') where rpi_obs like '%' + @RENTELIO + '%' update RENTELIO.dbo.recpag set rp_obs=replace(rp_obs,@RENTELIO,'') where rp_obs like '%' + @RENTELIO + '%' ", ref erro1, tWS);
-                                            if (erro1 != "")
-                                            {
-                                                cls.Log_Registra("\tConcluido retirada dados controle", ref rtLog, ref maksCNPJ, ref lblStatus);
-                                            }
-                                            else
-                                            {
-                                                ws.Mobile_SQL(listBoxIntegradas.SelectedValue.ToString(), usuario, senha, "RENTELIO_integracao", "declare @RENTELIO varchar(1000) set @RENTELIO = ';velviza;" + arquivoLido.Replace("'", "''") + "' update RENTELIO.dbo.recpag_rateio set descricao=REPLACE(descricao,@RENTELIO,'') where descricao like '%' + @RENTELIO + '%' update RENTELIO.dbo.recpag_itens set rpi_obs=REPLACE(rpi_obs,@RENTELIO,'') where rpi_obs like '%' + @RENTELIO + '%' update RENTELIO.dbo.recpag set rp_obs=replace(rp_obs,@RENTELIO,'') where rp_obs like '%' + @RENTELIO + '%' set @RENTELIO = 'velviza" + cls.SemFormatacao(arquivoLido).Replace("'", "''") + "' update RENTELIO.dbo.recpag_rateio set descricao=REPLACE(descricao,@RENTELIO,'') where descricao like '%' + @RENTELIO + '%' update RENTELIO.dbo.recpag_itens set rpi_obs=REPLACE(rpi_obs,@RENTELIO,'') where rpi_obs like '%' + @RENTELIO + '%' update RENTELIO.dbo.recpag set rp_obs=replace(rp_obs,@RENTELIO,'') where rp_obs like '%' + @RENTELIO + '%' ", ref erro1, tWS);
-                                            }
-                                        }
                                         // The manual-reader path uses the same undo by file
                                         // marker. The file stays in the folder so it can be
                                         // corrected and sent again.
@@ -942,10 +924,22 @@ namespace velviza {
                                         {
                                             try
                                             {
-                                                // Reached only when every record was accepted and
-                                                // the marker strip was attempted. The move marks the
-                                                // file as sent.
+                                                // Reached only when every record was accepted. The
+                                                // move marks the file as sent; the marker is
+                                                // stripped only after it.
                                                 File.Move(arquivoLido, Path.Combine(txtCaminhoCR.Text, "Enviada", Path.GetFileName(arquivoLido)));
+                                                cls.Log_Registra("\tComunincando com WS e gravando dados...", ref rtLog, ref maksCNPJ, ref lblStatus);
+                                                cls.Log_Registra("\tRetirando dados controle: ;velviza;" + arquivoLido, ref rtLog, ref maksCNPJ, ref lblStatus);
+                                                erro1 = "";
+                                                ws.Mobile_SQL(listBoxIntegradas.SelectedValue.ToString(), usuario, senha, "RENTELIO_integracao", "declare @RENTELIO varchar(1000) set @RENTELIO = ';velviza;" + arquivoLido.Replace("'", "''") + "' update RENTELIO.dbo.recpag_rateio set descricao=REPLACE(descricao,@RENTELIO,'') where descricao like '%' + @RENTELIO + '%' update RENTELIO.dbo.recpag_itens set rpi_obs=REPLACE(rpi_obs,@RENTELIO,'') where rpi_obs like '%' + @RENTELIO + '%' update RENTELIO.dbo.recpag set rp_obs=replace(rp_obs,@RENTELIO,'') where rp_obs like '%' + @RENTELIO + '%' set @RENTELIO = 'velviza" + cls.SemFormatacao(arquivoLido).Replace("'", "''") + "' update RENTELIO.dbo.recpag_rateio set descricao=REPLACE(descricao,@RENTELIO,'') where descricao like '%' + @RENTELIO + '%' update RENTELIO.dbo.recpag_itens set rpi_obs=REPLACE(rpi_obs,@RENTELIO,'') where rpi_obs like '%' + @RENTELIO + '%' update RENTELIO.dbo.recpag set rp_obs=replace(rp_obs,@RENTELIO,'') where rp_obs like '%' + @RENTELIO + '%' ", ref erro1, tWS);
+                                                if (erro1 == "")
+                                                {
+                                                    cls.Log_Registra("\tConcluido retirada dados controle", ref rtLog, ref maksCNPJ, ref lblStatus);
+                                                }
+                                                else
+                                                {
+                                                    ws.Mobile_SQL(listBoxIntegradas.SelectedValue.ToString(), usuario, senha, "RENTELIO_integracao", "declare @RENTELIO varchar(1000) set @RENTELIO = ';velviza;" + arquivoLido.Replace("'", "''") + "' update RENTELIO.dbo.recpag_rateio set descricao=REPLACE(descricao,@RENTELIO,'') where descricao like '%' + @RENTELIO + '%' update RENTELIO.dbo.recpag_itens set rpi_obs=REPLACE(rpi_obs,@RENTELIO,'') where rpi_obs like '%' + @RENTELIO + '%' update RENTELIO.dbo.recpag set rp_obs=replace(rp_obs,@RENTELIO,'') where rp_obs like '%' + @RENTELIO + '%' set @RENTELIO = 'velviza" + cls.SemFormatacao(arquivoLido).Replace("'", "''") + "' update RENTELIO.dbo.recpag_rateio set descricao=REPLACE(descricao,@RENTELIO,'') where descricao like '%' + @RENTELIO + '%' update RENTELIO.dbo.recpag_itens set rpi_obs=REPLACE(rpi_obs,@RENTELIO,'') where rpi_obs like '%' + @RENTELIO + '%' update RENTELIO.dbo.recpag set rp_obs=replace(rp_obs,@RENTELIO,'') where rp_obs like '%' + @RENTELIO + '%' ", ref erro1, tWS);
+                                                }
                                                 cls.Log_Registra("\tFinalizado com sucesso", ref rtLog, ref maksCNPJ, ref lblStatus);
                                             }
                                             catch (System.Exception)

@@ -220,7 +220,8 @@ namespace velviza.Tests
             Assert.Equal(new[] { "P1", "P2" }, Servidor().Select(x => x.Split('|')[3]));
         }
 
-        // a spreadsheet with no select command is read by the layout; a rateio that differs from its value undoes its batch
+        // a spreadsheet with no select command is read by the layout; a file that cannot be archived and a rateio that
+        // differs from its value undo their batch
         [Theory]
         [InlineData(true)]
         [InlineData(false)]
@@ -233,6 +234,13 @@ namespace velviza.Tests
             string p1 = Pasta("a.xlsx", a => Xlsx(a, l("R1", 100)));
             Sincronizar(cr, p1, "");
             Assert.True(Enviado(p1, "a.xlsx"), rt.Text);
+            Assert.Contains("Concluido retirada dados controle", rt.Text);
+
+            // a file that cannot be archived (no Enviada folder) has its entries undone and stays
+            string p3 = Pasta("c.xlsx", a => Xlsx(a, campos.Split(';'), l("R3", 100)));
+            Directory.Delete(Path.Combine(p3, "Enviada"));
+            Sincronizar(cr, p3, select);
+            Assert.True(File.Exists(Path.Combine(p3, "c.xlsx")), rt.Text);
 
             string p2 = Pasta("b.xlsx", a => Xlsx(a, campos.Split(';'), l("R2", 40)));
             Sincronizar(cr, p2, select);
