@@ -206,6 +206,7 @@ namespace velviza
             // therefore leaves the row pending so it can be retried.
             SQL = " update RENTELIO.dbo.CertificadoA3 set status='C' where id='" + Aspas(_ID) + "'";
             var s = ws.Mobile_SQL(CNPJ, usuario, senha, "RENTELIO_integracao", SQL, ref Erro, tWS);
+            if (Erro != "") throw new Exception(Erro);
 
             Erro = "";
             // The reply goes in with status 'P' so that it is itself pending for the system that
@@ -219,6 +220,7 @@ namespace velviza
             // insert does not land, a request can show 'C' with no 'Retorno' row carrying its id
             // in id_ret.
             s = ws.Mobile_SQL(CNPJ, usuario, senha, "RENTELIO_integracao", SQL, ref Erro, tWS);
+            if (Erro != "") throw new Exception(Erro);
         }
         /// <summary>
         /// Handles servico 'consChNFe'. OP01 to OP17 feed the call, OP02 is parsed as Int32, and
@@ -295,6 +297,7 @@ namespace velviza
             // the next poll.
             SQL = " update RENTELIO.dbo.CertificadoA3 set status='C' where id='" + Aspas(_ID) + "'";
             var s = ws.Mobile_SQL(CNPJ, usuario, senha, "RENTELIO_integracao", SQL, ref Erro, tWS);
+            if (Erro != "") throw new Exception(Erro);
 
             Erro = "";
             // Same reply layout as every other handler: tipo 'Retorno', status 'P', id_ret set to
@@ -304,6 +307,7 @@ namespace velviza
                 " '" + Aspas(_OP01) + "', '" + Aspas(_OP02) + "', '" + Aspas(_OP03) + "', '" + Aspas(_OP04) + "', '" + Aspas(_OP05) + "', '" + Aspas(_OP06) + "', '" + Aspas(_OP07) + "', '" + Aspas(_OP08) + "', '" + Aspas(_OP09) + "', '" + Aspas(_OP10) + "', '" + Aspas(_OP11) + "', '" + Aspas(_OP12) + "', '" + Aspas(_OP13) + "', '" + Aspas(_OP14) + "', '" + Aspas(_OP15) + "', '" + Aspas(_OP16) + "', '" + Aspas(_OP17) + "', '" + Aspas(_OP18) + "', '" + Aspas(_OP19) + "', '" + Aspas(_OP20) + "', '" + Aspas(_OP21) + "', '" + Aspas(_OP22) + "', '" + Aspas(_OP23) + "', '" + Aspas(_OP24) + "', '" + Aspas(_OP25) + "', " +
                 " '" + Aspas(_OP26) + "', '" + Aspas(_OP27) + "', '" + Aspas(_OP28) + "', '" + Aspas(_OP29) + "', '" + Aspas(_OP30) + "', '" + Aspas(_OP31) + "', '" + Aspas(_OP32) + "', '" + Aspas(_OP33) + "', '" + Aspas(_OP34) + "', '" + Aspas(_OP35) + "', '" + Aspas(_OP36) + "', '" + Aspas(_OP37) + "', '" + Aspas(_OP38) + "', '" + Aspas(_OP39) + "', '" + Aspas(_OP40) + "', '" + Aspas(_OP41) + "', '" + Aspas(_OP42) + "', '" + Aspas(_OP43) + "', '" + Aspas(_OP44) + "', '" + Aspas(_OP45) + "', '" + Aspas(_OP46) + "', '" + Aspas(_OP47) + "', '" + Aspas(_OP48) + "', '" + Aspas(_OP49) + "', '" + Aspas(_OP50) + "' )";
             s = ws.Mobile_SQL(CNPJ, usuario, senha, "RENTELIO_integracao", SQL, ref Erro, tWS);
+            if (Erro != "") throw new Exception(Erro);
         }
         /// <summary>
         /// Handles servico 'distNSU'. OP01 to OP20 feed the call. OP02 and OP16 are parsed as
@@ -379,6 +383,7 @@ namespace velviza
             // Runs only after a normal return from the call.
             SQL = " update RENTELIO.dbo.CertificadoA3 set status='C' where id='" + Aspas(_ID) + "'";
             var s = ws.Mobile_SQL(CNPJ, usuario, senha, "RENTELIO_integracao", SQL, ref Erro, tWS);
+            if (Erro != "") throw new Exception(Erro);
 
             Erro = "";
             // The reply keeps the same id link and column order as the other handlers, so one
@@ -388,6 +393,7 @@ namespace velviza
                 " '" + Aspas(_OP01) + "', '" + Aspas(_OP02) + "', '" + Aspas(_OP03) + "', '" + Aspas(_OP04) + "', '" + Aspas(_OP05) + "', '" + Aspas(_OP06) + "', '" + Aspas(_OP07) + "', '" + Aspas(_OP08) + "', '" + Aspas(_OP09) + "', '" + Aspas(_OP10) + "', '" + Aspas(_OP11) + "', '" + Aspas(_OP12) + "', '" + Aspas(_OP13) + "', '" + Aspas(_OP14) + "', '" + Aspas(_OP15) + "', '" + Aspas(_OP16) + "', '" + Aspas(_OP17) + "', '" + Aspas(_OP18) + "', '" + Aspas(_OP19) + "', '" + Aspas(_OP20) + "', '" + Aspas(_OP21) + "', '" + Aspas(_OP22) + "', '" + Aspas(_OP23) + "', '" + Aspas(_OP24) + "', '" + Aspas(_OP25) + "', " +
                 " '" + Aspas(_OP26) + "', '" + Aspas(_OP27) + "', '" + Aspas(_OP28) + "', '" + Aspas(_OP29) + "', '" + Aspas(_OP30) + "', '" + Aspas(_OP31) + "', '" + Aspas(_OP32) + "', '" + Aspas(_OP33) + "', '" + Aspas(_OP34) + "', '" + Aspas(_OP35) + "', '" + Aspas(_OP36) + "', '" + Aspas(_OP37) + "', '" + Aspas(_OP38) + "', '" + Aspas(_OP39) + "', '" + Aspas(_OP40) + "', '" + Aspas(_OP41) + "', '" + Aspas(_OP42) + "', '" + Aspas(_OP43) + "', '" + Aspas(_OP44) + "', '" + Aspas(_OP45) + "', '" + Aspas(_OP46) + "', '" + Aspas(_OP47) + "', '" + Aspas(_OP48) + "', '" + Aspas(_OP49) + "', '" + Aspas(_OP50) + "' )";
             s = ws.Mobile_SQL(CNPJ, usuario, senha, "RENTELIO_integracao", SQL, ref Erro, tWS);
+            if (Erro != "") throw new Exception(Erro);
         }
         /// <summary>
         /// Handles servico 'Assinar'. Only OP01 to OP05 are used. Unlike most handlers, OP02 stays
@@ -462,6 +468,7 @@ namespace velviza
             // Closed after the call so that a throw leaves the row pending.
             SQL = " update RENTELIO.dbo.CertificadoA3 set status='C' where id='" + Aspas(_ID) + "'";
             var s = ws.Mobile_SQL(CNPJ, usuario, senha, "RENTELIO_integracao", SQL, ref Erro, tWS);
+            if (Erro != "") throw new Exception(Erro);
 
             Erro = "";
             // OP06 to OP50 go back exactly as they were read. Only retorno, op04 and op05 can
@@ -471,6 +478,7 @@ namespace velviza
                 " '" + Aspas(_OP01) + "', '" + Aspas(_OP02) + "', '" + Aspas(_OP03) + "', '" + Aspas(_OP04) + "', '" + Aspas(_OP05) + "', '" + Aspas(_OP06) + "', '" + Aspas(_OP07) + "', '" + Aspas(_OP08) + "', '" + Aspas(_OP09) + "', '" + Aspas(_OP10) + "', '" + Aspas(_OP11) + "', '" + Aspas(_OP12) + "', '" + Aspas(_OP13) + "', '" + Aspas(_OP14) + "', '" + Aspas(_OP15) + "', '" + Aspas(_OP16) + "', '" + Aspas(_OP17) + "', '" + Aspas(_OP18) + "', '" + Aspas(_OP19) + "', '" + Aspas(_OP20) + "', '" + Aspas(_OP21) + "', '" + Aspas(_OP22) + "', '" + Aspas(_OP23) + "', '" + Aspas(_OP24) + "', '" + Aspas(_OP25) + "', " +
                 " '" + Aspas(_OP26) + "', '" + Aspas(_OP27) + "', '" + Aspas(_OP28) + "', '" + Aspas(_OP29) + "', '" + Aspas(_OP30) + "', '" + Aspas(_OP31) + "', '" + Aspas(_OP32) + "', '" + Aspas(_OP33) + "', '" + Aspas(_OP34) + "', '" + Aspas(_OP35) + "', '" + Aspas(_OP36) + "', '" + Aspas(_OP37) + "', '" + Aspas(_OP38) + "', '" + Aspas(_OP39) + "', '" + Aspas(_OP40) + "', '" + Aspas(_OP41) + "', '" + Aspas(_OP42) + "', '" + Aspas(_OP43) + "', '" + Aspas(_OP44) + "', '" + Aspas(_OP45) + "', '" + Aspas(_OP46) + "', '" + Aspas(_OP47) + "', '" + Aspas(_OP48) + "', '" + Aspas(_OP49) + "', '" + Aspas(_OP50) + "' )";
             s = ws.Mobile_SQL(CNPJ, usuario, senha, "RENTELIO_integracao", SQL, ref Erro, tWS);
+            if (Erro != "") throw new Exception(Erro);
         }
         /// <summary>
         /// Handles servico 'EnviaCCe2G'. OP01 to OP19 feed the call. OP02, OP11 and OP12 are parsed
@@ -546,6 +554,7 @@ namespace velviza
             // The request is closed after the library returns, never before.
             SQL = " update RENTELIO.dbo.CertificadoA3 set status='C' where id='" + Aspas(_ID) + "'";
             var s = ws.Mobile_SQL(CNPJ, usuario, senha, "RENTELIO_integracao", SQL, ref Erro, tWS);
+            if (Erro != "") throw new Exception(Erro);
 
             Erro = "";
             // OP11 and OP12 are echoed as the digits that were parsed. Leading zeros or a plus
@@ -555,6 +564,7 @@ namespace velviza
                 " '" + Aspas(_OP01) + "', '" + Aspas(_OP02) + "', '" + Aspas(_OP03) + "', '" + Aspas(_OP04) + "', '" + Aspas(_OP05) + "', '" + Aspas(_OP06) + "', '" + Aspas(_OP07) + "', '" + Aspas(_OP08) + "', '" + Aspas(_OP09) + "', '" + Aspas(_OP10) + "', '" + Aspas(_OP11) + "', '" + Aspas(_OP12) + "', '" + Aspas(_OP13) + "', '" + Aspas(_OP14) + "', '" + Aspas(_OP15) + "', '" + Aspas(_OP16) + "', '" + Aspas(_OP17) + "', '" + Aspas(_OP18) + "', '" + Aspas(_OP19) + "', '" + Aspas(_OP20) + "', '" + Aspas(_OP21) + "', '" + Aspas(_OP22) + "', '" + Aspas(_OP23) + "', '" + Aspas(_OP24) + "', '" + Aspas(_OP25) + "', " +
                 " '" + Aspas(_OP26) + "', '" + Aspas(_OP27) + "', '" + Aspas(_OP28) + "', '" + Aspas(_OP29) + "', '" + Aspas(_OP30) + "', '" + Aspas(_OP31) + "', '" + Aspas(_OP32) + "', '" + Aspas(_OP33) + "', '" + Aspas(_OP34) + "', '" + Aspas(_OP35) + "', '" + Aspas(_OP36) + "', '" + Aspas(_OP37) + "', '" + Aspas(_OP38) + "', '" + Aspas(_OP39) + "', '" + Aspas(_OP40) + "', '" + Aspas(_OP41) + "', '" + Aspas(_OP42) + "', '" + Aspas(_OP43) + "', '" + Aspas(_OP44) + "', '" + Aspas(_OP45) + "', '" + Aspas(_OP46) + "', '" + Aspas(_OP47) + "', '" + Aspas(_OP48) + "', '" + Aspas(_OP49) + "', '" + Aspas(_OP50) + "' )";
             s = ws.Mobile_SQL(CNPJ, usuario, senha, "RENTELIO_integracao", SQL, ref Erro, tWS);
+            if (Erro != "") throw new Exception(Erro);
         }
         /// <summary>
         /// Handles servico 'AssinarNFCe'. OP01 to OP11 feed the call and are all strings except
@@ -626,6 +636,7 @@ namespace velviza
             // Closed after the call returns.
             SQL = " update RENTELIO.dbo.CertificadoA3 set status='C' where id='" + Aspas(_ID) + "'";
             var s = ws.Mobile_SQL(CNPJ, usuario, senha, "RENTELIO_integracao", SQL, ref Erro, tWS);
+            if (Erro != "") throw new Exception(Erro);
 
             Erro = "";
             // The reply echoes OP12 to OP50 unchanged.
@@ -634,6 +645,7 @@ namespace velviza
                 " '" + Aspas(_OP01) + "', '" + Aspas(_OP02) + "', '" + Aspas(_OP03) + "', '" + Aspas(_OP04) + "', '" + Aspas(_OP05) + "', '" + Aspas(_OP06) + "', '" + Aspas(_OP07) + "', '" + Aspas(_OP08) + "', '" + Aspas(_OP09) + "', '" + Aspas(_OP10) + "', '" + Aspas(_OP11) + "', '" + Aspas(_OP12) + "', '" + Aspas(_OP13) + "', '" + Aspas(_OP14) + "', '" + Aspas(_OP15) + "', '" + Aspas(_OP16) + "', '" + Aspas(_OP17) + "', '" + Aspas(_OP18) + "', '" + Aspas(_OP19) + "', '" + Aspas(_OP20) + "', '" + Aspas(_OP21) + "', '" + Aspas(_OP22) + "', '" + Aspas(_OP23) + "', '" + Aspas(_OP24) + "', '" + Aspas(_OP25) + "', " +
                 " '" + Aspas(_OP26) + "', '" + Aspas(_OP27) + "', '" + Aspas(_OP28) + "', '" + Aspas(_OP29) + "', '" + Aspas(_OP30) + "', '" + Aspas(_OP31) + "', '" + Aspas(_OP32) + "', '" + Aspas(_OP33) + "', '" + Aspas(_OP34) + "', '" + Aspas(_OP35) + "', '" + Aspas(_OP36) + "', '" + Aspas(_OP37) + "', '" + Aspas(_OP38) + "', '" + Aspas(_OP39) + "', '" + Aspas(_OP40) + "', '" + Aspas(_OP41) + "', '" + Aspas(_OP42) + "', '" + Aspas(_OP43) + "', '" + Aspas(_OP44) + "', '" + Aspas(_OP45) + "', '" + Aspas(_OP46) + "', '" + Aspas(_OP47) + "', '" + Aspas(_OP48) + "', '" + Aspas(_OP49) + "', '" + Aspas(_OP50) + "' )";
             s = ws.Mobile_SQL(CNPJ, usuario, senha, "RENTELIO_integracao", SQL, ref Erro, tWS);
+            if (Erro != "") throw new Exception(Erro);
         }
         /// <summary>
         /// Handles servico 'AssinarNFCe400'. The layout is AssinarNFCe shifted by one: OP01 to OP08
@@ -706,6 +718,7 @@ namespace velviza
             // Closed after the call returns.
             SQL = " update RENTELIO.dbo.CertificadoA3 set status='C' where id='" + Aspas(_ID) + "'";
             var s = ws.Mobile_SQL(CNPJ, usuario, senha, "RENTELIO_integracao", SQL, ref Erro, tWS);
+            if (Erro != "") throw new Exception(Erro);
 
             Erro = "";
             // OP13 to OP50 are echoed unchanged.
@@ -714,6 +727,7 @@ namespace velviza
                 " '" + Aspas(_OP01) + "', '" + Aspas(_OP02) + "', '" + Aspas(_OP03) + "', '" + Aspas(_OP04) + "', '" + Aspas(_OP05) + "', '" + Aspas(_OP06) + "', '" + Aspas(_OP07) + "', '" + Aspas(_OP08) + "', '" + Aspas(_OP09) + "', '" + Aspas(_OP10) + "', '" + Aspas(_OP11) + "', '" + Aspas(_OP12) + "', '" + Aspas(_OP13) + "', '" + Aspas(_OP14) + "', '" + Aspas(_OP15) + "', '" + Aspas(_OP16) + "', '" + Aspas(_OP17) + "', '" + Aspas(_OP18) + "', '" + Aspas(_OP19) + "', '" + Aspas(_OP20) + "', '" + Aspas(_OP21) + "', '" + Aspas(_OP22) + "', '" + Aspas(_OP23) + "', '" + Aspas(_OP24) + "', '" + Aspas(_OP25) + "', " +
                 " '" + Aspas(_OP26) + "', '" + Aspas(_OP27) + "', '" + Aspas(_OP28) + "', '" + Aspas(_OP29) + "', '" + Aspas(_OP30) + "', '" + Aspas(_OP31) + "', '" + Aspas(_OP32) + "', '" + Aspas(_OP33) + "', '" + Aspas(_OP34) + "', '" + Aspas(_OP35) + "', '" + Aspas(_OP36) + "', '" + Aspas(_OP37) + "', '" + Aspas(_OP38) + "', '" + Aspas(_OP39) + "', '" + Aspas(_OP40) + "', '" + Aspas(_OP41) + "', '" + Aspas(_OP42) + "', '" + Aspas(_OP43) + "', '" + Aspas(_OP44) + "', '" + Aspas(_OP45) + "', '" + Aspas(_OP46) + "', '" + Aspas(_OP47) + "', '" + Aspas(_OP48) + "', '" + Aspas(_OP49) + "', '" + Aspas(_OP50) + "' )";
             s = ws.Mobile_SQL(CNPJ, usuario, senha, "RENTELIO_integracao", SQL, ref Erro, tWS);
+            if (Erro != "") throw new Exception(Erro);
         }
         /// <summary>
         /// Handles servico 'InutilizaNroNF2G'. OP01 to OP22 feed the call, which is the widest
@@ -788,6 +802,7 @@ namespace velviza
             // Closed after the call so that a throw keeps the row pending.
             SQL = " update RENTELIO.dbo.CertificadoA3 set status='C' where id='" + Aspas(_ID) + "'";
             var s = ws.Mobile_SQL(CNPJ, usuario, senha, "RENTELIO_integracao", SQL, ref Erro, tWS);
+            if (Erro != "") throw new Exception(Erro);
 
             Erro = "";
             // OP23 to OP50 are echoed unchanged.
@@ -796,6 +811,7 @@ namespace velviza
                 " '" + Aspas(_OP01) + "', '" + Aspas(_OP02) + "', '" + Aspas(_OP03) + "', '" + Aspas(_OP04) + "', '" + Aspas(_OP05) + "', '" + Aspas(_OP06) + "', '" + Aspas(_OP07) + "', '" + Aspas(_OP08) + "', '" + Aspas(_OP09) + "', '" + Aspas(_OP10) + "', '" + Aspas(_OP11) + "', '" + Aspas(_OP12) + "', '" + Aspas(_OP13) + "', '" + Aspas(_OP14) + "', '" + Aspas(_OP15) + "', '" + Aspas(_OP16) + "', '" + Aspas(_OP17) + "', '" + Aspas(_OP18) + "', '" + Aspas(_OP19) + "', '" + Aspas(_OP20) + "', '" + Aspas(_OP21) + "', '" + Aspas(_OP22) + "', '" + Aspas(_OP23) + "', '" + Aspas(_OP24) + "', '" + Aspas(_OP25) + "', " +
                 " '" + Aspas(_OP26) + "', '" + Aspas(_OP27) + "', '" + Aspas(_OP28) + "', '" + Aspas(_OP29) + "', '" + Aspas(_OP30) + "', '" + Aspas(_OP31) + "', '" + Aspas(_OP32) + "', '" + Aspas(_OP33) + "', '" + Aspas(_OP34) + "', '" + Aspas(_OP35) + "', '" + Aspas(_OP36) + "', '" + Aspas(_OP37) + "', '" + Aspas(_OP38) + "', '" + Aspas(_OP39) + "', '" + Aspas(_OP40) + "', '" + Aspas(_OP41) + "', '" + Aspas(_OP42) + "', '" + Aspas(_OP43) + "', '" + Aspas(_OP44) + "', '" + Aspas(_OP45) + "', '" + Aspas(_OP46) + "', '" + Aspas(_OP47) + "', '" + Aspas(_OP48) + "', '" + Aspas(_OP49) + "', '" + Aspas(_OP50) + "' )";
             s = ws.Mobile_SQL(CNPJ, usuario, senha, "RENTELIO_integracao", SQL, ref Erro, tWS);
+            if (Erro != "") throw new Exception(Erro);
         }
         /// <summary>
         /// Handles servico 'CancelaNFEvento'. OP01 to OP18 feed the call. OP02 is parsed as Int32,
@@ -868,6 +884,7 @@ namespace velviza
             // Closed only after the call returns normally.
             SQL = " update RENTELIO.dbo.CertificadoA3 set status='C' where id='" + Aspas(_ID) + "'";
             var s = ws.Mobile_SQL(CNPJ, usuario, senha, "RENTELIO_integracao", SQL, ref Erro, tWS);
+            if (Erro != "") throw new Exception(Erro);
 
             Erro = "";
             // OP19 to OP50 are echoed unchanged.
@@ -876,6 +893,7 @@ namespace velviza
                 " '" + Aspas(_OP01) + "', '" + Aspas(_OP02) + "', '" + Aspas(_OP03) + "', '" + Aspas(_OP04) + "', '" + Aspas(_OP05) + "', '" + Aspas(_OP06) + "', '" + Aspas(_OP07) + "', '" + Aspas(_OP08) + "', '" + Aspas(_OP09) + "', '" + Aspas(_OP10) + "', '" + Aspas(_OP11) + "', '" + Aspas(_OP12) + "', '" + Aspas(_OP13) + "', '" + Aspas(_OP14) + "', '" + Aspas(_OP15) + "', '" + Aspas(_OP16) + "', '" + Aspas(_OP17) + "', '" + Aspas(_OP18) + "', '" + Aspas(_OP19) + "', '" + Aspas(_OP20) + "', '" + Aspas(_OP21) + "', '" + Aspas(_OP22) + "', '" + Aspas(_OP23) + "', '" + Aspas(_OP24) + "', '" + Aspas(_OP25) + "', " +
                 " '" + Aspas(_OP26) + "', '" + Aspas(_OP27) + "', '" + Aspas(_OP28) + "', '" + Aspas(_OP29) + "', '" + Aspas(_OP30) + "', '" + Aspas(_OP31) + "', '" + Aspas(_OP32) + "', '" + Aspas(_OP33) + "', '" + Aspas(_OP34) + "', '" + Aspas(_OP35) + "', '" + Aspas(_OP36) + "', '" + Aspas(_OP37) + "', '" + Aspas(_OP38) + "', '" + Aspas(_OP39) + "', '" + Aspas(_OP40) + "', '" + Aspas(_OP41) + "', '" + Aspas(_OP42) + "', '" + Aspas(_OP43) + "', '" + Aspas(_OP44) + "', '" + Aspas(_OP45) + "', '" + Aspas(_OP46) + "', '" + Aspas(_OP47) + "', '" + Aspas(_OP48) + "', '" + Aspas(_OP49) + "', '" + Aspas(_OP50) + "' )";
             s = ws.Mobile_SQL(CNPJ, usuario, senha, "RENTELIO_integracao", SQL, ref Erro, tWS);
+            if (Erro != "") throw new Exception(Erro);
         }
         /// <summary>
         /// Handles servico 'ConsultaCad2G'. OP01 to OP12 feed the call, and OP02 is parsed as
@@ -950,6 +968,7 @@ namespace velviza
             // Closed after the call.
             SQL = " update RENTELIO.dbo.CertificadoA3 set status='C' where id='" + Aspas(_ID) + "'";
             var s = ws.Mobile_SQL(CNPJ, usuario, senha, "RENTELIO_integracao", SQL, ref Erro, tWS);
+            if (Erro != "") throw new Exception(Erro);
 
             Erro = "";
             // OP13 to OP50 are echoed unchanged.
@@ -958,6 +977,7 @@ namespace velviza
                 " '" + Aspas(_OP01) + "', '" + Aspas(_OP02) + "', '" + Aspas(_OP03) + "', '" + Aspas(_OP04) + "', '" + Aspas(_OP05) + "', '" + Aspas(_OP06) + "', '" + Aspas(_OP07) + "', '" + Aspas(_OP08) + "', '" + Aspas(_OP09) + "', '" + Aspas(_OP10) + "', '" + Aspas(_OP11) + "', '" + Aspas(_OP12) + "', '" + Aspas(_OP13) + "', '" + Aspas(_OP14) + "', '" + Aspas(_OP15) + "', '" + Aspas(_OP16) + "', '" + Aspas(_OP17) + "', '" + Aspas(_OP18) + "', '" + Aspas(_OP19) + "', '" + Aspas(_OP20) + "', '" + Aspas(_OP21) + "', '" + Aspas(_OP22) + "', '" + Aspas(_OP23) + "', '" + Aspas(_OP24) + "', '" + Aspas(_OP25) + "', " +
                 " '" + Aspas(_OP26) + "', '" + Aspas(_OP27) + "', '" + Aspas(_OP28) + "', '" + Aspas(_OP29) + "', '" + Aspas(_OP30) + "', '" + Aspas(_OP31) + "', '" + Aspas(_OP32) + "', '" + Aspas(_OP33) + "', '" + Aspas(_OP34) + "', '" + Aspas(_OP35) + "', '" + Aspas(_OP36) + "', '" + Aspas(_OP37) + "', '" + Aspas(_OP38) + "', '" + Aspas(_OP39) + "', '" + Aspas(_OP40) + "', '" + Aspas(_OP41) + "', '" + Aspas(_OP42) + "', '" + Aspas(_OP43) + "', '" + Aspas(_OP44) + "', '" + Aspas(_OP45) + "', '" + Aspas(_OP46) + "', '" + Aspas(_OP47) + "', '" + Aspas(_OP48) + "', '" + Aspas(_OP49) + "', '" + Aspas(_OP50) + "' )";
             s = ws.Mobile_SQL(CNPJ, usuario, senha, "RENTELIO_integracao", SQL, ref Erro, tWS);
+            if (Erro != "") throw new Exception(Erro);
         }
         /// <summary>
         /// Handles servico 'ConsultaStatus2G'. OP01 to OP11 feed the call. Here the numeric input
@@ -1031,6 +1051,7 @@ namespace velviza
             // Closed after the call returns.
             SQL = " update RENTELIO.dbo.CertificadoA3 set status='C' where id='" + Aspas(_ID) + "'";
             var s = ws.Mobile_SQL(CNPJ, usuario, senha, "RENTELIO_integracao", SQL, ref Erro, tWS);
+            if (Erro != "") throw new Exception(Erro);
 
             Erro = "";
             // OP12 to OP50 are echoed unchanged.
@@ -1039,6 +1060,7 @@ namespace velviza
                 " '" + Aspas(_OP01) + "', '" + Aspas(_OP02) + "', '" + Aspas(_OP03) + "', '" + Aspas(_OP04) + "', '" + Aspas(_OP05) + "', '" + Aspas(_OP06) + "', '" + Aspas(_OP07) + "', '" + Aspas(_OP08) + "', '" + Aspas(_OP09) + "', '" + Aspas(_OP10) + "', '" + Aspas(_OP11) + "', '" + Aspas(_OP12) + "', '" + Aspas(_OP13) + "', '" + Aspas(_OP14) + "', '" + Aspas(_OP15) + "', '" + Aspas(_OP16) + "', '" + Aspas(_OP17) + "', '" + Aspas(_OP18) + "', '" + Aspas(_OP19) + "', '" + Aspas(_OP20) + "', '" + Aspas(_OP21) + "', '" + Aspas(_OP22) + "', '" + Aspas(_OP23) + "', '" + Aspas(_OP24) + "', '" + Aspas(_OP25) + "', " +
                 " '" + Aspas(_OP26) + "', '" + Aspas(_OP27) + "', '" + Aspas(_OP28) + "', '" + Aspas(_OP29) + "', '" + Aspas(_OP30) + "', '" + Aspas(_OP31) + "', '" + Aspas(_OP32) + "', '" + Aspas(_OP33) + "', '" + Aspas(_OP34) + "', '" + Aspas(_OP35) + "', '" + Aspas(_OP36) + "', '" + Aspas(_OP37) + "', '" + Aspas(_OP38) + "', '" + Aspas(_OP39) + "', '" + Aspas(_OP40) + "', '" + Aspas(_OP41) + "', '" + Aspas(_OP42) + "', '" + Aspas(_OP43) + "', '" + Aspas(_OP44) + "', '" + Aspas(_OP45) + "', '" + Aspas(_OP46) + "', '" + Aspas(_OP47) + "', '" + Aspas(_OP48) + "', '" + Aspas(_OP49) + "', '" + Aspas(_OP50) + "' )";
             s = ws.Mobile_SQL(CNPJ, usuario, senha, "RENTELIO_integracao", SQL, ref Erro, tWS);
+            if (Erro != "") throw new Exception(Erro);
         }
         /// <summary>
         /// Handles servico 'CriaProcNFe2G'. OP01 to OP10 feed the call. No column is parsed, so no
@@ -1111,6 +1133,7 @@ namespace velviza
             // Closed after the call.
             SQL = " update RENTELIO.dbo.CertificadoA3 set status='C' where id='" + Aspas(_ID) + "'";
             var s = ws.Mobile_SQL(CNPJ, usuario, senha, "RENTELIO_integracao", SQL, ref Erro, tWS);
+            if (Erro != "") throw new Exception(Erro);
 
             Erro = "";
             // OP11 to OP50 are echoed unchanged.
@@ -1119,6 +1142,7 @@ namespace velviza
                 " '" + Aspas(_OP01) + "', '" + Aspas(_OP02) + "', '" + Aspas(_OP03) + "', '" + Aspas(_OP04) + "', '" + Aspas(_OP05) + "', '" + Aspas(_OP06) + "', '" + Aspas(_OP07) + "', '" + Aspas(_OP08) + "', '" + Aspas(_OP09) + "', '" + Aspas(_OP10) + "', '" + Aspas(_OP11) + "', '" + Aspas(_OP12) + "', '" + Aspas(_OP13) + "', '" + Aspas(_OP14) + "', '" + Aspas(_OP15) + "', '" + Aspas(_OP16) + "', '" + Aspas(_OP17) + "', '" + Aspas(_OP18) + "', '" + Aspas(_OP19) + "', '" + Aspas(_OP20) + "', '" + Aspas(_OP21) + "', '" + Aspas(_OP22) + "', '" + Aspas(_OP23) + "', '" + Aspas(_OP24) + "', '" + Aspas(_OP25) + "', " +
                 " '" + Aspas(_OP26) + "', '" + Aspas(_OP27) + "', '" + Aspas(_OP28) + "', '" + Aspas(_OP29) + "', '" + Aspas(_OP30) + "', '" + Aspas(_OP31) + "', '" + Aspas(_OP32) + "', '" + Aspas(_OP33) + "', '" + Aspas(_OP34) + "', '" + Aspas(_OP35) + "', '" + Aspas(_OP36) + "', '" + Aspas(_OP37) + "', '" + Aspas(_OP38) + "', '" + Aspas(_OP39) + "', '" + Aspas(_OP40) + "', '" + Aspas(_OP41) + "', '" + Aspas(_OP42) + "', '" + Aspas(_OP43) + "', '" + Aspas(_OP44) + "', '" + Aspas(_OP45) + "', '" + Aspas(_OP46) + "', '" + Aspas(_OP47) + "', '" + Aspas(_OP48) + "', '" + Aspas(_OP49) + "', '" + Aspas(_OP50) + "' )";
             s = ws.Mobile_SQL(CNPJ, usuario, senha, "RENTELIO_integracao", SQL, ref Erro, tWS);
+            if (Erro != "") throw new Exception(Erro);
         }
         /// <summary>
         /// Handles servico 'BuscaNFe2G'. OP01 to OP18 feed the call. OP02 is parsed as Int32, and
@@ -1192,6 +1216,7 @@ namespace velviza
             // Closed after the call returns.
             SQL = " update RENTELIO.dbo.CertificadoA3 set status='C' where id='" + Aspas(_ID) + "'";
             var s = ws.Mobile_SQL(CNPJ, usuario, senha, "RENTELIO_integracao", SQL, ref Erro, tWS);
+            if (Erro != "") throw new Exception(Erro);
 
             Erro = "";
             // OP19 to OP50 are echoed unchanged.
@@ -1200,6 +1225,7 @@ namespace velviza
                 " '" + Aspas(_OP01) + "', '" + Aspas(_OP02) + "', '" + Aspas(_OP03) + "', '" + Aspas(_OP04) + "', '" + Aspas(_OP05) + "', '" + Aspas(_OP06) + "', '" + Aspas(_OP07) + "', '" + Aspas(_OP08) + "', '" + Aspas(_OP09) + "', '" + Aspas(_OP10) + "', '" + Aspas(_OP11) + "', '" + Aspas(_OP12) + "', '" + Aspas(_OP13) + "', '" + Aspas(_OP14) + "', '" + Aspas(_OP15) + "', '" + Aspas(_OP16) + "', '" + Aspas(_OP17) + "', '" + Aspas(_OP18) + "', '" + Aspas(_OP19) + "', '" + Aspas(_OP20) + "', '" + Aspas(_OP21) + "', '" + Aspas(_OP22) + "', '" + Aspas(_OP23) + "', '" + Aspas(_OP24) + "', '" + Aspas(_OP25) + "', " +
                 " '" + Aspas(_OP26) + "', '" + Aspas(_OP27) + "', '" + Aspas(_OP28) + "', '" + Aspas(_OP29) + "', '" + Aspas(_OP30) + "', '" + Aspas(_OP31) + "', '" + Aspas(_OP32) + "', '" + Aspas(_OP33) + "', '" + Aspas(_OP34) + "', '" + Aspas(_OP35) + "', '" + Aspas(_OP36) + "', '" + Aspas(_OP37) + "', '" + Aspas(_OP38) + "', '" + Aspas(_OP39) + "', '" + Aspas(_OP40) + "', '" + Aspas(_OP41) + "', '" + Aspas(_OP42) + "', '" + Aspas(_OP43) + "', '" + Aspas(_OP44) + "', '" + Aspas(_OP45) + "', '" + Aspas(_OP46) + "', '" + Aspas(_OP47) + "', '" + Aspas(_OP48) + "', '" + Aspas(_OP49) + "', '" + Aspas(_OP50) + "' )";
             s = ws.Mobile_SQL(CNPJ, usuario, senha, "RENTELIO_integracao", SQL, ref Erro, tWS);
+            if (Erro != "") throw new Exception(Erro);
         }
         /// <summary>
         /// Handles servico 'EnviaNFe2G'. OP01 to OP15 feed the call, and OP16 and OP17 choose which
@@ -1285,6 +1311,7 @@ namespace velviza
             // Both paths reach the close only after the chosen call returns normally.
             SQL = " update RENTELIO.dbo.CertificadoA3 set status='C' where id='" + Aspas(_ID) + "'";
             var s = ws.Mobile_SQL(CNPJ, usuario, senha, "RENTELIO_integracao", SQL, ref Erro, tWS);
+            if (Erro != "") throw new Exception(Erro);
 
             Erro = "";
             // OP16 and OP17, the values that chose the path, are echoed back along with OP12 to
@@ -1294,6 +1321,7 @@ namespace velviza
                 " '" + Aspas(_OP01) + "', '" + Aspas(_OP02) + "', '" + Aspas(_OP03) + "', '" + Aspas(_OP04) + "', '" + Aspas(_OP05) + "', '" + Aspas(_OP06) + "', '" + Aspas(_OP07) + "', '" + Aspas(_OP08) + "', '" + Aspas(_OP09) + "', '" + Aspas(_OP10) + "', '" + Aspas(_OP11) + "', '" + Aspas(_OP12) + "', '" + Aspas(_OP13) + "', '" + Aspas(_OP14) + "', '" + Aspas(_OP15) + "', '" + Aspas(_OP16) + "', '" + Aspas(_OP17) + "', '" + Aspas(_OP18) + "', '" + Aspas(_OP19) + "', '" + Aspas(_OP20) + "', '" + Aspas(_OP21) + "', '" + Aspas(_OP22) + "', '" + Aspas(_OP23) + "', '" + Aspas(_OP24) + "', '" + Aspas(_OP25) + "', " +
                 " '" + Aspas(_OP26) + "', '" + Aspas(_OP27) + "', '" + Aspas(_OP28) + "', '" + Aspas(_OP29) + "', '" + Aspas(_OP30) + "', '" + Aspas(_OP31) + "', '" + Aspas(_OP32) + "', '" + Aspas(_OP33) + "', '" + Aspas(_OP34) + "', '" + Aspas(_OP35) + "', '" + Aspas(_OP36) + "', '" + Aspas(_OP37) + "', '" + Aspas(_OP38) + "', '" + Aspas(_OP39) + "', '" + Aspas(_OP40) + "', '" + Aspas(_OP41) + "', '" + Aspas(_OP42) + "', '" + Aspas(_OP43) + "', '" + Aspas(_OP44) + "', '" + Aspas(_OP45) + "', '" + Aspas(_OP46) + "', '" + Aspas(_OP47) + "', '" + Aspas(_OP48) + "', '" + Aspas(_OP49) + "', '" + Aspas(_OP50) + "' )";
             s = ws.Mobile_SQL(CNPJ, usuario, senha, "RENTELIO_integracao", SQL, ref Erro, tWS);
+            if (Erro != "") throw new Exception(Erro);
         }
         /// <summary>
         /// Shows a tray balloon whose title is Texto and whose body is a fixed text. ShowBalloonTip

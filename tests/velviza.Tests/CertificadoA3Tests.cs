@@ -50,6 +50,13 @@ namespace velviza.Tests
             DataRow status = Retorno(1);
             Assert.Equal("5005", status["retorno"].ToString());
             Assert.Contains("SEFAZ inacessível", status["op08"].ToString());
+
+            // a close the database refuses (a second closed Assinar) is reported, not taken as done
+            Assert.Equal("", ws.Mobile_SQL(CNPJ, "a3", "a3", "RENTELIO_integracao", "create unique index recusa on certificadoA3 (tipo, servico, status)", ref erro, 1));
+            ws.Mobile_SQL(CNPJ, "a3", "a3", "RENTELIO_integracao", "insert into RENTELIO.dbo.certificadoA3 (tipo, data, status, servico, op01, op02, op03, op04, op05) values ('Requisição', getdate(), 'P', 'Assinar', '" + nfe + "', 'infNFe', '" + nome + "', '', '')", ref erro, 1);
+            new clsCertificadoA3().Sincronizar(ref aviso, false, ref ws, cnpj, nome, "velviza", ref cls, ref rt, ref lbl, 1, "a3", "a3");
+            ws.Mobile_SQL(CNPJ, "a3", "a3", "RENTELIO_integracao", "drop index recusa", ref erro, 1);
+            Assert.Contains("Certificado A3 | Assinar | Erro: UNIQUE", rt.Text);
         }
 
         [Fact]
