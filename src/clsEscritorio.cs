@@ -117,9 +117,8 @@ namespace velviza
                                         // call.
                                         while (true)
                                         {
-                                            // k1 counts both service calls and rows, and feeds the
-                                            // bar.
-                                            pgStatus.Value = k1++;
+                                            // k1 counts the rows received, and feeds the bar.
+                                            pgStatus.Value = k1;
                                             Application.DoEvents();
                                             DataSet dsXML = null;
                                             XmlDocument dom = new XmlDocument();
