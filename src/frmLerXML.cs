@@ -476,12 +476,14 @@ namespace velviza
 								nomeEmitente = xmlDocument["mdfeProc"]["MDFe"]["infMDFe"]["emit"]["xNome"].InnerText;
 								inscricaoEstadual = xmlDocument["mdfeProc"]["MDFe"]["infMDFe"]["emit"]["IE"].InnerText;
 								dataEmissao = xmlDocument["mdfeProc"]["MDFe"]["infMDFe"]["ide"]["dhEmi"].InnerText;
-								valorNota = xmlDocument["mdfeProc"]["MDFe"]["infMDFe"]["total"]["ICMSTot"]["vNF"].InnerText;
-								XmlNode noCnpjDestino = xmlDocument["mdfeProc"]["MDFe"]["infMDFe"]["dest"]["CNPJ"];
+								// An MDF-e has no recipient nor NF-e total: the first party authorised to
+								// its XML (autXML) takes the recipient's place and the cargo value the total.
+								valorNota = xmlDocument["mdfeProc"]["MDFe"]["infMDFe"]["tot"]["vCarga"].InnerText;
+								XmlNode noCnpjDestino = xmlDocument["mdfeProc"]["MDFe"]["infMDFe"]["autXML"]["CNPJ"];
 								cnpjDestino = ((noCnpjDestino != null) ? noCnpjDestino.InnerText : "");
 								if (cnpjDestino == "")
 								{
-									cnpjDestino = xmlDocument["mdfeProc"]["MDFe"]["infMDFe"]["dest"]["CPF"].InnerText;
+									cnpjDestino = xmlDocument["mdfeProc"]["MDFe"]["infMDFe"]["autXML"]["CPF"].InnerText;
 								}
 								if (cnpjDestino == cnpjOrigem)
 								{

@@ -32,6 +32,12 @@ namespace velviza.Tests
             "<dest><CNPJ>" + dest + "</CNPJ></dest><vPrest><vTPrest>80.50</vTPrest></vPrest></infCte></CTe>" +
             "<protCTe versao=\"4.00\"><infProt><chCTe>" + chave + "</chCTe></infProt></protCTe></cteProc>";
 
+        static string MDFe(string chave, string autorizado) =>
+            "<?xml version=\"1.0\" encoding=\"UTF-8\"?><mdfeProc xmlns=\"http://www.portalfiscal.inf.br/mdfe\" versao=\"3.00\"><MDFe><infMDFe versao=\"3.00\">" +
+            "<ide><dhEmi>2024-05-12T08:00:00-03:00</dhEmi></ide><emit><CNPJ>99888777000166</CNPJ><IE>123456789</IE><xNome>Transportadora</xNome></emit>" +
+            "<tot><vCarga>1500.00</vCarga></tot><autXML><CNPJ>" + autorizado + "</CNPJ></autXML></infMDFe></MDFe>" +
+            "<protMDFe versao=\"3.00\"><infProt><chMDFe>" + chave + "</chMDFe></infProt></protMDFe></mdfeProc>";
+
         string Arquivo(string nome, string xml)
         {
             string f = Path.Combine(pasta, nome);
@@ -69,16 +75,17 @@ namespace velviza.Tests
         // The recipient's base is looked up in the licence database, which the server replacement refuses: no document
         // reaches a base, each is reported and e-mailed as without one.
         [Fact]
-        public void Sincroniza_relata_NFe_e_CTe_sem_base_e_descarta_nao_fiscal()
+        public void Sincroniza_relata_NFe_CTe_e_MDFe_sem_base_e_descarta_nao_fiscal()
         {
             string dest = Cnpj();
             string nfe = Arquivo("nota-procNFe.xml", NFe("<chNFe>3524051122233300018155001000000123" + dest.Substring(4) + "</chNFe>", dest));
             string cte = Arquivo("frete-procCTe.XML", CTe("3524059988877700016657001000000456" + dest.Substring(4), dest));
+            string mdfe = Arquivo("carga-procMDFe.xml", MDFe("3524059988877700016658001000000789" + dest.Substring(4), dest));
             string outro = Arquivo(Path.Combine("sub", "config.xml"), "<?xml version=\"1.0\"?><configuracao><item>1</item></configuracao>");
 
             Assert.Empty(Sincroniza("suporte@cliente.example"));
 
-            foreach (string a in new[] { nfe, cte })
+            foreach (string a in new[] { nfe, cte, mdfe })
             {
                 Assert.StartsWith("CNPJ SEM BASE ", Assert.Single(Linhas("SincXML.txt", a)));
                 Assert.Contains(a, Correio("velviza sinc_xml [CNPJ SEM BASE]"));
@@ -87,7 +94,7 @@ namespace velviza.Tests
             Assert.Single(Linhas("SincXMLDescartado.txt", outro));
             Assert.Empty(Linhas("SincXMLErro.txt", pasta));
             Assert.Contains("To: suporte@cliente.example", Correio("velviza sinc_xml [DESCARTADO]"));
-            Assert.Contains("[0 / 3] » TOTAL XML: 3<BR>", Correio("velviza sinc_xml [Sincronizado]"));
+            Assert.Contains("[0 / 4] » TOTAL XML: 4<BR>", Correio("velviza sinc_xml [Sincronizado]"));
         }
 
         [Fact]
