@@ -14,6 +14,8 @@ namespace velviza
             //Contas_Receber
             this.Visible = false;
             splash s = new splash(80, "Contas a Receber...", "Momento vou verificar o que foi informado e na sequência gravar!");
+            try
+            {
             rtLog.Text = "";
             if (cboTipoCR.Text == "SQL:")
             {
@@ -77,11 +79,15 @@ namespace velviza
                     Gravar();
                 }
             }
-            // The splash is closed and the form shown again on every path that does not throw,
-            // including when validation fails.
+            }
+            finally
+            {
+            // The splash is closed and the form shown again on every path, including when
+            // validation fails.
             s.Close();
             s = null;
             this.Visible = true;
+            }
         }
 
         private void cboTipoCR_SelectedIndexChanged(object sender, EventArgs e)
@@ -132,6 +138,8 @@ namespace velviza
         {
             this.Visible = false;
             splash s = new splash(80, "Contas a Pagar...", "Momento vou verificar o que foi informado e na sequência gravar!");
+            try
+            {
             rtLog.Text = "";
             if (cboTipoCP.Text == "SQL:")
             {
@@ -187,9 +195,13 @@ namespace velviza
                     Gravar();
                 }
             }
+            }
+            finally
+            {
             s.Close();
             s = null;
             this.Visible = true;
+            }
 
         }
         private void cboTipoCP_SelectedIndexChanged(object sender, EventArgs e)
