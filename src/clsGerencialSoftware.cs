@@ -35,8 +35,7 @@ namespace velviza
 
             public String SQL_ContasReceber(String dataInicio, String dataTermino, String CpfCnpj)
         {
-            // Returns "SQL_Banco", same string as SQL_Banco.
-            return "SQL_Banco";
+            return "SQL_ContasReceber";
 
         }
 
