@@ -289,6 +289,9 @@ namespace velviza
                     ", '" + op41 + "', '" + op42 + "', '" + op43 + "', '" + op44 + "', '" + op45 + "', '" + op46 + "', '" + op47 + "', '" + op48 + "', '" + op49 + "', '" + EscaparSql(op50) + "')";
 
                 sErro = ws.Mobile_SQL(CNPJ, usuario, senha, "RENTELIO_velviza", retorno, ref Itens, tWS);
+                // the request is already closed: a refused result row is sent once more, the device is not called again
+                if (!string.IsNullOrEmpty(sErro))
+                    sErro = ws.Mobile_SQL(CNPJ, usuario, senha, "RENTELIO_velviza", retorno, ref Itens, tWS);
             }
             catch (Exception ex)
             {
@@ -391,6 +394,9 @@ namespace velviza
                     ", '" + op41 + "', '" + op42 + "', '" + op43 + "', '" + op44 + "', '" + op45 + "', '" + op46 + "', '" + op47 + "', '" + op48 + "', '" + op49 + "', '" + EscaparSql(op50) + "')";
 
                 sErro = ws.Mobile_SQL(CNPJ, usuario, senha, "RENTELIO_velviza", retorno, ref Itens, tWS);
+                // the request is already closed: a refused result row is sent once more, the device is not called again
+                if (!string.IsNullOrEmpty(sErro))
+                    sErro = ws.Mobile_SQL(CNPJ, usuario, senha, "RENTELIO_velviza", retorno, ref Itens, tWS);
             }
             catch (Exception ex)
             {
